@@ -1,0 +1,206 @@
+using memdb;
+using memdb.controls;
+using IxraFen.General;
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Message = IxraFen.General.Message;
+
+namespace rental.Master
+{
+    public partial class RulesEdit : UserControl
+    {
+        /// <summary>
+        /// Set while LoadData fills the controls, so aAccount_SelectedIndexChanged does not
+        /// overwrite the stored name with a generated one.
+        /// </summary>
+        private bool _Loading = false;
+
+        public DataRow CurrentDataRow = null;
+        public RulesEdit()
+        {
+            InitializeComponent();
+
+            for (int i = 1; i <= 28; i++)
+            {
+                aDay.AddValue(i, i.ToString());
+            }
+            // Days run only to 28 because those exist in every month; -1 is the value for the
+            // month's last day.
+            aDay.AddValue(-1, "月份最後一日");
+            aDay.RefreshDataSource();
+
+            LoadAccount();
+            ClearData();
+        }
+
+        void LoadAccount()
+        {
+            aAccount.DataSource = Common.DBController.Fill("select * from Account order by acc_code");
+            aAccount.DisplayMember = "acc_name";
+            aAccount.ValueMember = "_auto_id";
+        }
+        public void LoadData(DataRow pDataRow)
+        {
+            _Loading = true;
+            CurrentDataRow = pDataRow;
+            if (pDataRow != null)
+            {
+                aAccount.SelectedValue = Convert.ToInt64(main.GetValue(pDataRow, "flr_acc_auto_id", -1));
+                aName.Text = pDataRow["flr_name"].ToString();
+                aAmount.SetValue(pDataRow["flr_amount"].ToString(), "f0");
+                aDay.SelectedValue = Convert.ToInt32(main.GetValue(pDataRow, "flr_day", 1));
+                aInterval.SetValue(pDataRow["flr_interval"].ToString(), "f0");
+                aRepeat.SetValue(pDataRow["flr_repeat"].ToString(), "f0");
+                // flr_enabled is 1 for an active rule, so the pause box is its inverse; a missing
+                // value counts as active.
+                aPause.Checked = !(Convert.ToInt32(main.GetValue(pDataRow, "flr_enabled", 1)) == 1);
+            }
+            else
+            {
+                ClearData();
+            }
+            _Loading = false;
+        }
+        public void ClearData()
+        {
+            CurrentDataRow = null;
+
+            aAccount.SelectedValue = -1;
+            aName.Text = "";
+            aAmount.Text = "0";
+            aDay.SelectedValue = 1;
+            aInterval.Text = "0";
+            aRepeat.Text = "0";
+            aPause.Checked = false;
+        }
+        /// <summary>
+        /// Stops at the first failed check, so only one warning is shown.
+        /// </summary>
+        public bool IsValid()
+        {
+            bool _Result = true;
+            if (aAccount.SelectedValue == null)
+            {
+                Common.ShowMessage("請選擇支出項目！", Message.MessageType.Warning);
+                _Result = false;
+            }
+            else if (string.IsNullOrEmpty(aName.Text))
+            {
+                Common.ShowMessage("請輸入名稱！", Message.MessageType.Warning);
+                _Result = false;
+            }
+            return _Result;
+        }
+        /// <summary>
+        /// Writes only to the loaded DataRow. Returns false and changes nothing when no row is
+        /// loaded, as after ClearData.
+        /// </summary>
+        public bool SaveData(ref long pNewAutoID)
+        {
+            bool _Result = false;
+            if (CurrentDataRow != null)
+            {
+                CurrentDataRow["flr_acc_auto_id"] = Convert.ToInt64(aAccount.SelectedValue);
+                // Keeps the row's account name in step with the new account id.
+                CurrentDataRow["acc_name"] = aAccount.Text;
+                CurrentDataRow["flr_name"] = aName.Text;
+                CurrentDataRow["flr_displayname"] = aName.Text;
+                CurrentDataRow["flr_amount"] = aAmount.GetValue();
+                CurrentDataRow["flr_day"] = aDay.GetSelectedValue(1);
+                CurrentDataRow["flr_interval"] = aInterval.GetValue();
+                CurrentDataRow["flr_repeat"] = aRepeat.GetValue();
+                // Inverse of the load mapping: a checked pause box stores 0.
+                CurrentDataRow["flr_enabled"] = aPause.Checked ? 0: 1;
+                _Result = true;
+            }
+            return _Result;
+        }
+        #region Edit Form
+        public static void OnShowListing(object sender, ButtonClickArgs e)
+        {
+        }
+        public static void OnEdit(object sender, ButtonClickArgs e)
+        {
+
+        }
+        public static void OnAdd(object sender, ButtonClickArgs e)
+        {
+
+        }
+        public static void OnDelete(object sender, ButtonClickArgs e)
+        {
+            grid _Grid = e.ContentControl as grid;
+            if (_Grid != null)
+            {
+                DataRow _DataRow = _Grid.GetDataRow();
+                if (_DataRow != null)
+                {
+                    if (Common.ShowMessage("是否確定刪除記錄？", Message.MessageType.OKCancel) == DialogResult.OK)
+                    {
+                        long _AutoID = Convert.ToInt64(_DataRow["_auto_id"]);
+                        // Deletes straight from the database by id; the grid reloads only if the
+                        // query succeeds.
+                        if (Common.DBController.ExecuteQuery(string.Format("delete from [FlatRules] where _auto_id = {0}", _AutoID)))
+                        {
+                            _Grid.ReloadData();
+                        }
+                    }
+                }
+            }
+       }
+        public static bool ShowEditForm(DataRow pDataRow, string pCaption)
+        {
+            bool _Result = false;
+            RulesEdit _Content = new RulesEdit();
+            // With no row, the control stays in the cleared state set by the constructor.
+            if (pDataRow != null)
+                _Content.LoadData(pDataRow);
+            using (editform _ListForm = new editform())
+            {
+                _ListForm.ButtonPanelDockStyle = DockStyle.Bottom;
+                _ListForm.Text = pCaption;
+                _ListForm.AddButton("說明", "help", Keys.F1, true, null, null, true, "");
+                _ListForm.AddButton("儲存", "save", Keys.F4, false, new EventHandler<ButtonClickArgs>(OnSaveData), null, true, "");
+                _ListForm.AddButton("關閉", "cancel", Keys.F12, false, new EventHandler<ButtonClickArgs>((sender, e2) => _ListForm.Close()), null, true, "");
+                _ListForm.RefreshButton();
+                _ListForm.AddContent(_Content, true);
+                // OK comes only from OnSaveData after a valid save; the close button leaves the
+                // result as not OK.
+                if (_ListForm.ShowDialog() == DialogResult.OK)
+                {
+                    _Result = true;
+                }
+            }
+            return _Result;
+        }
+
+        public static void OnSaveData(object sender, ButtonClickArgs e)
+        {
+            RulesEdit _Content = e.ContentControl as RulesEdit;
+            if (_Content != null)
+            {
+                if (_Content.IsValid())
+                {
+                    long _NewAutoID = -1;
+                    if (_Content.SaveData(ref _NewAutoID))
+                    {
+                        e.MainForm.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    }
+                }
+            }
+        }
+        #endregion
+
+        private void aAccount_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_Loading) return;
+            if (aAccount.SelectedValue != null)
+            {
+                if (aAccount.Text != null)
+                    aName.Text = "{m}" + string.Format(" 月份{0}", aAccount.Text);
+            }
+        }
+    }
+}
