@@ -1387,7 +1387,7 @@ namespace DraviNia
             }
         }
 
-        public enum Mode { Design, Readonly, SelectOnly }
+        public enum Mode { Design, Readonly, SelectOnly, Selection, Verify }
 
         //Unit Node definiation
         public enum Direction { None, Left, Right, Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }

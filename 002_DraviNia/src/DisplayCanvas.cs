@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using Canvas;
+using static DraviNia.Canvas;
 using DraviNia.Unit;
 
 namespace DraviNia

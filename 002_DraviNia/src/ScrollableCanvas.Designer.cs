@@ -1,5 +1,5 @@
 using System.Drawing;
-using Canvas;
+using static DraviNia.Canvas;
 using DraviNia.Unit;
 
 namespace DraviNia

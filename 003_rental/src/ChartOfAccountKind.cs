@@ -1,5 +1,3 @@
-using SeasonWorkshop.Core;
-
 namespace rental
 {
     /// <summary>

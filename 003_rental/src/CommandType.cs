@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SeasonWorkshop.Core;
 
 namespace rental
 {
@@ -31,6 +30,7 @@ namespace rental
         PrintNewCustomerQRCode = 20,
         PrintCustomerQRCode = 21,
         PrintTableQRCode = 22,
-        PrintInvoice = 23
+        PrintInvoice = 23,
+        Common = 24
     }
 }

@@ -1,5 +1,3 @@
-using IxraFen;
-
 namespace rental
 {
     public static class Extension

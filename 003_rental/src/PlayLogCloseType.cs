@@ -6,6 +6,7 @@ namespace rental
     public enum PlayLogCloseType
     {
         Normal = 0,
-        Not120 = 1
+        Not120 = 1,
+        ChangeTable = 2
     }
 }

@@ -208,7 +208,9 @@ namespace rental
                         {
                             backup.Backup();
 
-                            string loFilename = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+                            // The program's own file, not the process's: under Mono the process is the
+                            // runtime, and Mono starts a .NET program file through itself.
+                            string loFilename = System.Reflection.Assembly.GetEntryAssembly().Location;
                             // A second copy of the program starts with /event, so today's alerts
                             // appear in their own process beside the main menu.
                             System.Diagnostics.Process.Start(loFilename, "/event");

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using IxraFen;
 using DevExpress.XtraBars.Alerter;
 using rental;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using IxraFen.Database;
 using IxraFen.Language;
-using IxraFen.Language.Controls;
 using IxraFen.Security;
 using rental.General;
 using System.Collections.Generic;
@@ -20,16 +19,12 @@ using System.Linq.Expressions;
 using Gma.QrCodeNet.Encoding.Windows.Controls;
 using rental.Master;
 using rental.FloorPlan;
-using rental.General.BackgroundProcess;
-using TreeViewLib;
 using DevExpress.XtraPivotGrid;
 using System.Globalization;
 using DevExpress.Xpo;
 using System.Xml.Linq;
 using System.Threading;
 using System.Collections;
-using rental.Accounting.Statement;
-using System.Linq.Dynamic;
 using Microsoft.Win32;
 
 namespace rental
@@ -97,7 +92,7 @@ namespace rental
 
                 try
                 {
-                    using (System.Data.IDbConnection oConnection = oDBController.Open())   //just trying
+                    using (oDBController.Open())   //just trying
                     {
                     }
 
@@ -413,7 +408,7 @@ namespace rental
             }
         }
 
-        public static DialogResult ShowMessage(string pMessage, IxraFen.General.Message.MessageType pType)
+        public static DialogResult ShowMessage(string pMessage, IxraFen.General.Message.MessageType pType = IxraFen.General.Message.MessageType.Information)
         {
             using (rental.General.OkCancalForm frmOkCancel = new rental.General.OkCancalForm(pMessage, pType))
             {
@@ -1627,7 +1622,7 @@ namespace rental
             return result;
         }
 
-        public static Image GetPropertyImage(string pKey, Image pDefault)
+        public static Image GetPropertyImage(string pKey, Image pDefault = null)
         {
             if (string.Compare(pKey, "up", true) == 0)
             {

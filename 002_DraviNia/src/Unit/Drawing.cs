@@ -10,7 +10,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
-using DraviNia.Canvas;
+using static DraviNia.Canvas;
 
 namespace DraviNia.Unit
 {

@@ -334,8 +334,8 @@ namespace rental.FloorPlan
                // out. This only changes the colour and does not block the command.
                if (!IsToday())
                {
-                  if (Common.GetCommandType(e.FullKey) != CommandType.Exit &&
-                     Common.GetCommandType(e.FullKey) != CommandType.ReportDaily)
+                  if (Common.GetCommandType(e.FullKey) != rental.CommandType.Exit &&
+                     Common.GetCommandType(e.FullKey) != rental.CommandType.ReportDaily)
                   {
                      _ForeColor = Color.Gray;
                   }

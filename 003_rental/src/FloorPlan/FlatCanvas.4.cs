@@ -4,7 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using IxraFen.General;
+using IxraFen.General.Message;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid;
@@ -627,7 +627,7 @@ namespace rental.FloorPlan
             }
         }
 
-        public void ClearHighlight( bool pClearInSelect )
+        public void ClearHighlight( bool pClearInSelect = false )
         {
             LastHighlightBox = null;
             LastHighlightKey = "";

@@ -7,19 +7,13 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.ComponentModel;
-using DraviNia.Storage;
 
-using IxraFen.MathX;
-using IxraFen.General;
 using DraviNia;
 using DraviNia.Unit;
-using DraviNia.Managers;
 using System.ComponentModel.Design;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
-using IxraFen.Graphics;
-using Memdb.General;
 
 using rental;
 using System.Drawing.Drawing2D;

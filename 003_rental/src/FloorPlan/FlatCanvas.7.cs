@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Global = DraviNia.Global;
 
 namespace rental.FloorPlan {
     public partial class FlatCanvas : DraviNia.Canvas {

@@ -8,7 +8,6 @@ using IxraFen.Database;
 using DraviNia.Unit;
 using GemBox.Spreadsheet;
 using Newtonsoft.Json;
-using IxraFen;
 using memdb;
 using CommandType = IxraFen.Database.CommandType;
 
@@ -353,12 +352,12 @@ namespace rental.FloorPlan
                 return _InSelection;
             }
 
-            // A repaint happens only outside Standard mode. In Standard mode, changing the flag
+            // A repaint happens only outside Design mode. In Design mode, changing the flag
             // alone has no visible effect.
             set
             {
                 _InSelection = value;
-                if (Setting.CanvasMode != CanvasDisplayMode.Standard)
+                if (Setting.CanvasMode != Canvas.Mode.Design)
                     InvalidateOptimized(false);
             }
         }
@@ -411,7 +410,7 @@ namespace rental.FloorPlan
 
             // The third argument asks for the generated id only on insert. That id then becomes
             // the parent key for the sections.
-            CommandInfo _CI = new CommandInfo(_SQL, CommandType.Text, CurrentAutoID == -1);
+            CommandInfo _CI = new CommandInfo(_SQL, IxraFen.Database.CommandType.Text, CurrentAutoID == -1);
             _CI.AddParameter("@0", DbType.Int64, CurrentAutoID);
 
             _CI.AddParameter("@1", DbType.String, "");
@@ -574,7 +573,7 @@ namespace rental.FloorPlan
                     Common.DBController.ExecuteQuery(_SQL2);
                 }
 
-                CommandInfo _CI = new CommandInfo(_SQL, CommandType.Text, _AutoID == -1);
+                CommandInfo _CI = new CommandInfo(_SQL, IxraFen.Database.CommandType.Text, _AutoID == -1);
                 _CI.AddParameter("@0", DbType.Int64, _AutoID);
                 _CI.AddParameter("@1", DbType.Int64, pParentAutoID);
                 _CI.AddParameter("@2", DbType.Int32, _Index++);
@@ -780,7 +779,7 @@ namespace rental.FloorPlan
                 _UnitItem.Info.CaptionPosition = (DrawItemBox.CaptionLocation)Convert.ToInt32(memdb.main.GetValue(_dr, "fls_captionlocation", (Int32)DrawItemBox.CaptionLocation.Left));
                 _UnitItem.Info.CaptionSize = Convert.ToInt32(memdb.main.GetValue(_dr, "fls_captionsize", 0));
 
-                _UnitItem.Info.SectionType = (FloorPlanSectionType)Convert.ToInt32(memdb.main.GetValue(_dr, "fls_type", (Int32)FloorPlanSectionType.Session));
+                _UnitItem.Info.SectionType = (FloorPlanSectionType)Convert.ToInt32(memdb.main.GetValue(_dr, "fls_type", (Int32)FloorPlanSectionType.Table));
 
                 // Data keeps a reference to the joined row, and SaveDetails reads fls_auto_id from
                 // it to choose update over insert.

@@ -11,12 +11,7 @@ using System.Drawing.Drawing2D;
 
 
 using memdb;
-using memdb.models;
-using memdb.storages;
-using memdb.attributes;
-using memdb.objects;
 
-using WorkShop.components.messagebox;
 
 using memdb.controls;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using IxraFen.General;
 using memdb.controls;
 using DevExpress.XtraEditors;
 

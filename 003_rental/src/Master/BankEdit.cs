@@ -3,14 +3,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using IxraFen.Database;
-using IxraFen.General;
 using System.Data.SqlClient;
 using DevExpress.XtraReports.UI;
 using memdb;
 using DevExpress.XtraTabbedMdi;
 using rental.Master.DB;
 using memdb.controls;
-using IxraFen.Report;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,8 +1,6 @@
 using memdb;
 using memdb.controls;
-using IxraFen;
 using IxraFen.Database;
-using IxraFen.General;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using IxraFen.Database;
-using SeasonWorkshop.PCL.StringEx;
 using STD = IxraFen.Database;
 using rental.General;
-using IxraFen;
 using memdb;
 using DbType = System.Data.DbType;
 
@@ -25,7 +23,7 @@ namespace rental.Master
             aFeatureSelection.LoadAvailableFeatures(-1);
             aFeatureSelection.HideAvailable();
             // Only enabled groups. _auto_id breaks ties in lst_index so the order is stable.
-            var featureGroup = Common.DBController.Fill(string.Format("select * from Listings where lst_type = {0} and lst_enabled=1 order by lst_index, _auto_id", (int)ListingType.CustomerFeature));
+            var featureGroup = Common.DBController.Fill(string.Format("select * from Listings where lst_type = {0} and lst_enabled=1 order by lst_index, _auto_id", (int)ListingType.FeatureGroup));
             // Id -1 matches the constructor's LoadAvailableFeatures(-1), so this cell reloads the
             // same list shown at start.
             aFeatureGroupSelection.AddCellItem(-1, "全部", 0, 0, "");
@@ -230,7 +228,7 @@ namespace rental.Master
             if (!string.IsNullOrEmpty(aCustomerName.Text)) name_stroke = aCustomerName.Text.First().TraditionalChineseStroke();
             // The third argument is true only for an insert, the only case where ResultAutoID is
             // read below.
-            var info = new STD.CommandInfo(sql, CommandType.Text, autoid == -1);
+            var info = new STD.CommandInfo(sql, STD.CommandType.Text, autoid == -1);
             // Always added; the INSERT text never references @0.
             info.AddParameter("@0", DbType.Int64, autoid);
             info.AddParameter("@1", DbType.String, aCustomerName.Text);

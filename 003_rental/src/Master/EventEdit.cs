@@ -6,15 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using IxraFen.Database;
-using IxraFen.General;
-using IxraFen;
 using Message = IxraFen.General.Message;
 
 using memdb;
 using memdb.controls;
 using rental.Master;
-using rental.Transaction;
-using rental.General.ProgressBar;
 
 namespace rental.Master
 {
@@ -188,7 +184,7 @@ namespace rental.Master
                         ,@11
                         ,@12
                         ,@13)";
-            var _NewCMD = new CommandInfo(_NewSQL, CommandType.Text, true);
+            var _NewCMD = new CommandInfo(_NewSQL, IxraFen.Database.CommandType.Text, true);
 
             _NewCMD.AddParameter("@1", DbType.Int64, FlatAutoID);
             _NewCMD.AddParameter("@2", DbType.DateTime, pDate);
@@ -275,7 +271,7 @@ namespace rental.Master
 
             // The third argument is true only for an insert, matching how SaveNewData asks for
             // ResultAutoID.
-            var _CMD = new CommandInfo(_SQLString, CommandType.Text, (_AutoID == -1));
+            var _CMD = new CommandInfo(_SQLString, IxraFen.Database.CommandType.Text, (_AutoID == -1));
 
             // @0 is bound even for an insert, where the SQL does not use it.
             _CMD.AddParameter("@0", DbType.Int64, _AutoID);

@@ -1,7 +1,5 @@
 using rental;
 using memdb;
-using memdb.reportUtil;
-using IxraFen.Lib.Extensions;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -135,7 +135,7 @@ namespace rental.Master
             // negative.
             cmd.AddParameter("@2", System.Data.DbType.Int32, aForeColor.Color.ToArgb());
             cmd.AddParameter("@3", System.Data.DbType.Int32, aBackColor.Color.ToArgb());
-            cmd.AddParameter("@4", System.Data.DbType.Int32, (int)rental.Zone.ExpiryType.Default);
+            cmd.AddParameter("@4", System.Data.DbType.Int32, (int)ExpiryType.Expiry);
             // Math.Round defaults to rounding half to even, so 2.5 days is stored as 2 and 3.5 as
             // 4.
             cmd.AddParameter("@5", System.Data.DbType.Int32, Math.Round(aDays.GetValue(),0));
@@ -162,10 +162,10 @@ namespace rental.Master
                 DataView view = new DataView(data);
 
                 data.Columns.Add("type", typeof(string));
-                // The computed column is blank for Default rows and holds the system-record label
+                // The computed column is blank for Expiry rows (user bands) and holds the system-record label
                 // for every other type. The view built above wraps this same table, so it sees the
                 // added column.
-                data.Columns["type"].Expression = String.Format("iif(exy_type = {0},'','系統記錄')", (int)rental.Zone.ExpiryType.Default);
+                data.Columns["type"].Expression = String.Format("iif(exy_type = {0},'','系統記錄')", (int)ExpiryType.Expiry);
 
 
                 _Grid.SetDataTable(view);
@@ -255,9 +255,9 @@ namespace rental.Master
                 DataRow row = g.GetDataRow();
                 if (row != null)
                 {
-                    // Only Default-type rows can be deleted. Any other type gets an error and
+                    // Only Expiry-type rows (user bands) can be deleted. Any other type gets an error and
                     // nothing is removed.
-                    if (Convert.ToInt32(row["exy_type"]) != (int)rental.Zone.ExpiryType.Default)
+                    if (Convert.ToInt32(row["exy_type"]) != (int)ExpiryType.Expiry)
                     {
 
                         Common.ShowMessage("這是系統記錄，不能刪除。", IxraFen.General.Message.MessageType.Error);

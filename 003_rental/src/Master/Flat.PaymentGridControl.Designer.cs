@@ -170,7 +170,7 @@ namespace rental.Master
             this.aDelete.Caption = "刪除";
             this.aDelete.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aDelete.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-            this.aDelete.Image = global::rental.Properties.Resources.edit;
+            this.aDelete.Image = global::rental.Properties.Resources.delete;
             this.aDelete.Key = null;
             this.aDelete.Location = new System.Drawing.Point(175, 7);
             this.aDelete.Name = "aDelete";
@@ -192,7 +192,7 @@ namespace rental.Master
             this.aEdit.Caption = "更改";
             this.aEdit.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aEdit.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-            this.aEdit.Image = global::rental.Properties.Resources.delete;
+            this.aEdit.Image = global::rental.Properties.Resources.edit;
             this.aEdit.Key = null;
             this.aEdit.Location = new System.Drawing.Point(89, 7);
             this.aEdit.Name = "aEdit";

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using IxraFen.Database;
-using IxraFen.General;
 using System.Linq;
 using MessageType = IxraFen.General.Message.MessageType;
 

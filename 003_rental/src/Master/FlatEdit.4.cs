@@ -7,8 +7,7 @@ using rental;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using rental.General;
-using rental.General.QRCode;
-using rental.General.CaptionEdit;
+using static rental.General.CaptionEdit;
 
 namespace rental.Master
 {

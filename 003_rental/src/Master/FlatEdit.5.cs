@@ -1,6 +1,5 @@
 using memdb;
 using memdb.controls;
-using IxraFen;
 using IxraFen.Database;
 using System;
 using System.Data;

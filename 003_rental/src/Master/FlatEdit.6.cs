@@ -5,7 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using rental.General;
 using memdb;
-using rental.rentalDataSetTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -888,7 +887,7 @@ namespace rental.Master
 			this.aContactDelete.Caption = "刪除";
 			this.aContactDelete.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.aContactDelete.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-			this.aContactDelete.Image = global::rental.Properties.Resources.edit;
+			this.aContactDelete.Image = global::rental.Properties.Resources.delete;
 			this.aContactDelete.Key = null;
 			this.aContactDelete.Location = new System.Drawing.Point(175, 7);
 			this.aContactDelete.Name = "aContactDelete";
@@ -910,7 +909,7 @@ namespace rental.Master
 			this.aContactEdit.Caption = "更改";
 			this.aContactEdit.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.aContactEdit.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-			this.aContactEdit.Image = global::rental.Properties.Resources.delete;
+			this.aContactEdit.Image = global::rental.Properties.Resources.edit;
 			this.aContactEdit.Key = null;
 			this.aContactEdit.Location = new System.Drawing.Point(89, 7);
 			this.aContactEdit.Name = "aContactEdit";
@@ -1481,7 +1480,7 @@ namespace rental.Master
 			this.aDeleteContract.Caption = "刪除";
 			this.aDeleteContract.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.aDeleteContract.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-			this.aDeleteContract.Image = global::rental.Properties.Resources.edit;
+			this.aDeleteContract.Image = global::rental.Properties.Resources.delete;
 			this.aDeleteContract.Key = null;
 			this.aDeleteContract.Location = new System.Drawing.Point(175, 7);
 			this.aDeleteContract.Name = "aDeleteContract";
@@ -1503,7 +1502,7 @@ namespace rental.Master
 			this.aEditContract.Caption = "更改";
 			this.aEditContract.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.aEditContract.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-			this.aEditContract.Image = global::rental.Properties.Resources.delete;
+			this.aEditContract.Image = global::rental.Properties.Resources.edit;
 			this.aEditContract.Key = null;
 			this.aEditContract.Location = new System.Drawing.Point(89, 7);
 			this.aEditContract.Name = "aEditContract";

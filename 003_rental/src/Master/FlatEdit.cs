@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using seasonworkshop.ToolKit;
 using System.Drawing;
 using memdb;
 using memdb.controls;

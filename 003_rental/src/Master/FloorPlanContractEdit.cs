@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using rental.Master;
 using rental.FloorPlan;
 using IxraFen.Database;
-using DraviNia.Debug;
 
 namespace rental.Master
 {
@@ -548,7 +547,7 @@ namespace rental.Master
                     }
                     if (Index == -1)
                     {
-                        CommandInfo CommandInfo = new CommandInfo(InsertSQL, CommandType.Text, true);
+                        CommandInfo CommandInfo = new CommandInfo(InsertSQL, IxraFen.Database.CommandType.Text, true);
                         CommandInfo.AddParameter("@1", DbType.Int64, pFlatAutoID);
                         CommandInfo.AddParameter("@2", DbType.Int64, pFloorPlanAutoID);
                         CommandInfo.AddParameter("@3", DbType.DateTime, DateCounter.Date);
@@ -772,7 +771,7 @@ namespace rental.Master
                 _PaidType = Convert.ToInt32(aPaidType.SelectedValue);
             }
 
-            CommandInfo CommandInfo = new CommandInfo(SQL, CommandType.Text, _FlatAutoID == -1);
+            CommandInfo CommandInfo = new CommandInfo(SQL, IxraFen.Database.CommandType.Text, _FlatAutoID == -1);
             CommandInfo.AddParameter("@0", DbType.Int64, _FlatAutoID);
             CommandInfo.AddParameter("@1", DbType.Int64, -1);
             CommandInfo.AddParameter("@2", DbType.String, pKey);
@@ -849,7 +848,7 @@ namespace rental.Master
         private long SaveCustomer(long pCustomerID)
         {
             long Result = -1;
-            if (aCustomer.SaveData(out Result))
+            if (aCustomer.SaveData(ref Result))
             {
                 if (aCustomer.WebCustomerAutoID > 0)
                 {

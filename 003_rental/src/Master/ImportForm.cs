@@ -9,8 +9,6 @@ using DevExpress.XtraEditors;
 using GemBox.Spreadsheet;
 using System.IO;
 using memdb.controls;
-using memdb.classes;
-using Season.Data;
 
 namespace rental.Master
 {
@@ -598,7 +596,7 @@ namespace rental.Master
         /// Used only for the Excel preview, and it does not trim. The import reads through the
         /// trimming overloads, so the preview can show spaces that are not stored.
         /// </summary>
-        protected string GetValue(object pValue, string pDefault)
+        protected string GetValue(object pValue, string pDefault = "")
         {
             if (pValue == null)
                 return pDefault;

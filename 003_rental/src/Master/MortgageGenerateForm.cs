@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using DevExpress.Utils;
-using IxraFen.General;
 
 namespace rental.Master
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Resources ;
 
-using IxraFen .Utility ;
-using IxraFen .Report ;
 using IxraFen .Database ;
 using memdb.controls;
 

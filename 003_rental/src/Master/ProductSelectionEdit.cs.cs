@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Common;
-using memdb.Report;
 using memdb.controls;
 
 namespace rental.Master {

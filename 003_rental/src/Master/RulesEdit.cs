@@ -1,6 +1,5 @@
 using memdb;
 using memdb.controls;
-using IxraFen.General;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,9 +1,9 @@
-using IxraFen.General;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Message = IxraFen.General.Message;
 
 namespace rental.Master
 {

@@ -121,7 +121,7 @@ namespace rental.Master
             this.aRulesDelete.Caption = "刪除";
             this.aRulesDelete.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aRulesDelete.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-            this.aRulesDelete.Image = global::rental.Properties.Resources.edit;
+            this.aRulesDelete.Image = global::rental.Properties.Resources.delete;
             this.aRulesDelete.Location = new System.Drawing.Point(175, 7);
             this.aRulesDelete.Name = "aRulesDelete";
             this.aRulesDelete.ShortcutKey = System.Windows.Forms.Keys.None;
@@ -142,7 +142,7 @@ namespace rental.Master
             this.aRulesEdit.Caption = "更改";
             this.aRulesEdit.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aRulesEdit.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F);
-            this.aRulesEdit.Image = global::rental.Properties.Resources.delete;
+            this.aRulesEdit.Image = global::rental.Properties.Resources.edit;
             this.aRulesEdit.Location = new System.Drawing.Point(89, 7);
             this.aRulesEdit.Name = "aRulesEdit";
             this.aRulesEdit.ShortcutKey = System.Windows.Forms.Keys.None;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using IxraFen;
-using IxraFen.General;
+using Message = IxraFen.General.Message;
 
 namespace rental.Master
 {

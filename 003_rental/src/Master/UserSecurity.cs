@@ -1,6 +1,4 @@
-using rental.Interface;
 using IxraFen.Database;
-using IxraFen.General.Control;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using IxraFen.Report;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

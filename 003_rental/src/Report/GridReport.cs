@@ -536,7 +536,7 @@ namespace rental.Report
                 {
                     if (_Column.SummaryItem != null)
                     {
-                        if (_Column.SummaryItem.SummaryType != SummaryItemType.None)
+                        if (_Column.SummaryItem.SummaryType != DevExpress.Data.SummaryItemType.None)
                         {
                             Object _Value = _Column.SummaryItem.SummaryValue;
                             aMainSpreadSheet.ActiveWorksheet.Cells[_CurrentRowIndex, _ColumnIndex[_Column]].SetValue(_Value);

@@ -10,6 +10,9 @@ namespace IxraFen.Database
         DataTable
         , ExecuteNonQuery
         , ExecuteScalar
+        , Cached = DataTable
+        , Text = ExecuteNonQuery, Execute = ExecuteNonQuery, PrepareText = ExecuteNonQuery, StoreProcedure = ExecuteNonQuery
+        , Insert = ExecuteNonQuery, NonQuery = ExecuteNonQuery, Write = ExecuteNonQuery
     }
 
     /// <summary>

@@ -11,6 +11,9 @@ namespace IxraFen.Database
         VistaDB
         , MSSql
         , MySql
+        , SQLServer = MSSql
+        , Server = MSSql
+        , SingleStore = VistaDB
     }
 
     public class DBController

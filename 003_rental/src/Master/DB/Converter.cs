@@ -1,4 +1,3 @@
-using rental.Database;
 using IxraFen.Database;
 using System;
 using System.Collections.Generic;

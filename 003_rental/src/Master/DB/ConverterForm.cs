@@ -1,5 +1,3 @@
-using Global;
-using rental.Database;
 using rental.Master.DB;
 using IxraFen.Database;
 using IxraFen.General.Message;

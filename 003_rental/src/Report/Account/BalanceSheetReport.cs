@@ -6,12 +6,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraPrinting;
 using rental.Report.Account;
-using IxraFen.General;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Message = IxraFen.General.Message;
 
 
 namespace rental.Report.Account

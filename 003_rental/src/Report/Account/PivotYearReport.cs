@@ -12,7 +12,6 @@ using DevExpress.Spreadsheet.Functions;
 using DevExpress.XtraReports.UI;
 using System.Drawing.Printing;
 using memdb;
-using memdb.Linq;
 
 namespace rental.Report.Account
 {

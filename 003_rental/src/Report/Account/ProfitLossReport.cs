@@ -3,14 +3,12 @@ namespace rental.Report.Account
 	using System;
 	using System.Data;
 	using System.Windows.Forms;
+	using Message = IxraFen.General.Message;
 	using DevExpress.Data;
 using DevExpress.Export;
 using DevExpress.Spreadsheet;
 	using DevExpress.Utils;
 	using DevExpress.XtraGrid.Views.Grid;
-using IxraFen.General;
-using IxraFen.Util;
-using Season.Galdera.Ken;
 using rental;
 
 	public class ProfitLossReport : GridReport

@@ -5,9 +5,7 @@ namespace IxraFen.Drawing.Filters
 {
     using System.Drawing;
     using System.Xml.Serialization;
-    using AForge.Imaging;
     using AForge.Imaging.Filters;
-    using AForge.Imaging.ColorReduction;
     using IxraFen.Design;
     using System.Drawing.Imaging;
     using System.Drawing.Design;

@@ -1,0 +1,12 @@
+using System;
+
+namespace DraviNia.Unit
+{
+    public enum CellType
+    {
+        Detail
+        , Row
+        , Column
+        , Corner
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace DraviNia.Unit
+{
+    public enum Shape
+    {
+        Rectangle
+        , Triangle
+    }
+}

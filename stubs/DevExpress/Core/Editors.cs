@@ -1,0 +1,162 @@
+// Stand-in for the shared parts of DevExpress.XtraEditors (DevExpress WinForms 14.2): editor buttons
+// and their collection, the editor enums of DevExpress.XtraEditors.Controls, ImageLocation and the
+// value rule (FormatConditionRuleValue) of the pivot grid's format rules.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Search, Clear, Separator, Ellipsis, SpinUp, SpinDown, SpinRight, SpinLeft, Combo, DropDown }
+
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    public enum FilterButtonShowMode { Default, Button, SmartTag }
+
+    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+
+    /// <summary>A button of a button editor (drop-down arrow, ellipsis...). Visible hides or shows it.</summary>
+    public class EditorButton
+    {
+        internal event EventHandler Changed;
+        bool _visible = true;
+
+        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
+
+        public EditorButton(ButtonPredefines pKind)
+        {
+            Kind = pKind;
+            Caption = "";
+            Enabled = true;
+            Appearance = new SerializableAppearanceObject();
+            Shortcut = KeyShortcut.Empty;
+        }
+
+        public EditorButton(ButtonPredefines pKind, string pCaption, int pWidth, bool pEnabled, bool pVisible, bool pIsLeft,
+            ImageLocation pImageLocation, Image pImage, KeyShortcut pShortcut, SerializableAppearanceObject pAppearance,
+            string pToolTip, object pTag, object pSuperTip, bool pEnableImageTransparency) : this(pKind)
+        {
+            Caption = pCaption;
+            Width = pWidth;
+            Enabled = pEnabled;
+            _visible = pVisible;
+            IsLeft = pIsLeft;
+            ImageLocation = pImageLocation;
+            Image = pImage;
+            Shortcut = pShortcut ?? KeyShortcut.Empty;
+            Appearance = pAppearance ?? new SerializableAppearanceObject();
+            ToolTip = pToolTip;
+            Tag = pTag;
+        }
+
+        public ButtonPredefines Kind { get; set; }
+        public string Caption { get; set; }
+        public int Width { get; set; }
+        public bool Enabled { get; set; }
+        public bool IsLeft { get; set; }
+        public ImageLocation ImageLocation { get; set; }
+        public Image Image { get; set; }
+        public KeyShortcut Shortcut { get; set; }
+        public SerializableAppearanceObject Appearance { get; set; }
+        public string ToolTip { get; set; }
+        public object Tag { get; set; }
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
+    }
+
+    /// <summary>The buttons of an editor; Changed fires when a button is added or its Visible changes.</summary>
+    public class EditorButtonCollection : IEnumerable<EditorButton>
+    {
+        readonly List<EditorButton> _list = new List<EditorButton>();
+        internal event EventHandler Changed;
+
+        public EditorButton this[int pIndex] { get { return _list[pIndex]; } }
+        public int Count { get { return _list.Count; } }
+
+        public int Add(EditorButton pButton)
+        {
+            _list.Add(pButton);
+            pButton.Changed += OnChanged;
+            OnChanged(this, EventArgs.Empty);
+            return _list.Count - 1;
+        }
+
+        public void AddRange(EditorButton[] pButtons)
+        {
+            foreach (EditorButton _button in pButtons)
+                Add(_button);
+        }
+
+        public void Clear()
+        {
+            foreach (EditorButton _button in _list)
+                _button.Changed -= OnChanged;
+            _list.Clear();
+            OnChanged(this, EventArgs.Empty);
+        }
+
+        public IEnumerator<EditorButton> GetEnumerator() { return _list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return _list.GetEnumerator(); }
+
+        void OnChanged(object pSender, EventArgs pArgs) { Changed?.Invoke(this, EventArgs.Empty); }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+
+    public enum FormatCondition { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
+
+    /// <summary>
+    /// "Apply Appearance when the value meets Condition against Value1 (and Value2)". IsFit tells whether
+    /// a cell value meets the rule (numbers are compared as decimals, anything else as text).
+    /// </summary>
+    public class FormatConditionRuleValue
+    {
+        public FormatConditionRuleValue() { Appearance = new AppearanceObject(); }
+
+        public AppearanceObject Appearance { get; private set; }
+        public FormatCondition Condition { get; set; }
+        public object Value1 { get; set; }
+        public object Value2 { get; set; }
+
+        internal bool IsFit(object pValue)
+        {
+            if (Condition == FormatCondition.None || Condition == FormatCondition.Expression)
+                return false;
+            int? _c1 = Compare(pValue, Value1);
+            int? _c2 = Compare(pValue, Value2);
+            switch (Condition)
+            {
+                case FormatCondition.Equal: return _c1 == 0;
+                case FormatCondition.NotEqual: return _c1 != 0;
+                case FormatCondition.Less: return _c1 < 0;
+                case FormatCondition.Greater: return _c1 > 0;
+                case FormatCondition.GreaterOrEqual: return _c1 >= 0;
+                case FormatCondition.LessOrEqual: return _c1 <= 0;
+                case FormatCondition.Between: return _c1 >= 0 && _c2 <= 0;
+                case FormatCondition.NotBetween: return _c1 < 0 || _c2 > 0;
+            }
+            return false;
+        }
+
+        static int? Compare(object pValue, object pRule)
+        {
+            if (pValue == null || pValue == DBNull.Value || pRule == null)
+                return null;
+            if (decimal.TryParse(Convert.ToString(pValue), out decimal _a) && decimal.TryParse(Convert.ToString(pRule), out decimal _b))
+                return _a.CompareTo(_b);
+            return string.Compare(Convert.ToString(pValue), Convert.ToString(pRule), StringComparison.CurrentCulture);
+        }
+    }
+}
