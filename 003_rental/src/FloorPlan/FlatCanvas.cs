@@ -357,7 +357,7 @@ namespace rental.FloorPlan
             set
             {
                 _InSelection = value;
-                if (Setting.CanvasMode != Canvas.Mode.Design)
+                if (Setting.CanvasMode != DraviNia.Canvas.Mode.Design)
                     InvalidateOptimized(false);
             }
         }

@@ -1,6 +1,6 @@
 namespace rental.Master
 {
-    partial class CustomerSimpeEdit
+    partial class CustomerEdit
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -15,7 +15,7 @@ namespace rental.Master
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomerSimpeEdit));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomerEdit));
             this.aGenderFemale = new System.Windows.Forms.RadioButton();
             this.aGenderMale = new System.Windows.Forms.RadioButton();
             this.aMarketing = new System.Windows.Forms.CheckBox();
@@ -483,7 +483,7 @@ namespace rental.Master
             this.Controls.Add(this.aTopPanel);
             this.Font = new System.Drawing.Font("Microsoft JhengHei UI", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.Margin = new System.Windows.Forms.Padding(6);
-            this.Name = "CustomerSimpeEdit";
+            this.Name = "CustomerEdit";
             this.Padding = new System.Windows.Forms.Padding(5);
             this.Size = new System.Drawing.Size(1000, 600);
             this.aFeatureGroup.ResumeLayout(false);

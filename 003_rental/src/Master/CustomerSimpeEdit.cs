@@ -10,13 +10,13 @@ using DbType = System.Data.DbType;
 
 namespace rental.Master
 {
-    public partial class CustomerSimpeEdit : UserControl
+    public partial class CustomerEdit : UserControl
     {
         private bool _Loading = false;
         public System.Data.DataRow CurrentDataRow = null;
         private bool _CopyOtherName = true;
 
-        public CustomerSimpeEdit()
+        public CustomerEdit()
         {
             InitializeComponent();
 
@@ -32,9 +32,9 @@ namespace rental.Master
                 aFeatureGroupSelection.AddCellItem(Convert.ToInt64(row["_auto_id"]), row["lst_name"].ToString(), 0, 0, "");
             }
             aKeypad.Init();
-            LoadType();
+            LoadCustomerType();
         }
-        public void LoadType()
+        public void LoadCustomerType()
         {
             aCustomerType.Caption = "客戶類別";
             aCustomerType.Type = ListingType.CustomerType;
@@ -87,7 +87,9 @@ namespace rental.Master
                 aCode.Text = pDataRow["cus_code"].ToString();
                 aCustomerName.Text = pDataRow["cus_name"].ToString();
                 // cus_othername holds the feature string that SaveData writes from
-                // GetSelectedString at @2.
+                // GetSelectedString at @2. LoadSelectedFeatures appends, so the previous
+                // customer's features go first.
+                aFeatureSelection.ClearSelected();
                 aFeatureSelection.LoadSelectedFeatures(pDataRow["cus_othername"].ToString());
                 aMarketing.Checked = Convert.ToInt32(pDataRow["cus_marketing"]) == 1;
                 // A missing cus_gender counts as 0 (male). Any nonzero value shows as female,
@@ -127,6 +129,9 @@ namespace rental.Master
         }
         public void ClearData()
         {
+            // Without a row the next SaveData inserts, instead of overwriting the customer loaded
+            // before.
+            CurrentDataRow = null;
             aCode.Text = "";
             aCustomerName.Text = "";
             aFeatureSelection.ClearSelected();

@@ -313,7 +313,7 @@ namespace rental.Master
             String _OwnerKey = pType.ToString().ToLower();
 
             #region "Search Panel"
-            var _FlatSearch = new FlatSearchPanel();
+            var _FlatSearch = new FlatCarSearchPanel(EventType.Flat);
             _FlatSearch.LoadOwner(pType);
             var _FlatCarSearch = new FlatCarSearchPanel();
             _FlatCarSearch.LoadOwner(pType);

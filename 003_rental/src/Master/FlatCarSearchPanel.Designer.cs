@@ -46,7 +46,29 @@ namespace rental.Master
             this.label10 = new System.Windows.Forms.Label();
             this.aStartDate = new System.Windows.Forms.DateTimePicker();
             this.label1 = new System.Windows.Forms.Label();
+            this.aFlatPanel = new System.Windows.Forms.Panel();
+            this.label3 = new System.Windows.Forms.Label();
+            this.aArea = new System.Windows.Forms.ComboBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.aFloor = new System.Windows.Forms.TextBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.aBlock = new System.Windows.Forms.TextBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.aNumber = new System.Windows.Forms.TextBox();
+            this.aStatusPanel = new System.Windows.Forms.Panel();
+            this.label8 = new System.Windows.Forms.Label();
+            this.aContract = new System.Windows.Forms.TextBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.aStatus = new System.Windows.Forms.ComboBox();
+            this.aExpiryPanel = new System.Windows.Forms.Panel();
+            this.label13 = new System.Windows.Forms.Label();
+            this.aDate = new System.Windows.Forms.DateTimePicker();
+            this.label14 = new System.Windows.Forms.Label();
+            this.aDays = new memdb.controls.arraycombo();
             this.aDatePanel.SuspendLayout();
+            this.aFlatPanel.SuspendLayout();
+            this.aStatusPanel.SuspendLayout();
+            this.aExpiryPanel.SuspendLayout();
             this.aDateRangePanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -237,11 +259,186 @@ namespace rental.Master
             this.label1.TabIndex = 25;
             this.label1.Text = "日期:";
             // 
+            // aFlatPanel
+            // 
+            this.aFlatPanel.Controls.Add(this.label3);
+            this.aFlatPanel.Controls.Add(this.aArea);
+            this.aFlatPanel.Controls.Add(this.label5);
+            this.aFlatPanel.Controls.Add(this.aFloor);
+            this.aFlatPanel.Controls.Add(this.label6);
+            this.aFlatPanel.Controls.Add(this.aBlock);
+            this.aFlatPanel.Controls.Add(this.label7);
+            this.aFlatPanel.Controls.Add(this.aNumber);
+            this.aFlatPanel.Visible = false;
+            this.aFlatPanel.Location = new System.Drawing.Point(0, 36);
+            this.aFlatPanel.Name = "aFlatPanel";
+            this.aFlatPanel.Size = new System.Drawing.Size(595, 38);
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(3, 9);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(61, 20);
+            this.label3.Text = "大廈:";
+            // 
+            // aArea
+            // 
+            this.aArea.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.aArea.FormattingEnabled = true;
+            this.aArea.Location = new System.Drawing.Point(54, 5);
+            this.aArea.Name = "aArea";
+            this.aArea.Size = new System.Drawing.Size(120, 28);
+            this.aArea.TabIndex = 0;
+            this.aArea.SelectedIndexChanged += new System.EventHandler(this.aOwner_SelectedIndexChanged);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(180, 9);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(61, 20);
+            this.label5.Text = "樓層:";
+            // 
+            // aFloor
+            // 
+            this.aFloor.Location = new System.Drawing.Point(231, 5);
+            this.aFloor.Name = "aFloor";
+            this.aFloor.Size = new System.Drawing.Size(60, 28);
+            this.aFloor.TabIndex = 1;
+            this.aFloor.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aCode_KeyDown);
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(297, 9);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(45, 20);
+            this.label6.Text = "座:";
+            // 
+            // aBlock
+            // 
+            this.aBlock.Location = new System.Drawing.Point(332, 5);
+            this.aBlock.Name = "aBlock";
+            this.aBlock.Size = new System.Drawing.Size(60, 28);
+            this.aBlock.TabIndex = 2;
+            this.aBlock.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aCode_KeyDown);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new System.Drawing.Point(398, 9);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(61, 20);
+            this.label7.Text = "單位:";
+            // 
+            // aNumber
+            // 
+            this.aNumber.Location = new System.Drawing.Point(449, 5);
+            this.aNumber.Name = "aNumber";
+            this.aNumber.Size = new System.Drawing.Size(60, 28);
+            this.aNumber.TabIndex = 3;
+            this.aNumber.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aCode_KeyDown);
+            // 
+            // aStatusPanel
+            // 
+            this.aStatusPanel.Controls.Add(this.label8);
+            this.aStatusPanel.Controls.Add(this.aContract);
+            this.aStatusPanel.Controls.Add(this.label12);
+            this.aStatusPanel.Controls.Add(this.aStatus);
+            this.aStatusPanel.Visible = false;
+            this.aStatusPanel.Location = new System.Drawing.Point(0, 74);
+            this.aStatusPanel.Name = "aStatusPanel";
+            this.aStatusPanel.Size = new System.Drawing.Size(595, 38);
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(3, 9);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(61, 20);
+            this.label8.Text = "合約:";
+            // 
+            // aContract
+            // 
+            this.aContract.Location = new System.Drawing.Point(54, 5);
+            this.aContract.Name = "aContract";
+            this.aContract.Size = new System.Drawing.Size(100, 28);
+            this.aContract.TabIndex = 4;
+            this.aContract.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aCode_KeyDown);
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new System.Drawing.Point(160, 9);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(61, 20);
+            this.label12.Text = "狀態:";
+            // 
+            // aStatus
+            // 
+            this.aStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.aStatus.FormattingEnabled = true;
+            this.aStatus.Location = new System.Drawing.Point(211, 5);
+            this.aStatus.Name = "aStatus";
+            this.aStatus.Size = new System.Drawing.Size(100, 28);
+            this.aStatus.TabIndex = 5;
+            this.aStatus.SelectedIndexChanged += new System.EventHandler(this.aDone_SelectedIndexChanged);
+            // 
+            // aExpiryPanel
+            // 
+            this.aExpiryPanel.Controls.Add(this.label13);
+            this.aExpiryPanel.Controls.Add(this.aDate);
+            this.aExpiryPanel.Controls.Add(this.label14);
+            this.aExpiryPanel.Controls.Add(this.aDays);
+            this.aExpiryPanel.Visible = false;
+            this.aExpiryPanel.Location = new System.Drawing.Point(0, 112);
+            this.aExpiryPanel.Name = "aExpiryPanel";
+            this.aExpiryPanel.Size = new System.Drawing.Size(595, 38);
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new System.Drawing.Point(3, 9);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(61, 20);
+            this.label13.Text = "日期:";
+            // 
+            // aDate
+            // 
+            this.aDate.CustomFormat = "yyyy/MM/dd";
+            this.aDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.aDate.Location = new System.Drawing.Point(54, 5);
+            this.aDate.Name = "aDate";
+            this.aDate.Size = new System.Drawing.Size(146, 28);
+            this.aDate.TabIndex = 6;
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new System.Drawing.Point(206, 9);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(61, 20);
+            this.label14.Text = "到期:";
+            // 
+            // aDays
+            // 
+            this.aDays.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.aDays.FormattingEnabled = true;
+            this.aDays.Location = new System.Drawing.Point(257, 5);
+            this.aDays.Name = "aDays";
+            this.aDays.Size = new System.Drawing.Size(120, 28);
+            this.aDays.TabIndex = 7;
+            this.aDays.SelectedIndexChanged += new System.EventHandler(this.aDone_SelectedIndexChanged);
+            // 
             // FlatCarSearchPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.aDateRangePanel);
+            this.Controls.Add(this.aExpiryPanel);
+            this.Controls.Add(this.aStatusPanel);
+            this.Controls.Add(this.aFlatPanel);
             this.Controls.Add(this.aDatePanel);
             this.Controls.Add(this.aOwner);
             this.Controls.Add(this.aOwnerCaption);
@@ -256,6 +453,12 @@ namespace rental.Master
             this.aDatePanel.PerformLayout();
             this.aDateRangePanel.ResumeLayout(false);
             this.aDateRangePanel.PerformLayout();
+            this.aFlatPanel.ResumeLayout(false);
+            this.aFlatPanel.PerformLayout();
+            this.aStatusPanel.ResumeLayout(false);
+            this.aStatusPanel.PerformLayout();
+            this.aExpiryPanel.ResumeLayout(false);
+            this.aExpiryPanel.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -280,5 +483,24 @@ namespace rental.Master
         private System.Windows.Forms.Label label1;
         private memdb.controls.arraycombo aDone;
         private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Panel aFlatPanel;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.ComboBox aArea;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox aFloor;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox aBlock;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.TextBox aNumber;
+        private System.Windows.Forms.Panel aStatusPanel;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.TextBox aContract;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.ComboBox aStatus;
+        private System.Windows.Forms.Panel aExpiryPanel;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.DateTimePicker aDate;
+        private System.Windows.Forms.Label label14;
+        private memdb.controls.arraycombo aDays;
     }
 }

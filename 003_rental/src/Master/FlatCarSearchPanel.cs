@@ -1,6 +1,7 @@
 using DevExpress.XtraEditors.Controls;
 using memdb;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,6 +24,104 @@ namespace rental.Master
             LoadDoneStatus();
             // Only the plate and owner row shows until a Show method is called.
             this.Height = 40;
+        }
+
+        /// <summary>
+        /// 物業搜尋 (EventType.Flat): the unit rows (大廈、樓層、座、單位 / 合約、狀態) show under the
+        /// code; the owner shows only after ShowOwnerPanel.
+        /// </summary>
+        public FlatCarSearchPanel(EventType pType) : this()
+        {
+            _Type = pType;
+            if (pType != EventType.Flat) return;
+            label2.Text = "編號:";
+            aOwnerCaption.Text = "業主:";
+            aOwner.Visible = false;
+            aOwnerCaption.Visible = false;
+            LoadArea();
+            LoadStatus();
+            LoadDays();
+            _ShownPanels.Add(aFlatPanel);
+            _ShownPanels.Add(aStatusPanel);
+            RefreshLayout();
+        }
+
+        private EventType _Type = EventType.Car;
+        private List<Panel> _ShownPanels = new List<Panel>();
+
+        /// <summary>
+        /// Stacks the shown rows under the code row, in a fixed order, and fits the height to
+        /// them.
+        /// </summary>
+        private void RefreshLayout()
+        {
+            int lTop = 36;
+            foreach (Panel lPanel in new Panel[] { aFlatPanel, aStatusPanel, aDatePanel, aExpiryPanel, aDateRangePanel })
+            {
+                lPanel.Visible = _ShownPanels.Contains(lPanel);
+                if (!lPanel.Visible) continue;
+                lPanel.Top = lTop;
+                lTop += 38;
+            }
+            this.Height = lTop + 6;
+        }
+
+        private void LoadArea()
+        {
+            _Loading = true;
+            DataTable lDt = Common.DBController.Fill("select _auto_id, blg_name from [Building] where blg_enabled=1 order by blg_name");
+            DataRow lNewRW = lDt.NewRow();
+            lNewRW["_auto_id"] = -1;
+            lNewRW["blg_name"] = "所有";
+            lDt.Rows.InsertAt(lNewRW, 0);
+            aArea.DataSource = lDt;
+            aArea.ValueMember = "_auto_id";
+            aArea.DisplayMember = "blg_name";
+            _Loading = false;
+        }
+
+        private void LoadStatus()
+        {
+            _Loading = true;
+            aStatus.Items.Clear();
+            aStatus.Items.AddRange(new object[] { "所有", "已租", "未租", "停租" });
+            aStatus.SelectedIndex = 0;
+            _Loading = false;
+        }
+
+        /// <summary>
+        /// Positive values are days, negative ones months (FlatEdit.OnShowExpiryReport).
+        /// </summary>
+        private void LoadDays()
+        {
+            _Loading = true;
+            aDays.Items.Clear();
+            aDays.AddValue(7, "7日內");
+            aDays.AddValue(14, "14日內");
+            aDays.AddValue(30, "30日內");
+            aDays.AddValue(-1, "1個月內");
+            aDays.AddValue(-2, "2個月內");
+            aDays.AddValue(-3, "3個月內");
+            aDays.AddValue(-6, "6個月內");
+            aDays.AddValue(-12, "12個月內");
+            aDays.RefreshDataSource();
+            aDays.SelectedValue = 30;
+            _Loading = false;
+        }
+
+        public void ShowOwnerPanel()
+        {
+            aOwner.Visible = true;
+            aOwnerCaption.Visible = true;
+        }
+
+        /// <summary>
+        /// Hides the contract / status row.
+        /// </summary>
+        public void HideBottomPanel()
+        {
+            _ShownPanels.Remove(aStatusPanel);
+            RefreshLayout();
         }
 
         private void LoadDoneStatus()
@@ -73,19 +172,19 @@ namespace rental.Master
             aMonth.Text = lNow.Month.ToString();
         }
 
+        /// <summary>
+        /// Cars get the year / month row, flats the expiry date and period row.
+        /// </summary>
         public void ShowDatePanel()
         {
-            this.Height = 80;
-            aDatePanel.Visible = true;
+            _ShownPanels.Add(_Type == EventType.Flat ? aExpiryPanel : aDatePanel);
+            RefreshLayout();
         }
 
         public void ShowDateRangePanel()
         {
-            this.Height = 80;
-            // Moved up into aDatePanel's slot, so either panel fits the one extra row that height
-            // 80 allows.
-            aDateRangePanel.Top = aDatePanel.Top;
-            aDateRangePanel.Visible = true;
+            _ShownPanels.Add(aDateRangePanel);
+            RefreshLayout();
         }
 
         public void LoadOwner(EventType pType)
@@ -144,6 +243,49 @@ namespace rental.Master
         {
             get { return aEndDate.Value; }
             set { aEndDate.Value = value; }
+        }
+
+        public long AreaAutoID
+        {
+            get { return Common.GetComboID(aArea, -1); }
+        }
+
+        public string Floor
+        {
+            get { return aFloor.Text; }
+        }
+
+        public string Block
+        {
+            get { return aBlock.Text; }
+        }
+
+        public string Number
+        {
+            get { return aNumber.Text; }
+        }
+
+        public string Contract
+        {
+            get { return aContract.Text; }
+            set { aContract.Text = value; }
+        }
+
+        public string Status
+        {
+            get { return aStatus.Text; }
+            set { aStatus.Text = value; }
+        }
+
+        public DateTime Date
+        {
+            get { return aDate.Value.Date; }
+            set { aDate.Value = value; }
+        }
+
+        public int Days
+        {
+            get { return aDays.GetSelectedValue(30); }
         }
 
         public int DoneStatus

@@ -91,7 +91,7 @@ namespace rental.Master
 
         public static void OnShowListing(object sender, memdb.controls.ButtonClickArgs e, EventType pType)
         {
-            FlatSearchPanel _Search = new FlatSearchPanel(); //物業搜尋
+            FlatCarSearchPanel _Search = new FlatCarSearchPanel(EventType.Flat); //物業搜尋
             _Search.LoadOwner(pType);
 
             FlatCarSearchPanel _SearchCar = new FlatCarSearchPanel(); //車位搜尋
@@ -332,7 +332,7 @@ namespace rental.Master
 
         public static void OnShowExpiryReport(object sender, memdb.controls.ButtonClickArgs e)
         {
-            FlatSearchPanel _Search = new FlatSearchPanel(); //物業搜尋
+            FlatCarSearchPanel _Search = new FlatCarSearchPanel(EventType.Flat); //物業搜尋
 
             _Search.HideBottomPanel();
             _Search.ShowDatePanel();

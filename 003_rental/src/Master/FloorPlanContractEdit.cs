@@ -888,7 +888,7 @@ namespace rental.Master
         {
             DataRow Result = null;
 
-            FlatSearchPanel _Search = new FlatSearchPanel();
+            FlatCarSearchPanel _Search = new FlatCarSearchPanel(EventType.Flat);
             _Search.LoadOwner(pType);
 
             FlatCarSearchPanel _SearchCar = new FlatCarSearchPanel();

@@ -6,14 +6,14 @@ namespace rental.Master
 {
     public class GLSearch : UserControl
     {
-        private bool _Loading = false;
-        private Label label1;
+        protected bool _Loading = false;
+        protected Label label1;
         private ComboBox aMonth;
         private Label label4;
         private Label label9;
         private ComboBox aYear;
         private memdb.controls.button aSearch;
-        private TextBox aCode;
+        protected TextBox aCode;
         /// <summary>
         /// Starting with an empty handler means OnSearch is never null when raised.
         /// </summary>
@@ -129,7 +129,7 @@ namespace rental.Master
             aSearch.PerformClick();
         }
 
-        private void aCOA_SelectedIndexChanged(object sender, EventArgs e)
+        protected void aCOA_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_Loading) return;
             aSearch.PerformClick();

@@ -218,12 +218,12 @@ namespace rental.Master
 
         #endregion
 
-        private System.Windows.Forms.DataGridView aRules;
+        protected System.Windows.Forms.DataGridView aRules;
         private System.Windows.Forms.Panel panel1;
         private memdb.controls.button aRulesAdd;
         private memdb.controls.button aRulesDelete;
         private memdb.controls.button aRulesEdit;
-        private System.Windows.Forms.Label aTotalAmount;
+        protected System.Windows.Forms.Label aTotalAmount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aRulesName;
         private System.Windows.Forms.DataGridViewTextBoxColumn aAmount;
         private System.Windows.Forms.DataGridViewTextBoxColumn aAccountName;

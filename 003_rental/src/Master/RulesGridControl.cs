@@ -55,7 +55,7 @@ namespace rental.Master
             return (this.aRules.DataSource as DataView);
         }
 
-        private void aRulesAdd_Click(object sender, EventArgs e)
+        protected virtual void aRulesAdd_Click(object sender, EventArgs e)
         {
             DataRow dr = (aRules.DataSource as DataView).Table.NewRow();
             // The new row is added to the table only when the form is confirmed. A cancelled row
@@ -67,7 +67,7 @@ namespace rental.Master
             }
         }
 
-        private void aRulesEdit_Click(object sender, EventArgs e)
+        protected virtual void aRulesEdit_Click(object sender, EventArgs e)
         {
             DataRow dr = memdb.main.GetDataRow(aRules);
             if (dr != null)
@@ -80,7 +80,7 @@ namespace rental.Master
             }
         }
 
-        private void aRulesDelete_Click(object sender, EventArgs e)
+        protected virtual void aRulesDelete_Click(object sender, EventArgs e)
         {
             DataRow dr = memdb.main.GetDataRow(aRules);
             if (dr != null)
@@ -119,7 +119,7 @@ namespace rental.Master
                 aRulesEdit.PerformClick();
         }
 
-        public void RefreshTotal() {
+        public virtual void RefreshTotal() {
             DataView rules = this.GetDataSource();
             // With no DataView bound, the label shows zero instead of failing.
             if (rules == null) this.aTotalAmount.Text = "總金額: 0";

@@ -181,20 +181,24 @@ namespace DevExpress.XtraGrid.Views.Base
             var _OldHandle = _FocusedRowHandle;
             var _FocusedRow = _OldHandle >= 0 && _OldHandle < _Rows.Count ? _Rows[_OldHandle].Row : null;
 
-            _Rows = _DataView == null ? new List<DataRowView>() : _DataView.Cast<DataRowView>().ToList();
+            // Groups are ordered by their sort-group field, then a header-click sort applies inside them;
+            // otherwise the bound view's own order stays (the sorts are stable).
+            IEnumerable<DataRowView> _Query = _DataView == null ? new List<DataRowView>() : _DataView.Cast<DataRowView>();
             var _GroupColumn = GetGroupColumn();
             if (_GroupColumn != null)
             {
                 var _KeyField = string.IsNullOrEmpty(_GroupColumn.FieldNameSortGroup) ? _GroupColumn.FieldName : _GroupColumn.FieldNameSortGroup;
-                _Rows = _Rows.OrderBy(r => GetValue(r, _KeyField), ValueComparer.Instance).ToList();
+                _Query = _Query.OrderBy(r => GetValue(r, _KeyField), ValueComparer.Instance);
             }
             if (_SortColumn != null)
             {
-                var _Sorted = _SortDescending
-                    ? _Rows.OrderBy(r => _GroupColumn == null ? null : GetValue(r, _GroupColumn.FieldName), ValueComparer.Instance).ThenByDescending(r => GetValue(r, _SortColumn.FieldName), ValueComparer.Instance)
-                    : _Rows.OrderBy(r => _GroupColumn == null ? null : GetValue(r, _GroupColumn.FieldName), ValueComparer.Instance).ThenBy(r => GetValue(r, _SortColumn.FieldName), ValueComparer.Instance);
-                _Rows = _Sorted.ToList();
+                var _Ordered = _Query as IOrderedEnumerable<DataRowView>;
+                Func<DataRowView, object> _Key = r => GetValue(r, _SortColumn.FieldName);
+                _Query = _Ordered == null
+                    ? (_SortDescending ? _Query.OrderByDescending(_Key, ValueComparer.Instance) : _Query.OrderBy(_Key, ValueComparer.Instance))
+                    : (_SortDescending ? _Ordered.ThenByDescending(_Key, ValueComparer.Instance) : _Ordered.ThenBy(_Key, ValueComparer.Instance));
             }
+            _Rows = _Query.ToList();
             BuildEntries(_GroupColumn);
 
             if (_FocusedRow != null)

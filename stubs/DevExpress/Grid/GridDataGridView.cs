@@ -283,7 +283,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (!IsCurrentCellInEditMode || _Syncing) return;
             var _Lookup = ColumnAt(CurrentCell.ColumnIndex)?.ColumnEdit as RepositoryItemGridLookUpEdit;
-            if (_Lookup == null) return;
+            if (_Lookup == null || !_Lookup.ImmediatePopup) return;
             var _Text = ((Control)sender).Text;
             if (Popup != null && Popup.Item != _Lookup) Popup.Dispose();
             if (Popup == null || Popup.IsDisposed) Popup = new LookUpPopup(this, _Lookup);
@@ -346,9 +346,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Ends an open edit and writes its value into the row before returning.</summary>
         internal void CommitEditor()
         {
-            if (!IsCurrentCellInEditMode) return;
+            if (!IsCurrentCellInEditMode || _EditCell.X < 0) return;
             EndEdit();
-            if (_SyncPending) SyncNow();
+            if (_SyncPending && _EventDepth == 0) SyncNow();
         }
 
         internal void ClosePopup(DevExpress.XtraEditors.PopupCloseMode pMode)

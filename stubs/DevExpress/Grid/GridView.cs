@@ -233,11 +233,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var _Grid = Grid;
             if (_Grid == null) return;
             _Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-            foreach (DataGridViewColumn _GridColumn in _Grid.Columns)
-            {
-                var _Column = (GridColumn)_GridColumn.Tag;
-                _Column.Width = _GridColumn.Width;
-            }
+            var _Widths = _Grid.Columns.Cast<DataGridViewColumn>().ToDictionary(c => (GridColumn)c.Tag, c => c.Width);
+            foreach (var _Pair in _Widths) _Pair.Key.Width = _Pair.Value;
         }
 
         public override void CloseEditor()

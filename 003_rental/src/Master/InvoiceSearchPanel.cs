@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+namespace rental.Master
+{
+    /// <summary>
+    /// 繳款 / 應收 / 合約列表的搜尋：物業（大廈、樓層、座、單位、編號、合約）或車位（車牌、車主），
+    /// 年份月份或日期範圍，及收據編號。
+    /// </summary>
+    public partial class InvoiceSearchPanel : UserControl
+    {
+        public class DateRangeInfo
+        {
+            public DateTime StartDate { get; set; }
+            public DateTime EndDate { get; set; }
+        }
+
+        private bool _Loading = false;
+        /// <summary>
+        /// The empty handler lets OnSearch be raised without a null check.
+        /// </summary>
+        public event EventHandler OnSearch = delegate { };
+
+        public InvoiceSearchPanel()
+        {
+            InitializeComponent();
+            _Loading = true;
+            LoadArea();
+            LoadDate();
+            _Loading = false;
+        }
+
+        #region "Load"
+        private void LoadArea()
+        {
+            DataTable lDt = Common.DBController.Fill("select _auto_id, blg_name from [Building] where blg_enabled=1 order by blg_name");
+            DataRow lAll = lDt.NewRow();
+            lAll["_auto_id"] = -1;
+            lAll["blg_name"] = "所有";
+            lDt.Rows.InsertAt(lAll, 0);
+            aArea.DataSource = lDt;
+            aArea.ValueMember = "_auto_id";
+            aArea.DisplayMember = "blg_name";
+        }
+
+        private void LoadDate()
+        {
+            DateTime lNow = Common.DBController.GetSystemDateTime().Date;
+            int lPastYear = 5;
+            int lForecastYear = 3;
+            Int32.TryParse(Common.GetSetting("passyears", "5"), out lPastYear);
+            Int32.TryParse(Common.GetSetting("forecastyears", "3"), out lForecastYear);
+
+            aYear.Items.Clear();
+            for (int i = lNow.Year - lPastYear; i <= lNow.Year + lForecastYear; i++)
+            {
+                aYear.Items.Add(i.ToString());
+            }
+            aMonth.Items.Clear();
+            for (int i = 1; i <= 12; i++)
+            {
+                aMonth.Items.Add(i.ToString());
+            }
+            aYear.Text = lNow.Year.ToString();
+            aMonth.Text = lNow.Month.ToString();
+            aStartDate.Value = new DateTime(lNow.Year, lNow.Month, 1);
+            aEndDate.Value = lNow;
+        }
+
+        public void LoadOwner(EventType pType)
+        {
+            _Loading = true;
+            DataTable lDt = Common.DBController.Fill(String.Format("select _auto_id, own_name from [Owner] where own_enabled=1 and own_type={0} order by own_name", (int)pType));
+            DataRow lAll = lDt.NewRow();
+            lAll["_auto_id"] = -1;
+            lAll["own_name"] = "所有";
+            lDt.Rows.InsertAt(lAll, 0);
+            aOwner3.DataSource = lDt;
+            aOwner3.ValueMember = "_auto_id";
+            aOwner3.DisplayMember = "own_name";
+            _Loading = false;
+        }
+
+        /// <summary>
+        /// Cars are searched by plate and owner instead of the property fields.
+        /// </summary>
+        public void ShowCarGroup()
+        {
+            aFlatGroup.Visible = false;
+            aCarGroup.Visible = true;
+        }
+
+        public void HideReceiptCode()
+        {
+            aReceiptPanel.Visible = false;
+        }
+        #endregion
+
+        #region "Values"
+        public long AreaAutoID { get { return Common.GetComboID(aArea, -1); } }
+        public string Floor { get { return aFloor.Text; } }
+        public string Block { get { return aBlock.Text; } }
+        public string Number { get { return aNumber.Text; } }
+        public string Code { get { return aCode.Text; } }
+        public string Contract { get { return aContract.Text; } }
+        public string Code3 { get { return aCode3.Text; } }
+        public long OwnerAutoID3 { get { return Common.GetComboID(aOwner3, -1); } }
+        public string ReceiptCode { get { return aReceiptPanel.Visible ? aReceiptCode.Text : ""; } }
+        public int Year { get { return Convert.ToInt32(aYear.Text); } }
+        public int Month { get { return Convert.ToInt32(aMonth.Text); } }
+        public bool IsUseDateRange { get { return aUseDateRange.Checked; } }
+
+        public DateRangeInfo DateRange
+        {
+            get { return new DateRangeInfo() { StartDate = aStartDate.Value.Date, EndDate = aEndDate.Value.Date }; }
+        }
+
+        /// <summary>
+        /// The searched period as [pStartDate, pEndDate): the chosen month, or the date range
+        /// with its end day included.
+        /// </summary>
+        public void GetDateRange(out DateTime pStartDate, out DateTime pEndDate)
+        {
+            pStartDate = new DateTime(Year, Month, 1);
+            pEndDate = pStartDate.AddMonths(1);
+            if (IsUseDateRange)
+            {
+                pStartDate = DateRange.StartDate;
+                pEndDate = DateRange.EndDate.AddDays(1);
+            }
+        }
+
+        /// <summary>
+        /// Conditions on the Flat table for the unit fields of pType; codes match from the start.
+        /// </summary>
+        public List<string> GetFlatCriteria(EventType pType)
+        {
+            List<string> lList = new List<string>();
+            if (pType == EventType.Car)
+            {
+                if (!string.IsNullOrEmpty(Code3)) lList.Add(string.Format(" Flat.flat_code like '{0}%' ", Common.ReplaceSqlQuote(Code3)));
+                if (OwnerAutoID3 != -1) lList.Add(string.Format(" Flat.flat_own_auto_id = {0} ", OwnerAutoID3));
+            }
+            else
+            {
+                if (AreaAutoID != -1) lList.Add(string.Format(" Flat.flat_blg_auto_id = {0} ", AreaAutoID));
+                if (!string.IsNullOrEmpty(Floor)) lList.Add(string.Format(" Flat.flat_floor = '{0}' ", Common.ReplaceSqlQuote(Floor)));
+                if (!string.IsNullOrEmpty(Block)) lList.Add(string.Format(" Flat.flat_block = '{0}' ", Common.ReplaceSqlQuote(Block)));
+                if (!string.IsNullOrEmpty(Number)) lList.Add(string.Format(" Flat.flat_number = '{0}' ", Common.ReplaceSqlQuote(Number)));
+                if (!string.IsNullOrEmpty(Code)) lList.Add(string.Format(" Flat.flat_code like '{0}%' ", Common.ReplaceSqlQuote(Code)));
+                if (!string.IsNullOrEmpty(Contract)) lList.Add(string.Format(" Flat.flat_contract like '{0}%' ", Common.ReplaceSqlQuote(Contract)));
+            }
+            return lList;
+        }
+        #endregion
+
+        #region "Events"
+        private void aSearch_Click(object sender, EventArgs e)
+        {
+            OnSearch(this, new EventArgs());
+        }
+
+        private void aCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_Loading) return;
+            aSearch.PerformClick();
+        }
+
+        private void aText_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return) aSearch.PerformClick();
+        }
+        #endregion
+    }
+}
