@@ -18,14 +18,15 @@ namespace Tests
         {
             Licence.Open();
             string lPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".vdb3");
-            File.Copy(Template(), lPath);
+            File.Copy(TemplateFile(), lPath);
 
             DBController lController = new DBController();
             lController.Init(new DatabaseInfo() { Type = "VistaDB", Server = lPath, Database = "memdb_feemahjong" });
             return lController;
         }
 
-        private static string Template()
+        /// <summary>The fresh database file made once a run from the shipped schema.</summary>
+        public static string TemplateFile()
         {
             if (_Template == null)
             {

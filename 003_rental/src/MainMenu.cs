@@ -103,6 +103,41 @@ namespace rental
             }), null,
                 Common.CheckUserKey("setup-dailyreport"), "");
 
+            // F7
+            AddButton("物業管理", "card", Keys.F7, 1, ((sender, e) =>
+            {
+                (new rental.Menu.FlatMenuForm()).ShowForm(this, "物業管理", "5");
+            }), null,
+                Common.CheckUserKey("flat-menu"), "");
+
+            // F8
+            AddButton("車輛管理", "card", Keys.F8, 1, ((sender, e) =>
+            {
+                (new rental.Menu.CarMenuForm()).ShowForm(this, "車輛管理", "6");
+            }), null,
+                Common.CheckUserKey("car-menu"), "");
+
+            // F10
+            AddButton("會計管理", "money", Keys.F10, 1, ((sender, e) =>
+            {
+                (new rental.Menu.AccountMenuForm()).ShowForm(this, "會計管理", "7");
+            }), null,
+                Common.CheckUserKey("acc-menu"), "");
+
+            // F11
+            AddButton("物業報表", "design", Keys.F11, 1, ((sender, e) =>
+            {
+                (new rental.Menu.FlatReportMenuForm()).ShowForm(this, "物業報表", "8");
+            }), null,
+                Common.CheckUserKey("report-flat-menu"), "");
+
+            // F12
+            AddButton("合約報表", "design", Keys.F12, 1, ((sender, e) =>
+            {
+                (new rental.Menu.ReportMenuForm()).ShowForm(this, "合約報表", "9");
+            }), null,
+                Common.CheckUserKey("report-menu"), "");
+
             // F9
             string _EventButtonKey = (EventType.Flat).ToString().ToLower();
             // _EventButtonKey and _EventButtonGroup are built here but no button in this

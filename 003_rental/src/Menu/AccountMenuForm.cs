@@ -42,9 +42,31 @@ namespace rental.Menu
                     rental.Master.BankEdit.OnShowListing(sender, e);
                 }, null, Common.CheckUserKey("acc-bank"));
 
-            // Spacers separate the feature buttons from the exit button.
-            this.AddButtonSpace(2);
+            this.AddButton("試算表",
+                "design", Keys.F5, 1, (sender2, e2) =>
+                {
+                    rental.Report.Account.TrialBalanceReport.OnShowForm(((memdb.controls.button)sender2).Caption);
+                }, null, Common.CheckUserKey("report-trialbalance"));
 
+            this.AddButton("資產負債表",
+                "design", Keys.F6, 1, (sender2, e2) =>
+                {
+                    rental.Report.Account.BalanceSheetReport.OnShowForm(((memdb.controls.button)sender2).Caption);
+                }, null, Common.CheckUserKey("report-balancesheet"));
+
+            this.AddButton("損益表",
+                "design", Keys.F7, 1, (sender2, e2) =>
+                {
+                    rental.Report.Account.ProfitLossReport.OnShowForm(((memdb.controls.button)sender2).Caption);
+                }, null, Common.CheckUserKey("report-profitloss"));
+
+            this.AddButton("銀行結餘報表",
+                "design", Keys.F8, 1, (sender2, e2) =>
+                {
+                    rental.Report.Account.PivotBalanceReport.OnShowForm(((memdb.controls.button)sender2).Caption);
+                }, null, Common.CheckUserKey("report-balance-pivot"));
+
+            // A spacer separates the feature buttons from the exit button.
             this.AddButtonSpace(1);
             // Exit is passed true, so every user can leave the menu with Escape.
             this.AddButton("退出",

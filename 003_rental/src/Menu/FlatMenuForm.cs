@@ -58,9 +58,44 @@ namespace rental.Menu
                     rental.Master.EventEdit.OnShowListingFlat(sender2, e2, EventType.Flat);
                 }, null, Common.CheckUserKey("flat-event"));
 
+            this.AddButton("物業資料",
+                "card", Keys.F3, 1, (sender, e) =>
+                {
+                    rental.Master.FlatEdit.OnShowListing(sender, e, EventType.Flat);
+                }, null, Common.CheckUserKey("flat"));
+
+            this.AddButton("合約管理",
+                "card", Keys.F4, 1, (sender2, e2) =>
+                {
+                    rental.Master.FloorPlanContractEdit.OnShowListing(sender2, e2, EventType.Flat);
+                }, null, Common.CheckUserKey("contract"));
+
+            this.AddButton("事件日曆",
+                "card", Keys.F6, 1, rental.General.EventCalendar.OnShowForm, null, Common.CheckUserKey("flat-event"));
+
+            this.AddButton("合約類型",
+                "setup", Keys.F7, 1, rental.Master.ContractTypeEdit.OnShowListing, null, Common.CheckUserKey("contracttype"));
+
+            this.AddButton("到期設定",
+                "setup", Keys.F8, 1, rental.Master.ExpiryEdit.OnShowListing, null, Common.CheckUserKey("expiry"));
+
+            this.AddButton("聯絡人資料",
+                "setup", Keys.F9, 1, rental.Master.ContactDetailEdit.OnShowListing, null, Common.CheckUserKey("flat-contact"));
+
+            this.AddButton("收費規則",
+                "setup", Keys.F10, 1, rental.Master.RulesEdit.OnShowListing, null, Common.CheckUserKey("flat-rules"));
+
+            this.AddButton("匯入物業資料",
+                "setup", Keys.F11, 1, rental.Master.FlatEdit.OnImport, null, Common.CheckUserKey("flat-import"));
+
+            this.AddButton("匯入收費規則",
+                "setup", Keys.None, 1, rental.Master.FlatEdit.OnImportAutoGen, null, Common.CheckUserKey("flat-import-rules"));
+
+            this.AddButton("發送短訊",
+                "money", Keys.None, 1, OnSendSMS, null, Common.CheckUserKey("flat-sms"));
+
             // Spacers push the exit button away from the feature buttons.
-            this.AddButtonSpace(3);
-            this.AddButtonSpace(2);
+            this.AddButtonSpace(1);
             this.AddButton("退出",
                 "cancel", Keys.Escape, 1, (sender, e) =>
                 {
@@ -89,6 +124,48 @@ namespace rental.Menu
         private void OnExitClick(object sender, memdb.controls.ButtonClickArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// 發送短訊: one message to one number through the sms_link gateway (SMS.SendSMS), logged
+        /// in [Reminder] as a general notice.
+        /// </summary>
+        private void OnSendSMS(object sender, memdb.controls.ButtonClickArgs e)
+        {
+            Label _TelCaption = new Label() { Text = "電話:", Location = new Point(10, 13), AutoSize = true };
+            TextBox _Tel = new TextBox() { Location = new Point(80, 10), Width = 200 };
+            Label _ContentCaption = new Label() { Text = "內容:", Location = new Point(10, 48), AutoSize = true };
+            TextBox _Content = new TextBox() { Location = new Point(80, 45), Size = new Size(400, 120), Multiline = true };
+            Panel _Panel = new Panel() { Size = new Size(500, 180) };
+            _Panel.Controls.AddRange(new Control[] { _TelCaption, _Tel, _ContentCaption, _Content });
+
+            using (memdb.controls.editform _Form = new memdb.controls.editform())
+            {
+                _Form.ButtonPanelDockStyle = DockStyle.Bottom;
+                _Form.Text = ((memdb.controls.button)sender).Caption;
+                _Form.AddButton("發送", "save", Keys.F4, false, (sender2, e2) =>
+                {
+                    if (string.IsNullOrEmpty(_Tel.Text.Trim()) || string.IsNullOrEmpty(_Content.Text.Trim()))
+                    {
+                        Common.ShowMessage("請輸入電話及內容！", IxraFen.General.Message.MessageType.Error);
+                        return;
+                    }
+                    if (SMS.SendSMS(_Tel.Text.Trim(), _Content.Text, -1, (int)NoticeDocumentType.General))
+                    {
+                        Common.ShowMessage("短訊已發送。", IxraFen.General.Message.MessageType.Information);
+                        _Form.DialogResult = DialogResult.OK;
+                    }
+                    else
+                        Common.ShowMessage("未能發送短訊！", IxraFen.General.Message.MessageType.Error);
+                });
+                _Form.AddButton("關閉", "cancel", Keys.F12, false, (sender2, e2) =>
+                {
+                    _Form.Close();
+                });
+                _Form.RefreshButton();
+                _Form.AddContent(_Panel, true);
+                _Form.ShowDialog();
+            }
         }
     }
 }

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace rental.Menu
 {
     /// <summary>
-    /// Report menu for property reports. Its one report button is shown only with the
-    /// "report-flat-mortgage" key.
+    /// Report menu for property reports; each report button is shown only with its own
+    /// "report-..." key.
     /// </summary>
     public class FlatReportMenuForm : memdb.controls.menuform
     {
@@ -22,7 +22,14 @@ namespace rental.Menu
                 rental.Report.Account.MortgageDetailReport.OnShowForm(((memdb.controls.button)sender2).Caption);
             }, null, Common.CheckUserKey("report-flat-mortgage"));
 
-            this.AddButtonSpace(2);
+            this.AddButton("租約到期報表", "design", Keys.F3, 1, rental.Master.FlatEdit.OnShowExpiryReport, null,
+                Common.CheckUserKey("report-flat-expiry"));
+
+            this.AddButton("物業收支總表", "design", Keys.F4, 1, (sender2, e2) =>
+            {
+                rental.Report.Account.PivotSummaryReport.OnShowForm(((memdb.controls.button)sender2).Caption, EventType.Flat);
+            }, null, Common.CheckUserKey("report-summary-pivot"));
+
             this.AddButtonSpace(3);
             this.AddButton("說明", "help", Keys.F1, 1);
             // Exit is bound to F12 here, not Escape, and is always shown.

@@ -56,6 +56,15 @@ namespace rental.Menu
                 rental.Master.ExpenseEdit.OnShowListing(sender, e, Type);
             }, null, Common.CheckUserKey(tBtnKey + "-exp"));
 
+            this.AddButton("匯入應收費用", "setup", Keys.F7, 1, (sender, e) =>
+            {
+                using (Master.ImportExpenseForm frm = new Master.ImportExpenseForm())
+                {
+                    frm.GroupAutoID = GroupAutoID;
+                    frm.ShowDialog();
+                }
+            }, null, Common.CheckUserKey(tBtnKey + "-exp-import"));
+
             this.AddButtonSpace(1);
             this.AddButton("退出", "cancel", Keys.F12, 1, (sender, e) =>
             {

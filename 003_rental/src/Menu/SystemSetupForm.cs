@@ -42,11 +42,53 @@ namespace rental.Menu
 			// full edit mode.
 			AddButton("其他設定", "setup", Keys.F5, 1, OnSetup, new OnSetupArgs(false, true), Common.CheckUserKey("setup-other"), "");
 			AddButton("員工管理", "key", Keys.None, 1, Master.UserEdit.OnShowListing, null, Common.CheckUserKey("setup-user"), "");
+			// Every user may change the password of the user logged in.
+			AddButton("更改密碼", "key", Keys.None, 1, OnChangePassword, null, true, "");
 			
 			AddButton("關於我們", "light", Keys.None, 1, delegate(object sender, ButtonClickArgs e) { using(General.AboutForm __frmAbout = new General.AboutForm()) { if (__frmAbout.ShowDialog() == DialogResult.OK) { } } }, null, true, "");
+			AddButtonSpace(2);
 			AddButton("退出", "cancel", Keys.F12, 3, delegate(object sender, ButtonClickArgs e) { Close(); }, null, true, "");
 			// Must run after every AddButton so the menu reflects the buttons just registered.
 			RefreshButton();
+		}
+		
+		//---------------------------------------------------------------------------
+		private void OnChangePassword(object sender, ButtonClickArgs e)
+		{
+			using(ChangePasswordForm __frmPassword = new ChangePasswordForm())
+			{
+				// The dialog stays open until the old password matches and the new one is confirmed.
+				__frmPassword.IsValid = delegate()
+				{
+					IxraFen.Database.CommandInfo __cmdCheck = new IxraFen.Database.CommandInfo("select usr_password from [User] where _auto_id = @0", IxraFen.Database.CommandType.ExecuteScalar, false);
+					__cmdCheck.AddParameter("@0", System.Data.DbType.Int64, Common.LoginUser.ID);
+					Common.DBController.Execute(__cmdCheck);
+					if (__cmdCheck.ResultObject == null || string.Compare(__frmPassword.OldPassword, Convert.ToString(__cmdCheck.ResultObject), false) != 0)
+					{
+						Common.ShowMessage("舊密碼錯誤！", IxraFen.General.Message.MessageType.Error);
+						return false;
+					}
+					if (string.IsNullOrEmpty(__frmPassword.NewPassword))
+					{
+						Common.ShowMessage("請輸入新密碼！", IxraFen.General.Message.MessageType.Error);
+						return false;
+					}
+					if (string.Compare(__frmPassword.NewPassword, __frmPassword.ConfirmPassword, false) != 0)
+					{
+						Common.ShowMessage("新密碼與確定密碼不相同！", IxraFen.General.Message.MessageType.Error);
+						return false;
+					}
+					return true;
+				};
+				if (__frmPassword.ShowDialog() == DialogResult.OK)
+				{
+					IxraFen.Database.CommandInfo __cmd = new IxraFen.Database.CommandInfo("update [User] set usr_password = @1 where _auto_id = @0", IxraFen.Database.CommandType.Text, false);
+					__cmd.AddParameter("@0", System.Data.DbType.Int64, Common.LoginUser.ID);
+					__cmd.AddParameter("@1", System.Data.DbType.String, __frmPassword.NewPassword);
+					if (Common.DBController.Execute(__cmd))
+						Common.ShowMessage("密碼已更改。", IxraFen.General.Message.MessageType.Information);
+				}
+			}
 		}
 		
 		//---------------------------------------------------------------------------
