@@ -25,6 +25,12 @@ namespace Tests
             SetStatic(typeof(IxraFen.Main), "_Registered", false);
         }
 
+        /// <summary>Marks a licence as registered, as a matching serial would (SeasonWorkshop.lic's _Registered).</summary>
+        public static void Register(SeasonWorkshop.lic pLicence)
+        {
+            typeof(SeasonWorkshop.lic).GetField("_Registered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pLicence, true);
+        }
+
         public static void SetStatic(Type pType, string pName, object pValue)
         {
             FieldInfo lField = pType.GetField(pName, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);

@@ -45,6 +45,10 @@ namespace rental
             }
             #endregion GemBox
 
+            // The HD key shown in the connection messages; a drive that can't be read leaves it empty.
+            try { Common.HDKey = memdb.main.GetHardDriveNumber("C"); }
+            catch (Exception) { }
+
             bool lIsExecuted = true;
 
             // If the configured server cannot be reached, memdb.updateip is asked for another
@@ -173,7 +177,7 @@ namespace rental
                 // On first run this stores today as the start date.
                 DateTime loDate = GetStartDate();
 
-                // IsPasswordOk also replaces Common.MaxUser with the value taken from the serial.
+                // IsPasswordOk also replaces Common.MaxUser with the value taken from a matching serial.
                 Common.IsRegistered = IsPasswordOk();
 
                 using (rental.General.LoginForm frmRuleSetting = new rental.General.LoginForm())
@@ -373,8 +377,8 @@ namespace rental
 
         /// <summary>
         /// The expected key is built from the company name and MaxUser as it was before this call;
-        /// MaxUser is replaced from the serial only afterwards. Dashes in the stored serial are
-        /// ignored.
+        /// MaxUser is replaced from the serial only afterwards, and only when the serial matches.
+        /// Dashes in the stored serial are ignored.
         /// </summary>
         public static bool IsPasswordOk()
         {
@@ -384,11 +388,12 @@ namespace rental
                 string lKeyString = Common.GetSetting("serial", "").Replace("-", "");
                 string lCoName = Common.GetSetting("company", "");
 
-                if (!string.IsNullOrEmpty(lKeyString) && memdb.main.IsValidKey(lKeyString))
+                // A serial is 25 letters; a shorter one would fail inside memdb's key reading.
+                if (lKeyString.Length == 25 && memdb.main.IsValidKey(lKeyString))
                 {
                     var lOrignalKeyString = memdb.main.GetKey(lCoName, Common.MaxUser, 25);
                     lIsOk = memdb.main.CompareKey(lKeyString, lOrignalKeyString);
-                    Common.MaxUser = memdb.main.GetUser(lKeyString);
+                    if (lIsOk) Common.MaxUser = memdb.main.GetUser(lKeyString);
                 }
             }
             #endregion

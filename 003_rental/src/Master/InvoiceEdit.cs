@@ -58,7 +58,7 @@ namespace rental.Master
         {
             _GroupAutoID = pGroupAutoID;
             _Loading = true;
-            DataTable _Flat = Common.DBController.Fill(string.Format(@"select Flat._auto_id, Flat.flat_code, Flat.flat_cus_auto_id, Customer.cus_name
+            DataTable _Flat = Common.DBController.Fill(string.Format(@"select Flat._auto_id, Flat.flat_code, Flat.flat_cus_auto_id, Flat.flat_rental_price, Customer.cus_name
                                                         from [Flat]
                                                         left join [Customer] on Customer._auto_id = Flat.flat_cus_auto_id
                                                         where flat_type = {0} order by flat_code", (int)pType));
@@ -134,13 +134,41 @@ namespace rental.Master
         {
             aExpense.CheckAll(aCheckAll.Checked);
         }
+
+        /// <summary>
+        /// 優惠及收費: the item chosen (ProductSelectionEdit) becomes an unpaid charge of the unit,
+        /// ticked for this payment.
+        /// </summary>
+        public void AddProduct()
+        {
+            DataRowView _Flat = aFlat.SelectedItem as DataRowView;
+            if (_Flat == null) return;
+            ProductSelectionEdit _Product = ProductSelectionEdit.ShowEditForm(Convert.ToDecimal(memdb.main.GetValue(_Flat.Row, "flat_rental_price", 0)), aExpense.GetDataSource());
+            if (_Product == null || _Product.ProductAutoID <= 0) return;
+            DataRow _Row = aExpense.GetNewRow();
+            _Row["exp_inv_auto_id"] = -1;
+            _Row["exp_grp_auto_id"] = _GroupAutoID;
+            _Row["exp_remark"] = _Product.Remark;
+            _Row["exp_date"] = aDate.Value.Date;
+            _Row["exp_amount"] = _Product.Amount;
+            _Row["exp_pro_auto_id"] = _Product.ProductAutoID;
+            long _AutoID = AddExpense(_Row, FlatAutoID, ExpenseType.Normal);
+            if (_AutoID <= 0) return;
+            _Row["_auto_id"] = _AutoID;
+            _Row["balance"] = _Product.Amount;
+            _Row["acc_name"] = "優惠及收費";
+            _Row["is_checked"] = true;
+            aExpense.AddRow(_Row);
+        }
         #endregion
 
         #region "Save"
         private List<DataRow> GetCheckedRows()
         {
-            // The grid keeps its rows sorted by date, so the oldest charges are paid first.
-            return aExpense.GetDataSource().Rows.Cast<DataRow>().Where(_Row => Convert.ToBoolean(_Row["is_checked"])).ToList();
+            // The grid keeps its rows sorted by date, so the oldest charges are paid first; credits
+            // (a discount from 優惠及收費) come before them, so they always count.
+            return aExpense.GetDataSource().Rows.Cast<DataRow>().Where(_Row => Convert.ToBoolean(_Row["is_checked"]))
+                .OrderBy(_Row => Convert.ToDecimal(memdb.main.GetValue(_Row, "balance", 0)) >= 0).ToList();
         }
 
         private static bool IsFloorPlanRow(DataRow pRow)
@@ -422,6 +450,10 @@ namespace rental.Master
                     long _NewAutoID = -1;
                     if (_Edit.IsValid() && _Edit.SaveData(ref _NewAutoID))
                         _Form.DialogResult = DialogResult.OK;
+                }, null, true);
+                _Form.AddButton("優惠及收費", "money", Keys.F5, false, (sender, e) =>
+                {
+                    _Edit.AddProduct();
                 }, null, true);
                 _Form.AddButton("關閉", "cancel", Keys.F12, false, (sender, e) =>
                 {

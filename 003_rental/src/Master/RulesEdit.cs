@@ -1,3 +1,4 @@
+using IxraFen.Database;
 using memdb;
 using memdb.controls;
 using System;
@@ -117,16 +118,140 @@ namespace rental.Master
             return _Result;
         }
         #region Edit Form
+        /// <summary>
+        /// 收費規則: the charge rules of every property, each edited in the editor that FlatEdit
+        /// uses and written back on save.
+        /// </summary>
         public static void OnShowListing(object sender, ButtonClickArgs e)
         {
+            grid _Grid = new grid();
+            _Grid.ReloadDataRequest += (object sender2, EventArgs e2) =>
+            {
+                DataTable dt = Common.DBController.Fill(string.Format(@"select FlatRules.*, Flat.flat_code, Account.acc_name
+                                                                , isnull((select count(_auto_id) from FlatExpense where FlatExpense.exp_flr_auto_id = FlatRules._auto_id),0) as totalcount
+                                                                from [FlatRules]
+                                                                inner join [Flat] on Flat._auto_id = FlatRules.flr_flat_auto_id
+                                                                inner join [Account] on Account._auto_id = FlatRules.flr_acc_auto_id
+                                                                where Flat.flat_type = {0}
+                                                                order by flat_code, flr_index", (int)EventType.Flat));
+                dt.Columns.Add("day_display", typeof(string));
+                dt.Columns["day_display"].Expression = "iif(flr_day=-1, '最後一日', Convert(flr_day, 'System.String'))";
+                dt.Columns.Add("status", typeof(string));
+                dt.Columns["status"].Expression = "iif(flr_enabled=1,'可用','停用')";
+                _Grid.SetDataTable(new DataView(dt));
+            };
+            _Grid.ReloadData();
+            _Grid.StartAddColumn();
+            _Grid.AddColumn("物業", "flat_code", 100, null, DataGridViewContentAlignment.MiddleLeft);
+            _Grid.AddColumn("名稱", "flr_name", 200, null, DataGridViewContentAlignment.MiddleLeft);
+            _Grid.AddColumn("支出項目", "acc_name", 150, null, DataGridViewContentAlignment.MiddleLeft);
+            _Grid.AddColumn("金額", "flr_amount", 100, typeof(decimal), DataGridViewContentAlignment.MiddleRight, Common.PriceFormat);
+            _Grid.AddColumn("日", "day_display", 80, null, DataGridViewContentAlignment.MiddleRight);
+            _Grid.AddColumn("已生成", "totalcount", 80, null, DataGridViewContentAlignment.MiddleRight);
+            _Grid.AddColumn("狀態", "status", 60, null, DataGridViewContentAlignment.MiddleLeft);
+            _Grid.EndAddColumn();
+
+            _Grid.DataRowClicked += (object sender2, EventArgs e2) =>
+            {
+                if (!Common.CheckUserKey("flat-rules-edit"))
+                    return;
+
+                if (_Grid.GetDataRow() != null && ShowEditForm(_Grid.GetDataRow(), "修改自動生成項目") && SaveRules(_Grid.GetDataRow()))
+                    _Grid.ReloadData();
+            };
+
+            using (editform _ListForm = new editform())
+            {
+                _ListForm.ButtonPanelDockStyle = DockStyle.Top;
+                _ListForm.Width = 960;
+                _ListForm.Height = 600;
+                _ListForm.Text = ((button)sender).Caption;
+                _ListForm.AddButton("加入", "add", Keys.F2, true, OnAdd, null, Common.CheckUserKey("flat-rules-add"));
+                _ListForm.AddButton("更改", "edit", Keys.F3, true, OnEdit, null, Common.CheckUserKey("flat-rules-edit"));
+                _ListForm.AddButton("刪除", "delete", Keys.F4, true, OnDelete, null, Common.CheckUserKey("flat-rules-delete"));
+                _ListForm.AddButton("說明", "help", Keys.F1, true, null, null, true);
+                _ListForm.AddButton("關閉", "cancel", Keys.F12, true, (object sender2, ButtonClickArgs e2) =>
+                { _ListForm.Close(); }, null, true);
+                _ListForm.RefreshButton();
+                _ListForm.AddContent(_Grid);
+                _ListForm.ShowDialog();
+            }
         }
         public static void OnEdit(object sender, ButtonClickArgs e)
         {
-
+            grid _Grid = e.ContentControl as grid;
+            if (_Grid != null)
+            {
+                DataRow _DataRow = _Grid.GetDataRow();
+                if (_DataRow != null && ShowEditForm(_DataRow, "修改自動生成項目") && SaveRules(_DataRow))
+                    _Grid.ReloadData();
+            }
         }
+        /// <summary>
+        /// A rule belongs to a property: the new rule goes to the property of the selected row.
+        /// </summary>
         public static void OnAdd(object sender, ButtonClickArgs e)
         {
-
+            grid _Grid = e.ContentControl as grid;
+            if (_Grid != null && _Grid.GetDataRow() != null)
+            {
+                DataRow _DataRow = _Grid.GetNewRow();
+                _DataRow["flr_flat_auto_id"] = _Grid.GetDataRow()["flr_flat_auto_id"];
+                if (ShowEditForm(_DataRow, "新增自動生成項目 - " + _Grid.GetDataRow()["flat_code"]) && SaveRules(_DataRow))
+                    _Grid.ReloadData();
+            }
+        }
+        /// <summary>
+        /// Writes the row the editor changed; a new rule goes last among its property's rules.
+        /// </summary>
+        private static bool SaveRules(DataRow pDataRow)
+        {
+            long _AutoID = Convert.ToInt64(main.GetValue(pDataRow, "_auto_id", -1));
+            string _SQL = _AutoID == -1
+                ? @"INSERT INTO [FlatRules]
+                           ([flr_flat_auto_id]
+                           ,[flr_acc_auto_id]
+                           ,[flr_index]
+                           ,[flr_name]
+                           ,[flr_displayname]
+                           ,[flr_amount]
+                           ,[flr_day]
+                           ,[flr_interval]
+                           ,[flr_repeat]
+                           ,[flr_enabled])
+                     VALUES
+                           (@1
+                           ,@2
+                           ,(select count(*) from [FlatRules] where flr_flat_auto_id = @1)
+                           ,@3
+                           ,@4
+                           ,@5
+                           ,@6
+                           ,@7
+                           ,@8
+                           ,@9)"
+                : @"UPDATE [FlatRules]
+                       SET [flr_acc_auto_id] = @2
+                          ,[flr_name] = @3
+                          ,[flr_displayname] = @4
+                          ,[flr_amount] = @5
+                          ,[flr_day] = @6
+                          ,[flr_interval] = @7
+                          ,[flr_repeat] = @8
+                          ,[flr_enabled] = @9
+                     WHERE _auto_id = @0";
+            CommandInfo _CommandInfo = new CommandInfo(_SQL, IxraFen.Database.CommandType.Text, _AutoID == -1);
+            _CommandInfo.AddParameter("@0", DbType.Int64, _AutoID);
+            _CommandInfo.AddParameter("@1", DbType.Int64, pDataRow["flr_flat_auto_id"]);
+            _CommandInfo.AddParameter("@2", DbType.Int64, pDataRow["flr_acc_auto_id"]);
+            _CommandInfo.AddParameter("@3", DbType.String, pDataRow["flr_name"]);
+            _CommandInfo.AddParameter("@4", DbType.String, pDataRow["flr_displayname"]);
+            _CommandInfo.AddParameter("@5", DbType.Decimal, pDataRow["flr_amount"]);
+            _CommandInfo.AddParameter("@6", DbType.Int32, pDataRow["flr_day"]);
+            _CommandInfo.AddParameter("@7", DbType.Int32, pDataRow["flr_interval"]);
+            _CommandInfo.AddParameter("@8", DbType.Int32, pDataRow["flr_repeat"]);
+            _CommandInfo.AddParameter("@9", DbType.Int32, pDataRow["flr_enabled"]);
+            return Common.DBController.Execute(_CommandInfo);
         }
         public static void OnDelete(object sender, ButtonClickArgs e)
         {

@@ -157,7 +157,7 @@ namespace rental.Master
             aArea.DataSource = dt;
             aArea.ValueMember = "_auto_id";
             aArea.DisplayMember = "blg_name";
-            aArea.SelectedValue = -1;
+            aArea.SelectedIndex = 0;
         }
 
         public void DisableButton()

@@ -110,6 +110,57 @@ namespace rental.Master
             AddNode("更改", "cust-feature-edit", _CustomerFeatureNode);
             AddNode("刪除", "cust-feature-delete", _CustomerFeatureNode);
 
+            AddNode("每日報表", "setup-dailyreport");
+
+            TreeNode _FlatMenuNode = AddNode("物業管理", "flat-menu");
+            GenerateGroupKey(EventType.Flat, _FlatMenuNode);
+            TreeNode _FlatNode = AddNode("物業資料", "flat", _FlatMenuNode);
+            GenerateAccountKey("flat", _FlatNode);
+            AddNode("列印收據", "flat-print-re", _FlatNode);
+            AddNode("列印 Debit Note", "flat-print-dn", _FlatNode);
+            AddNode("按揭資料", "flat-mortgage", _FlatNode);
+            AddNode("停租", "flat-stop", _FlatNode);
+            TreeNode _ContractNode = AddNode("合約管理", "contract", _FlatMenuNode);
+            AddNode("更改", "contract-edit", _ContractNode);
+            AddNode("列印", "contract-print", _ContractNode);
+            GenerateEventKey(EventType.Flat, AddNode("事件管理", "flat-event", _FlatMenuNode));
+            TreeNode _ContractTypeNode = AddNode("合約類型", "contracttype", _FlatMenuNode);
+            GenerateAccountKey("contracttype", _ContractTypeNode);
+            AddNode("停用/可用", "contracttype-enabled", _ContractTypeNode);
+            GenerateAccountKey("expiry", AddNode("到期設定", "expiry", _FlatMenuNode));
+            AddNode("聯絡人資料", "flat-contact", _FlatMenuNode);
+            GenerateAccountKey("flat-rules", AddNode("收費規則", "flat-rules", _FlatMenuNode));
+            AddNode("匯入物業資料", "flat-import", _FlatMenuNode);
+            AddNode("匯入收費規則", "flat-import-rules", _FlatMenuNode);
+            AddNode("發送短訊", "flat-sms", _FlatMenuNode);
+
+            TreeNode _CarMenuNode = AddNode("車輛管理", "car-menu");
+            GenerateGroupKey(EventType.Car, _CarMenuNode);
+            TreeNode _CarNode = AddNode("車輛資料", "car", _CarMenuNode);
+            GenerateAccountKey("car", _CarNode);
+            AddNode("停租", "car-stop", _CarNode);
+            AddNode("收支報表", "report-inout-pivot", _CarMenuNode);
+            AddNode("全年收入報表", "report-year-pivot", _CarMenuNode);
+            AddNode("生成費用", "car-autogen", _CarMenuNode);
+            GenerateEventKey(EventType.Car, AddNode("事件管理", "car-event", _CarMenuNode));
+
+            TreeNode _AccountMenuNode = AddNode("會計管理", "acc-menu");
+            GenerateAccountKey("acc-coa", AddNode("會計科目", "acc", _AccountMenuNode));
+            GenerateAccountKey("acc-payment", AddNode("付款資料", "acc-payment", _AccountMenuNode));
+            GenerateAccountKey("acc-gl", AddNode("總賬日記賬", "acc-gl", _AccountMenuNode));
+            GenerateAccountKey("acc-bank", AddNode("銀行/現金資料", "acc-bank", _AccountMenuNode));
+            AddNode("試算表", "report-trialbalance", _AccountMenuNode);
+            AddNode("資產負債表", "report-balancesheet", _AccountMenuNode);
+            AddNode("損益表", "report-profitloss", _AccountMenuNode);
+            AddNode("銀行結餘報表", "report-balance-pivot", _AccountMenuNode);
+
+            TreeNode _FlatReportMenuNode = AddNode("物業報表", "report-flat-menu");
+            AddNode("物業按揭報表", "report-flat-mortgage", _FlatReportMenuNode);
+            AddNode("租約到期報表", "report-flat-expiry", _FlatReportMenuNode);
+            AddNode("物業收支總表", "report-summary-pivot", _FlatReportMenuNode);
+
+            AddNode("麻雀館合約報表", "report-flatsum", AddNode("合約報表", "report-menu"));
+
             TreeNode _SetupNode = AddNode("系統設定", "setup");
             AddNode("大廈資料", "setup-building", _SetupNode);
             AddNode("業主資料", "setup-owner", _SetupNode);

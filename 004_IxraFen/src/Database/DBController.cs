@@ -13,7 +13,7 @@ namespace IxraFen.Database
         , MySql
         , SQLServer = MSSql
         , Server = MSSql
-        , SingleStore = VistaDB
+        , SingleStore = MSSql
     }
 
     public class DBController

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IxraFen.Database;
+using rental;
+using rental.Master;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Receivables and payments (jobs C2, C10-C13, L7): the group item menu's 繳款 / 繳款記錄 /
+    /// 加入應收費用 / 應收 buttons, the payment lots of the account menu, and a contract's rent.
+    /// </summary>
+    public class Receivables : IDisposable
+    {
+        private readonly CultureInfo _Culture = Thread.CurrentThread.CurrentCulture;
+
+        public Receivables()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            App.StartAsAdmin();
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = _Culture;
+        }
+
+        [Fact]
+        public void ReceivableAddedThenPaidInPartAndInFullIsListedInPaymentRecords()
+        {
+            long lAccount = Insert("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_display) values ('R01', 'Rent', 2, '')");
+            long lFlat = AddFlat("A101", 1);
+            using (var lMenu = GroupMenu())
+            {
+                Answer(() => Click(lMenu, "加入應收費用"), pForm =>
+                {
+                    var lEdit = Find<ExpenseEdit>(pForm);
+                    App.Get<ComboBox>(lEdit, "aFlat").SelectedValue = lFlat;
+                    App.Get<ComboBox>(lEdit, "aAccount").SelectedValue = lAccount;
+                    App.Get<TextBox>(lEdit, "aName").Text = "March rent";
+                    App.Get<TextBox>(lEdit, "aAmount").Text = "1000";
+                    Click(pForm, "確定");
+                }, Ok("已加入應收費用。"));
+                Assert.Equal("1000|-1|2", Scalar("select cast(exp_amount as int) || '|' || exp_inv_auto_id || '|' || exp_grp_auto_id from FlatExpense"));
+
+                // 400 of the 1000: the paid part stays on the charge, the rest becomes a new unpaid one.
+                Answer(() => Click(lMenu, "繳款"), Pay(lFlat, "400"));
+                Assert.Equal("400:1,600:-1", Scalar("select group_concat(cast(exp_amount as int) || ':' || exp_inv_auto_id) from (select * from FlatExpense order by _auto_id)"));
+                Answer(() => Click(lMenu, "繳款"), Pay(lFlat, "600"));
+                Assert.Equal("400:1,600:2", Scalar("select group_concat(cast(exp_amount as int) || ':' || exp_inv_auto_id) from (select * from FlatExpense order by _auto_id)"));
+
+                Answer(() => Click(lMenu, "繳款記錄"), pForm =>
+                {
+                    DataView lView = Find<memdb.controls.grid>(pForm).GetDataView();
+                    Assert.Equal(new[] { "A101 600.00", "A101 400.00" }, lView.Cast<DataRowView>().Select(_Row => _Row["flat_code"] + " " + Convert.ToDecimal(_Row["inv_payamount"]).ToString("n2")));
+                    Assert.All(lView.Cast<DataRowView>(), _Row => Assert.StartsWith("RE", _Row["inv_code"].ToString()));
+                    pForm.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void ReceivablesListNarrowsByMonthAndCode()
+        {
+            long lAccount = Insert("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_display) values ('R01', 'Rent', 2, '')");
+            long lA = AddFlat("A101", 1), lB = AddFlat("B202", 1);
+            DateTime lMonth = Common.DBController.GetSystemDateTime().Date;
+            AddExpense(lA, lAccount, lMonth, 100);
+            AddExpense(lB, lAccount, lMonth, 200);
+            AddExpense(lB, lAccount, lMonth.AddMonths(-1), 300);
+
+            using (var lMenu = GroupMenu())
+            Answer(() => Click(lMenu, "租金應收"), pForm =>
+            {
+                var lSearch = Find<InvoiceSearchPanel>(pForm);
+                var lGrid = Find<memdb.controls.grid>(pForm);
+                Func<string> lAmounts = () => string.Join(",", lGrid.GetDataView().Cast<DataRowView>().Select(_Row => Convert.ToInt32(_Row["balance"])).OrderBy(_Value => _Value));
+                Assert.Equal("100,200", lAmounts());
+                App.Get<TextBox>(lSearch, "aCode").Text = "B";
+                App.Call(lSearch, "aSearch_Click", null, EventArgs.Empty);
+                Assert.Equal("200", lAmounts());
+                App.Get<ComboBox>(lSearch, "aYear").Text = lMonth.AddMonths(-1).Year.ToString();
+                App.Get<ComboBox>(lSearch, "aMonth").Text = lMonth.AddMonths(-1).Month.ToString();
+                App.Call(lSearch, "aSearch_Click", null, EventArgs.Empty);
+                Assert.Equal("300", lAmounts());
+                pForm.Close();
+            });
+        }
+
+        [Fact]
+        public void PaymentLotPaysUnitsAgainstAnExpenseAccount()
+        {
+            long lCOA = Insert("insert into ChartOfAccount (coa_code, coa_name, coa_othername, coa_kind, coa_enabled, coa_balance) values ('5100', 'Rates', 'Rates', 5, 1, 0)");
+            long lBank = Insert("insert into Listings (lst_name, lst_index, lst_type, lst_enabled) values ('HSBC', 1, " + (int)ListingType.Bank + ", 1)");
+            long lFlat = AddFlat("A101", 1);
+            AddFlat("A102", 1);
+
+            Answer(() => PaymentLotEdit.OnShowListing(new memdb.controls.button() { Caption = "付款資料" }, null), pList =>
+            {
+                Assert.Equal("[5100] Rates", Find<PaymentLotSearch>(pList).COAName);
+                Click(pList, "加入");
+                DataRowView lLot = Find<memdb.controls.grid>(pList).GetDataView().Cast<DataRowView>().Single();
+                Assert.Equal(1500m, Convert.ToDecimal(lLot["total"]));
+                Assert.Equal("HSBC", lLot["lst_name"]);
+                pList.Close();
+            }, pEdit =>
+            {
+                var lEdit = Find<PaymentLotEdit>(pEdit);
+                App.Get<ListingCommand>(lEdit, "aBank").SelectedValue = lBank;
+                DataRow lRow = App.Get<DataView>(lEdit, "_FlatDataView").Table.Select("flat_code = 'A101'")[0];
+                lRow["amount"] = 1500m;
+                lRow["changed"] = true;
+                Click(pEdit, "儲存");
+            });
+            Assert.Equal(lFlat + "|" + lCOA + "|1500|" + lBank, Scalar("select flp_flat_auto_id || '|' || flp_coa_auto_id || '|' || cast(flp_amount as int) || '|' || flp_bank_auto_id from FlatPayment"));
+        }
+
+        [Fact]
+        public void ContractRentIsPaidOnlyInWholePeriods()
+        {
+            long lFloorPlan = Insert("insert into FloorPlan (flr_caption, flr_key, flr_enabled) values ('Hall', 'H', 1)");
+            long lFlat = AddFlat("T1", 1);
+            Common.DBController.ExecuteQuery("update Flat set flat_flr_auto_id = " + lFloorPlan + ", flat_paidtype = " + (int)PaidType.Monthly + " where _auto_id = " + lFlat);
+            FloorPlanContractEdit.SaveFloorPlanExpense(lFlat, lFloorPlan, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), 500, "", PaidType.Monthly);
+
+            // The contract window's 繳款. 700 would pay January and cut February: refused, then 500
+            // pays January alone.
+            Answer(() => InvoiceEdit.ShowEditForm(null, (long)PaidRecordType.PaymentOfRent, lFlat, EventType.Flat), pForm =>
+            {
+                Pay(-1, "700", false)(pForm);
+                Assert.Equal(DialogResult.None, pForm.DialogResult);
+                Pay(-1, "500")(pForm);
+            }, Ok("租約款項不能部分繳付！"));
+            Assert.Equal("2024-01-01:1,2024-02-01:-1", Scalar("select group_concat(substr(flx_datetime, 1, 10) || ':' || flx_inv_auto_id) from (select * from FloorPlanExpense order by flx_datetime)"));
+        }
+
+        #region "Helpers"
+        /// <summary>The group item menu of 租金 (group 2) for units, as the unit menu opens it.</summary>
+        private static rental.Menu.GroupItemMenuForm GroupMenu()
+        {
+            var lMenu = new rental.Menu.GroupItemMenuForm() { Type = EventType.Flat, GroupAutoID = 2, Text = "租金項目" };
+            lMenu.LoadButtion("租金項目");
+            return lMenu;
+        }
+
+        /// <summary>Answers the 繳款 dialog: picks the unit (pFlat > 0), keeps every unpaid charge ticked, pays pAmount.</summary>
+        private static Action<Form> Pay(long pFlat, string pAmount, bool pSaved = true)
+        {
+            return pForm =>
+            {
+                var lEdit = Find<InvoiceEdit>(pForm);
+                if (pFlat > 0) App.Get<ComboBox>(lEdit, "aFlat").SelectedValue = pFlat;
+                App.Get<TextBox>(lEdit, "aAmount").Text = pAmount;
+                Click(pForm, "儲存");
+                if (pSaved) Assert.Equal(DialogResult.OK, pForm.DialogResult);
+            };
+        }
+
+        private static long AddFlat(string pCode, int pType)
+        {
+            long lCustomer = Insert("insert into Customer (cus_name, cus_address, cus_tel, cus_fax) values ('Tenant " + pCode + "', '1 Road', '2345', '')");
+            return Insert(string.Format("insert into Flat (flat_code, flat_contract, flat_type, flat_enabled, flat_cus_auto_id, flat_own_auto_id, flat_blg_auto_id, flat_fulladdress) values ('{0}', '', {1}, 1, {2}, -1, -1, '')", pCode, pType, lCustomer));
+        }
+
+        private static void AddExpense(long pFlat, long pAccount, DateTime pDate, decimal pAmount)
+        {
+            DataRow lRow = ExpenseGridControl.GetNewRowByEmpty();
+            lRow["exp_acc_auto_id"] = pAccount;
+            lRow["exp_grp_auto_id"] = 2;
+            lRow["exp_date"] = pDate;
+            lRow["exp_amount"] = pAmount;
+            lRow["exp_remark"] = "Rent";
+            InvoiceEdit.AddExpense(lRow, pFlat, ExpenseType.Normal);
+        }
+
+        internal static long Insert(string pSql)
+        {
+            CommandInfo lCommand = new CommandInfo(pSql, IxraFen.Database.CommandType.Text, true);
+            Assert.True(Common.DBController.Execute(lCommand), pSql);
+            return lCommand.ResultAutoID;
+        }
+
+        internal static string Scalar(string pSql)
+        {
+            return Common.DBController.Fill(pSql).Rows[0][0].ToString();
+        }
+
+        internal static T Find<T>(Control pRoot) where T : Control
+        {
+            if (pRoot is T) return (T)pRoot;
+            foreach (Control lChild in pRoot.Controls)
+            {
+                T lFound = Find<T>(lChild);
+                if (lFound != null) return lFound;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks the menu or edit form button with caption pCaption, as a user would.</summary>
+        internal static void Click(Form pForm, string pCaption)
+        {
+            List<memdb.controls.button> lButtons = pForm is memdb.controls.editform
+                ? ((memdb.controls.editform)pForm).GetButtonList()
+                : ((memdb.controls.menuform)pForm).GetButtonList();
+            memdb.controls.button lButton = lButtons.Single(_Button => _Button.Caption == pCaption);
+            Assert.True(lButton.Enabled, pCaption);
+            App.Call(lButton, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>Answers an OkCancalForm showing pMessage with OK.</summary>
+        internal static Action<Form> Ok(string pMessage)
+        {
+            return pForm =>
+            {
+                Assert.IsType<rental.General.OkCancalForm>(pForm);
+                Assert.Equal(pMessage, App.Get<Control>(pForm, "aMessage").Text);
+                pForm.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>
+        /// Runs pAction; each modal window that opens meanwhile goes, in turn, to the next answer.
+        /// An answer runs from the message loop, so it may open further windows itself. A failing
+        /// answer closes every window and fails the test.
+        /// </summary>
+        internal static void Answer(Action pAction, params Action<Form>[] pAnswers)
+        {
+            HashSet<Form> lSeen = new HashSet<Form>();
+            int lNext = 0;
+            Exception lError = null;
+            using (System.Windows.Forms.Timer lTimer = new System.Windows.Forms.Timer() { Interval = 50 })
+            {
+                lTimer.Tick += (sender, e) =>
+                {
+                    List<Form> lOpen = Application.OpenForms.Cast<Form>().Where(_Form => _Form.Visible && _Form.Modal).ToList();
+                    if (lError != null)
+                    {
+                        lOpen.ForEach(_Form => _Form.Close());
+                        return;
+                    }
+                    Form lForm = lOpen.LastOrDefault(_Form => !lSeen.Contains(_Form));
+                    if (lForm == null) return;
+                    lSeen.Add(lForm);
+                    if (lNext >= pAnswers.Length)
+                    {
+                        lError = new Exception("unexpected window: " + lForm.Text + " " + lForm.GetType().Name);
+                        return;
+                    }
+                    Action<Form> lAnswer = pAnswers[lNext++];
+                    lForm.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            lAnswer(lForm);
+                        }
+                        catch (Exception lE)
+                        {
+                            if (lError == null) lError = lE;
+                        }
+                    }));
+                };
+                lTimer.Start();
+                pAction();
+                lTimer.Stop();
+            }
+            if (lError != null) throw new Exception("answer " + lNext + " failed", lError);
+            Assert.Equal(pAnswers.Length, lNext);
+        }
+        #endregion
+    }
+}
