@@ -69,13 +69,15 @@ namespace Tests
                     lPick.Close();
                 });
 
-                // Seated an hour ago: the fee is the grid's 2 a minute, not the table's own 1.
+                // Seated an hour ago (today): the fee is the grid's 2 a minute, not the table's own 1.
                 long lCustomer = rental.Master.DB.Helper.AddCustomer("陳大文", "", "", "", "", "", "");
                 DateTime lNow = Common.DBController.GetSystemDateTime();
                 long lLog = -1;
-                Assert.True(lCanvas.AddKey(new DateTime(lNow.Year, lNow.Month, lNow.Day, lNow.Hour, lNow.Minute, 0).AddMinutes(-60), lCustomer, "T1.A", Table(lCanvas), 0, ref lLog, true));
+                DateTime lStart = new DateTime(lNow.Year, lNow.Month, lNow.Day, lNow.Hour, lNow.Minute, 0).AddMinutes(-60);
+                if (lStart < lNow.Date) lStart = lNow.Date;
+                Assert.True(lCanvas.AddKey(lStart, lCustomer, "T1.A", Table(lCanvas), 0, ref lLog, true));
                 FlatCanvas.RateHourAmount lFee = FlatCanvas.GetCustomerPlayLogTranArray(lLog, lToday, lHall, lCustomer).Values.First().First();
-                Assert.InRange(lFee.Hour, 60, 61);
+                Assert.InRange(lFee.Hour, (int)(lNow - lStart).TotalMinutes, 61);
                 Assert.Equal(lFee.Hour * 2, lFee.Amount);
             }
         }
