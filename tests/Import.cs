@@ -96,7 +96,9 @@ namespace Tests
                     File.WriteAllLines(lCsv, Enumerable.Range(1, lCount).Select(_I => "甲座,A-" + _I));
                     lForm.LoadDataByExcel(lCsv);
                     Assert.Equal(lCount == 150 ? "" : "每次最多只能匯入首 150 行。", App.Get<Label>(lForm, "aMessage").Text);
-                    Assert.Equal("A-150", App.Get<DataTable>(lForm, "_ImportDataTable").Rows[149]["code"]);
+                    DataTable lRows = App.Get<DataTable>(lForm, "_ImportDataTable");
+                    Assert.Equal(150, lRows.Rows.Count);
+                    Assert.Equal("A-150", lRows.Rows[149]["code"]);
                     File.Delete(lCsv);
                 }
             }

@@ -30,7 +30,8 @@ namespace GemBox.Spreadsheet
                     if (lFile.Worksheets.Count == SpreadsheetInfo.MaxSheets && !lLimited)
                     {
                         lLimited = true;
-                        if (SpreadsheetInfo.OnFreeLimitReached(lFile) == FreeLimitReachedAction.Stop) break;
+                        SpreadsheetInfo.OnFreeLimitReached(lFile);
+                        break;
                     }
 
                     var lSheet = new ExcelWorksheet();
@@ -41,11 +42,11 @@ namespace GemBox.Spreadsheet
                         if (lSheet.Rows.Count == SpreadsheetInfo.MaxRows && !lLimited)
                         {
                             lLimited = true;
-                            if (SpreadsheetInfo.OnFreeLimitReached(lFile) == FreeLimitReachedAction.Stop)
-                            {
-                                lStop = true;
-                                break;
-                            }
+                            // Past the free limit no more data is read, whether the handler stops or
+                            // continues as trial.
+                            SpreadsheetInfo.OnFreeLimitReached(lFile);
+                            lStop = true;
+                            break;
                         }
 
                         var lValues = new object[lReader.FieldCount];
