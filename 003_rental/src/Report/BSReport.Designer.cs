@@ -411,7 +411,7 @@ namespace rental.Report
         private DevExpress.XtraReports.UI.XRLabel aAmount;
         private DevExpress.XtraReports.UI.XRLabel aSubTotal;
         private DevExpress.XtraReports.UI.GroupFooterBand GroupFooter1;
-        private DevExpress.XtraReports.UI.XRLabel xrLabel5;
+        protected DevExpress.XtraReports.UI.XRLabel xrLabel5;
         private DevExpress.XtraReports.UI.XRLabel aTotal;
         private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
         private DevExpress.XtraReports.UI.FormattingRule aHiddenSubTotal;

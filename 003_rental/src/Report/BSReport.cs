@@ -55,9 +55,14 @@ namespace rental.Report
 
         public static void PrintReport(string pTitle, string pSubTitle, string pYear, DataView pView, bool pPreview)
         {
+            PrintReport(new BSReport(), pTitle, pSubTitle, pYear, pView, pPreview);
+        }
+
+        protected static void PrintReport(BSReport pReport, string pTitle, string pSubTitle, string pYear, DataView pView, bool pPreview)
+        {
             string failreason = "";
 
-            BSReport rpt = ReportViewer.OpenReport(new BSReport(), ref failreason) as BSReport;
+            BSReport rpt = ReportViewer.OpenReport(pReport, ref failreason) as BSReport;
             rpt.PrinterName = Common.GetRegisterValue("Printer", "reportprinter", "");
             rpt.Name = pTitle;
 
