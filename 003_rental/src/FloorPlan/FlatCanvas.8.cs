@@ -270,7 +270,10 @@ namespace rental.FloorPlan
         {
             bool _OK = false;
 
-            DataTable _LogTable = Common.DBController.Fill(string.Format("select * from PlayLog where _auto_id = {0}", pPlayLogAutoID));
+            CommandInfo _LogCI = new CommandInfo("select * from PlayLog where _auto_id = @0", IxraFen.Database.CommandType.DataTable);
+            _LogCI.AddParameter("@0", DbType.Int64, pPlayLogAutoID);
+            Common.DBController.Execute(_LogCI);
+            DataTable _LogTable = _LogCI.ResultDataTable;
             if (_LogTable == null || _LogTable.Rows.Count == 0)
                 return _OK;
 
@@ -284,7 +287,10 @@ namespace rental.FloorPlan
             DateTime _LogDate = Convert.ToDateTime(_Log["plog_date"]);
             long _FloorAutoID = Convert.ToInt64(_Log["plog_flr_auto_id"]);
 
-            DataTable _OpenTime = Common.DBController.Fill(string.Format("select _auto_id from PlayLogTime where ptime_plog_auto_id = {0} and ptime_endtime is null", pPlayLogAutoID));
+            CommandInfo _OpenCI = new CommandInfo("select _auto_id from PlayLogTime where ptime_plog_auto_id = @0 and ptime_endtime is null", IxraFen.Database.CommandType.DataTable);
+            _OpenCI.AddParameter("@0", DbType.Int64, pPlayLogAutoID);
+            Common.DBController.Execute(_OpenCI);
+            DataTable _OpenTime = _OpenCI.ResultDataTable;
             if (_OpenTime != null)
             {
                 foreach (DataRow _Row in _OpenTime.Rows)
@@ -364,7 +370,10 @@ namespace rental.FloorPlan
 
                 if (!pNoPrint)
                 {
-                    DataTable _Log = Common.DBController.Fill(string.Format("select * from PlayLog where _auto_id = {0}", _LogAutoID));
+                    CommandInfo _CI = new CommandInfo("select * from PlayLog where _auto_id = @0", IxraFen.Database.CommandType.DataTable);
+                    _CI.AddParameter("@0", DbType.Int64, _LogAutoID);
+                    Common.DBController.Execute(_CI);
+                    DataTable _Log = _CI.ResultDataTable;
                     rental.Report.PlayReceipt.ShowReceipt("發票", Convert.ToDateTime(_Log.Rows[0]["plog_date"]), Convert.ToInt64(_Log.Rows[0]["plog_flr_auto_id"]), _CustomerAutoID,
                         new List<string> { "2" }, Convert.ToInt32(_Log.Rows[0]["plog_number"]), -1, true, false);
                 }
@@ -507,7 +516,9 @@ namespace rental.FloorPlan
             {
                 if (pIndex < 0)
                 {
-                    pIndex = Common.DBController.ExecuteScalar<int>(string.Format("select isnull(max(ptran_index),0) + 1 from PlayLogTran where ptran_plog_auto_id = {0}", pLogAutoID), 1);
+                    CommandInfo _IndexCI = new CommandInfo("select isnull(max(ptran_index),0) + 1 from PlayLogTran where ptran_plog_auto_id = @0", IxraFen.Database.CommandType.ExecuteScalar);
+                    _IndexCI.AddParameter("@0", DbType.Int64, pLogAutoID);
+                    pIndex = Common.DBController.Execute(_IndexCI) && _IndexCI.ResultObject != null && _IndexCI.ResultObject != DBNull.Value ? Convert.ToInt32(_IndexCI.ResultObject) : 1;
                 }
 
                 _SQL = @"INSERT INTO [PlayLogTran]

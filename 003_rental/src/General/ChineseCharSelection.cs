@@ -128,39 +128,39 @@ namespace rental.General
             _CurrentPageIndex = 0;
         }
 
-        public void AddCellCaption(params string[] c)
+        public void AddCellCaption(params string[] pCaptions)
         {
-            foreach (string _Caption in c)
+            foreach (string _Caption in pCaptions)
             {
                 int _Stroke = string.IsNullOrEmpty(_Caption) ? 0 : _Caption[0].TraditionalChineseStroke();
                 AddCellItem(-1, _Caption, _Stroke, 0, "");
             }
         }
 
-        public void AddCellItem(long autoId, string caption, int stroke, int isTop, string group)
+        public void AddCellItem(long pAutoID, string pCaption, int pStroke, int pIsTop, string pGroup)
         {
-            _CellList.Add(new SelectionItem() { AutoID = autoId, Caption = caption, Stroke = stroke, IsTop = isTop, Group = group ?? "" });
+            _CellList.Add(new SelectionItem() { AutoID = pAutoID, Caption = pCaption, Stroke = pStroke, IsTop = pIsTop, Group = pGroup ?? "" });
         }
 
-        public void RemoveItem(SelectionItem i)
+        public void RemoveItem(SelectionItem pItem)
         {
-            _CellList.Remove(i);
-            if (SelectedItem == i) SelectedItem = null;
+            _CellList.Remove(pItem);
+            if (SelectedItem == pItem) SelectedItem = null;
         }
 
-        public SelectionItem FindItem(string caption)
+        public SelectionItem FindItem(string pCaption)
         {
-            return _CellList.FirstOrDefault(_Item => _Item.Caption == caption);
+            return _CellList.FirstOrDefault(_Item => _Item.Caption == pCaption);
         }
 
         /// <summary>
         /// Moves the listed captions to the front in the listed order: the first gets IsTop n, the
         /// next n + 1, and so on. Captions not in the list are skipped.
         /// </summary>
-        public void SetTopList(int n, string[] l)
+        public void SetTopList(int pTop, string[] pCaptions)
         {
-            int _Top = n;
-            foreach (string _Caption in l)
+            int _Top = pTop;
+            foreach (string _Caption in pCaptions)
             {
                 foreach (SelectionItem _Item in _CellList.Where(_Item => _Item.Caption == _Caption.Trim()))
                 {
@@ -170,9 +170,9 @@ namespace rental.General
             }
         }
 
-        public void RemoveList(string[] l)
+        public void RemoveList(string[] pCaptions)
         {
-            var _Captions = l.Select(_Caption => _Caption.Trim()).ToList();
+            var _Captions = pCaptions.Select(_Caption => _Caption.Trim()).ToList();
             _CellList.RemoveAll(_Item => _Captions.Contains(_Item.Caption));
             if (SelectedItem != null && !_CellList.Contains(SelectedItem)) SelectedItem = null;
         }

@@ -28,23 +28,23 @@ namespace rental.Master
         #endregion
 
         #region Public methods
-        public void SetReadOnly(bool b)
+        public void SetReadOnly(bool pReadOnly)
         {
-            aCustomerName.ReadOnly = b;
-            aCode.ReadOnly = b;
-            aRemark.ReadOnly = b;
-            aGenderMale.Enabled = !b;
-            aGenderFemale.Enabled = !b;
-            aMarketing.Enabled = !b;
-            aCustomerType.Enabled = !b;
-            aClearCode.Enabled = !b;
-            aNamePanel.Enabled = !b;
-            aChineseIndexPanel.Enabled = !b;
-            aNameFilter.Enabled = !b;
-            aClearFilter.Enabled = !b;
-            aKeypad.Enabled = !b;
-            aFeatureGroupSelection.Enabled = !b;
-            aFeatureSelection.Enabled = !b;
+            aCustomerName.ReadOnly = pReadOnly;
+            aCode.ReadOnly = pReadOnly;
+            aRemark.ReadOnly = pReadOnly;
+            aGenderMale.Enabled = !pReadOnly;
+            aGenderFemale.Enabled = !pReadOnly;
+            aMarketing.Enabled = !pReadOnly;
+            aCustomerType.Enabled = !pReadOnly;
+            aClearCode.Enabled = !pReadOnly;
+            aNamePanel.Enabled = !pReadOnly;
+            aChineseIndexPanel.Enabled = !pReadOnly;
+            aNameFilter.Enabled = !pReadOnly;
+            aClearFilter.Enabled = !pReadOnly;
+            aKeypad.Enabled = !pReadOnly;
+            aFeatureGroupSelection.Enabled = !pReadOnly;
+            aFeatureSelection.Enabled = !pReadOnly;
         }
 
         /// <summary>
@@ -325,8 +325,8 @@ namespace rental.Master
             {
                 long _AutoID = Convert.ToInt64(_Grid.GetDataRow()["_auto_id"]);
                 if (Common.DeleteRecord("Customer", _AutoID,
-                    string.Format("select count(*) from PlayLog where plog_cus_auto_id = {0}", _AutoID),
-                    string.Format("select count(*) from Flat where flat_cus_auto_id = {0}", _AutoID)))
+                    "select count(*) from PlayLog where plog_cus_auto_id = {0}",
+                    "select count(*) from Flat where flat_cus_auto_id = {0}"))
                 {
                     _Grid.ReloadData();
                 }

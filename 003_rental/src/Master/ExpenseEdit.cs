@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using IxraFen.Database;
 using memdb;
 using memdb.controls;
 using MessageType = IxraFen.General.Message.MessageType;
@@ -29,7 +30,10 @@ namespace rental.Master
         /// </summary>
         public void LoadFlat(EventType pType)
         {
-            DataTable _Table = Common.DBController.Fill(string.Format("select _auto_id, flat_code from [Flat] where flat_enabled=1 and flat_type = {0} order by flat_code", (int)pType));
+            CommandInfo _CI = new CommandInfo("select _auto_id, flat_code from [Flat] where flat_enabled=1 and flat_type = @0 order by flat_code", IxraFen.Database.CommandType.DataTable);
+            _CI.AddParameter("@0", DbType.Int32, (int)pType);
+            Common.DBController.Execute(_CI);
+            DataTable _Table = _CI.ResultDataTable;
             aFlat.DataSource = _Table;
             aFlat.ValueMember = "_auto_id";
             aFlat.DisplayMember = "flat_code";
@@ -42,14 +46,22 @@ namespace rental.Master
         /// </summary>
         public void LoadAccount(long pGroupAutoID, ExpenseType pExpenseType)
         {
-            string _Where = string.Format("acc_grp_auto_id = {0}", pGroupAutoID);
+            CommandInfo _CI = new CommandInfo("select * from [Account] where acc_grp_auto_id = @0 order by acc_code", IxraFen.Database.CommandType.DataTable);
+            _CI.AddParameter("@0", DbType.Int64, pGroupAutoID);
             if (pExpenseType == ExpenseType.Maintenance)
             {
-                List<string> _IdList = Common.GetSetting("maintenance", "").Split(',').Select(_Item => _Item.Trim())
-                    .Where(_Item => { long _Value; return long.TryParse(_Item, out _Value); }).ToList();
-                _Where = string.Format("_auto_id in ({0})", _IdList.Count > 0 ? string.Join(",", _IdList) : "0");
+                List<string> _IdList = new List<string>();
+                foreach (string _Item in Common.GetSetting("maintenance", "").Split(','))
+                {
+                    long _Value;
+                    if (!long.TryParse(_Item.Trim(), out _Value)) continue;
+                    _CI.AddParameter("@id" + _IdList.Count, DbType.Int64, _Value);
+                    _IdList.Add("@id" + _IdList.Count);
+                }
+                _CI.CommandText = string.Format("select * from [Account] where _auto_id in ({0}) order by acc_code", _IdList.Count > 0 ? string.Join(",", _IdList) : "0");
             }
-            DataTable _Table = Common.DBController.Fill(string.Format("select * from [Account] where {0} order by acc_code", _Where));
+            Common.DBController.Execute(_CI);
+            DataTable _Table = _CI.ResultDataTable;
             _Table.Columns.Add("display", typeof(string));
             _Table.Columns["display"].Expression = "'[' + acc_code + '] ' + acc_name";
             aAccount.DataSource = _Table;
@@ -209,27 +221,33 @@ namespace rental.Master
 
             _Grid.ReloadDataRequest += (sender2, e2) =>
             {
+                CommandInfo _CI = new CommandInfo("", IxraFen.Database.CommandType.DataTable);
                 List<string> _Where = new List<string>();
-                _Where.Add(string.Format(" exp_grp_auto_id = {0} ", _Args.GroupAutoID));
-                _Where.Add(string.Format(" Flat.flat_type = {0} ", (int)pType));
-                _Where.Add(string.Format(" exp_type = {0} ", (int)_Args.ExpenseType));
-                if (_Args.FlatAutoID > 0) _Where.Add(string.Format(" exp_flat_auto_id = {0} ", _Args.FlatAutoID));
+                _Where.Add(" exp_grp_auto_id = @group and Flat.flat_type = @type and exp_type = @exptype ");
+                _CI.AddParameter("@group", DbType.Int64, _Args.GroupAutoID);
+                _CI.AddParameter("@type", DbType.Int32, (int)pType);
+                _CI.AddParameter("@exptype", DbType.Int32, (int)_Args.ExpenseType);
+                if (_Args.FlatAutoID > 0) { _Where.Add(" exp_flat_auto_id = @flat "); _CI.AddParameter("@flat", DbType.Int64, _Args.FlatAutoID); }
                 if (_Args.ShowSearch)
                 {
-                    _Where.AddRange(_Search.GetFlatCriteria(pType));
+                    _Where.AddRange(_Search.GetFlatCriteria(pType, _CI));
                     DateTime _StartDate, _EndDate;
                     _Search.GetDateRange(out _StartDate, out _EndDate);
-                    _Where.Add(string.Format(" exp_date >= '{0}' and exp_date < '{1}' ", _StartDate.ToString("yyyy/MM/dd"), _EndDate.ToString("yyyy/MM/dd")));
+                    _Where.Add(" exp_date >= @start and exp_date < @end ");
+                    _CI.AddParameter("@start", DbType.DateTime, _StartDate);
+                    _CI.AddParameter("@end", DbType.DateTime, _EndDate);
                 }
 
-                DataTable _Table = Common.DBController.Fill(string.Format(@"select FlatExpense.*, (exp_amount - exp_deduct) as balance
+                _CI.CommandText = string.Format(@"select FlatExpense.*, (exp_amount - exp_deduct) as balance
                                                 , Account.acc_code, Account.acc_name, Flat.flat_code, Invoice.inv_code, Invoice.inv_paydate
                                                 from [FlatExpense]
                                                 left join [Account] on Account._auto_id = FlatExpense.exp_acc_auto_id
                                                 left join [Flat] on Flat._auto_id = FlatExpense.exp_flat_auto_id
                                                 left join [Invoice] on Invoice._auto_id = FlatExpense.exp_inv_auto_id
                                                 where {0}
-                                                order by exp_date desc, flat_code", string.Join(" and ", _Where.ToArray())));
+                                                order by exp_date desc, flat_code", string.Join(" and ", _Where.ToArray()));
+                Common.DBController.Execute(_CI);
+                DataTable _Table = _CI.ResultDataTable;
                 _Table.Columns.Add("is_paid", typeof(bool));
                 _Table.Columns["is_paid"].Expression = "exp_inv_auto_id > 0";
                 _Grid.SetDataTable(new DataView(_Table));

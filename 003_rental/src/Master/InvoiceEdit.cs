@@ -58,10 +58,13 @@ namespace rental.Master
         {
             _GroupAutoID = pGroupAutoID;
             _Loading = true;
-            DataTable _Flat = Common.DBController.Fill(string.Format(@"select Flat._auto_id, Flat.flat_code, Flat.flat_cus_auto_id, Flat.flat_rental_price, Customer.cus_name
+            CommandInfo _FlatCI = new CommandInfo(@"select Flat._auto_id, Flat.flat_code, Flat.flat_cus_auto_id, Flat.flat_rental_price, Customer.cus_name
                                                         from [Flat]
                                                         left join [Customer] on Customer._auto_id = Flat.flat_cus_auto_id
-                                                        where flat_type = {0} order by flat_code", (int)pType));
+                                                        where flat_type = @0 order by flat_code", IxraFen.Database.CommandType.DataTable);
+            _FlatCI.AddParameter("@0", DbType.Int32, (int)pType);
+            Common.DBController.Execute(_FlatCI);
+            DataTable _Flat = _FlatCI.ResultDataTable;
             aFlat.DataSource = _Flat;
             aFlat.ValueMember = "_auto_id";
             aFlat.DisplayMember = "flat_code";
@@ -69,7 +72,10 @@ namespace rental.Master
             aFlatCaption.Text = pType == EventType.Car ? "車牌:" : "物業:";
 
             // -1 stands for no bank; such payments stay out of the bank totals (COA.cs).
-            DataTable _Bank = Common.DBController.Fill(string.Format("select _auto_id, lst_name from [Listings] where lst_type = {0} order by lst_index, lst_name", (int)ListingType.Bank));
+            CommandInfo _BankCI = new CommandInfo("select _auto_id, lst_name from [Listings] where lst_type = @0 order by lst_index, lst_name", IxraFen.Database.CommandType.DataTable);
+            _BankCI.AddParameter("@0", DbType.Int32, (int)ListingType.Bank);
+            Common.DBController.Execute(_BankCI);
+            DataTable _Bank = _BankCI.ResultDataTable;
             DataRow _None = _Bank.NewRow();
             _None["_auto_id"] = -1;
             _None["lst_name"] = "";
@@ -332,8 +338,8 @@ namespace rental.Master
         /// </summary>
         private static void ReleaseInvoice(long pInvoiceAutoID)
         {
-            Common.DBController.ExecuteQuery(string.Format("update FlatExpense set exp_inv_auto_id = -1 where exp_inv_auto_id = {0}", pInvoiceAutoID));
-            Common.DBController.ExecuteQuery(string.Format("update FloorPlanExpense set flx_inv_auto_id = -1 where flx_inv_auto_id = {0}", pInvoiceAutoID));
+            Common.DBController.ExecuteQuery("update FlatExpense set exp_inv_auto_id = -1 where exp_inv_auto_id = @0", Common.DBController.GetParameter("@0", DbType.Int64, pInvoiceAutoID));
+            Common.DBController.ExecuteQuery("update FloorPlanExpense set flx_inv_auto_id = -1 where flx_inv_auto_id = @0", Common.DBController.GetParameter("@0", DbType.Int64, pInvoiceAutoID));
         }
         #endregion
 
@@ -534,7 +540,7 @@ namespace rental.Master
                     if (Common.ShowMessage("是否確定刪除此繳款記錄？", MessageType.Question) == DialogResult.OK)
                     {
                         ReleaseInvoice(_AutoID);
-                        Common.DBController.ExecuteQuery(string.Format("delete from [Invoice] where _auto_id = {0}", _AutoID));
+                        Common.DBController.ExecuteQuery("delete from [Invoice] where _auto_id = @0", Common.DBController.GetParameter("@0", DbType.Int64, _AutoID));
                         _Grid.ReloadData();
                     }
                 }, null, Common.CheckUserKey(_Key + "-pay-delete"));
@@ -560,28 +566,36 @@ namespace rental.Master
         /// </summary>
         public static DataTable GetInvoiceTable(InvoiceArgs pArgs, EventType pType, InvoiceSearchPanel pSearch)
         {
+            CommandInfo _CI = new CommandInfo("", IxraFen.Database.CommandType.DataTable);
             List<string> _Where = new List<string>();
-            _Where.Add(string.Format(" Flat.flat_type = {0} ", (int)pType));
-            _Where.Add(string.Format(@" (exists (select _auto_id from FlatExpense where exp_inv_auto_id = Invoice._auto_id and exp_grp_auto_id = {0})
-                                        or ({0} = {1} and exists (select _auto_id from FloorPlanExpense where flx_inv_auto_id = Invoice._auto_id))) ", pArgs.GroupAutoID, (long)PaidRecordType.PaymentOfRent));
-            if (pArgs.FlatAutoID > 0) _Where.Add(string.Format(" inv_flat_auto_id = {0} ", pArgs.FlatAutoID));
+            _Where.Add(" Flat.flat_type = @type ");
+            _CI.AddParameter("@type", DbType.Int32, (int)pType);
+            _Where.Add(@" (exists (select _auto_id from FlatExpense where exp_inv_auto_id = Invoice._auto_id and exp_grp_auto_id = @group)
+                                        or (@group = @rent and exists (select _auto_id from FloorPlanExpense where flx_inv_auto_id = Invoice._auto_id))) ");
+            _CI.AddParameter("@group", DbType.Int64, pArgs.GroupAutoID);
+            _CI.AddParameter("@rent", DbType.Int64, (long)PaidRecordType.PaymentOfRent);
+            if (pArgs.FlatAutoID > 0) { _Where.Add(" inv_flat_auto_id = @flat "); _CI.AddParameter("@flat", DbType.Int64, pArgs.FlatAutoID); }
             if (pSearch != null)
             {
-                _Where.AddRange(pSearch.GetFlatCriteria(pType));
+                _Where.AddRange(pSearch.GetFlatCriteria(pType, _CI));
                 if (!string.IsNullOrEmpty(pSearch.ReceiptCode))
-                    _Where.Add(string.Format(" inv_code like '%{0}%' ", Common.ReplaceSqlQuote(pSearch.ReceiptCode)));
+                { _Where.Add(" inv_code like @code "); _CI.AddParameter("@code", DbType.String, "%" + pSearch.ReceiptCode + "%"); }
                 DateTime _StartDate, _EndDate;
                 pSearch.GetDateRange(out _StartDate, out _EndDate);
-                _Where.Add(string.Format(" inv_paydate >= '{0}' and inv_paydate < '{1}' ", _StartDate.ToString("yyyy/MM/dd"), _EndDate.ToString("yyyy/MM/dd")));
+                _Where.Add(" inv_paydate >= @start and inv_paydate < @end ");
+                _CI.AddParameter("@start", DbType.DateTime, _StartDate);
+                _CI.AddParameter("@end", DbType.DateTime, _EndDate);
             }
 
-            return Common.DBController.Fill(string.Format(@"select Invoice.*, Flat.flat_code, Customer.cus_name, Listings.lst_name
+            _CI.CommandText = string.Format(@"select Invoice.*, Flat.flat_code, Customer.cus_name, Listings.lst_name
                                         from [Invoice]
                                         left join [Flat] on Flat._auto_id = Invoice.inv_flat_auto_id
                                         left join [Customer] on Customer._auto_id = Invoice.inv_cus_auto_id
                                         left join [Listings] on Listings._auto_id = Invoice.inv_bank_auto_id
                                         where {0}
-                                        order by inv_paydate desc, inv_code desc", string.Join(" and ", _Where.ToArray())));
+                                        order by inv_paydate desc, inv_code desc", string.Join(" and ", _Where.ToArray()));
+            Common.DBController.Execute(_CI);
+            return _CI.ResultDataTable;
         }
         #endregion
     }

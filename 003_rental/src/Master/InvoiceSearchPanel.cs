@@ -72,7 +72,10 @@ namespace rental.Master
         public void LoadOwner(EventType pType)
         {
             _Loading = true;
-            DataTable lDt = Common.DBController.Fill(String.Format("select _auto_id, own_name from [Owner] where own_enabled=1 and own_type={0} order by own_name", (int)pType));
+            IxraFen.Database.CommandInfo lCommand = new IxraFen.Database.CommandInfo("select _auto_id, own_name from [Owner] where own_enabled=1 and own_type=@0 order by own_name", IxraFen.Database.CommandType.DataTable);
+            lCommand.AddParameter("@0", DbType.Int32, (int)pType);
+            Common.DBController.Execute(lCommand);
+            DataTable lDt = lCommand.ResultDataTable;
             DataRow lAll = lDt.NewRow();
             lAll["_auto_id"] = -1;
             lAll["own_name"] = "所有";
@@ -133,24 +136,25 @@ namespace rental.Master
         }
 
         /// <summary>
-        /// Conditions on the Flat table for the unit fields of pType; codes match from the start.
+        /// Conditions on the Flat table for the unit fields of pType, their values added to
+        /// pCommand; codes match from the start.
         /// </summary>
-        public List<string> GetFlatCriteria(EventType pType)
+        public List<string> GetFlatCriteria(EventType pType, IxraFen.Database.CommandInfo pCommand)
         {
             List<string> lList = new List<string>();
             if (pType == EventType.Car)
             {
-                if (!string.IsNullOrEmpty(Code3)) lList.Add(string.Format(" Flat.flat_code like '{0}%' ", Common.ReplaceSqlQuote(Code3)));
-                if (OwnerAutoID3 != -1) lList.Add(string.Format(" Flat.flat_own_auto_id = {0} ", OwnerAutoID3));
+                if (!string.IsNullOrEmpty(Code3)) { lList.Add(" Flat.flat_code like @fcode "); pCommand.AddParameter("@fcode", DbType.String, Code3 + "%"); }
+                if (OwnerAutoID3 != -1) { lList.Add(" Flat.flat_own_auto_id = @fown "); pCommand.AddParameter("@fown", DbType.Int64, OwnerAutoID3); }
             }
             else
             {
-                if (AreaAutoID != -1) lList.Add(string.Format(" Flat.flat_blg_auto_id = {0} ", AreaAutoID));
-                if (!string.IsNullOrEmpty(Floor)) lList.Add(string.Format(" Flat.flat_floor = '{0}' ", Common.ReplaceSqlQuote(Floor)));
-                if (!string.IsNullOrEmpty(Block)) lList.Add(string.Format(" Flat.flat_block = '{0}' ", Common.ReplaceSqlQuote(Block)));
-                if (!string.IsNullOrEmpty(Number)) lList.Add(string.Format(" Flat.flat_number = '{0}' ", Common.ReplaceSqlQuote(Number)));
-                if (!string.IsNullOrEmpty(Code)) lList.Add(string.Format(" Flat.flat_code like '{0}%' ", Common.ReplaceSqlQuote(Code)));
-                if (!string.IsNullOrEmpty(Contract)) lList.Add(string.Format(" Flat.flat_contract like '{0}%' ", Common.ReplaceSqlQuote(Contract)));
+                if (AreaAutoID != -1) { lList.Add(" Flat.flat_blg_auto_id = @fblg "); pCommand.AddParameter("@fblg", DbType.Int64, AreaAutoID); }
+                if (!string.IsNullOrEmpty(Floor)) { lList.Add(" Flat.flat_floor = @ffloor "); pCommand.AddParameter("@ffloor", DbType.String, Floor); }
+                if (!string.IsNullOrEmpty(Block)) { lList.Add(" Flat.flat_block = @fblock "); pCommand.AddParameter("@fblock", DbType.String, Block); }
+                if (!string.IsNullOrEmpty(Number)) { lList.Add(" Flat.flat_number = @fnumber "); pCommand.AddParameter("@fnumber", DbType.String, Number); }
+                if (!string.IsNullOrEmpty(Code)) { lList.Add(" Flat.flat_code like @fcode "); pCommand.AddParameter("@fcode", DbType.String, Code + "%"); }
+                if (!string.IsNullOrEmpty(Contract)) { lList.Add(" Flat.flat_contract like @fcontract "); pCommand.AddParameter("@fcontract", DbType.String, Contract + "%"); }
             }
             return lList;
         }

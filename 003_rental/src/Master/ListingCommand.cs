@@ -77,14 +77,14 @@ namespace rental.Master
             }
         }
 
-        public void SetValue(int v)
+        public void SetValue(int pValue)
         {
-            SelectedValue = v;
+            SelectedValue = pValue;
         }
 
-        public void SelectIndex(int i)
+        public void SelectIndex(int pIndex)
         {
-            aList.SelectedIndex = (i >= 0 && i < aList.Items.Count) ? i : -1;
+            aList.SelectedIndex = (pIndex >= 0 && pIndex < aList.Items.Count) ? pIndex : -1;
         }
 
         public object GetValue(int pDefault)
@@ -138,16 +138,16 @@ namespace rental.Master
             SelectedValue = _Selected;
         }
 
-        public void SetFont(Font f)
+        public void SetFont(Font pFont)
         {
-            this.Font = f;
+            this.Font = pFont;
         }
 
-        public void SetCommandVisible(bool b)
+        public void SetCommandVisible(bool pVisible)
         {
-            aAdd.Visible = b;
-            aEdit.Visible = b;
-            aDelete.Visible = b;
+            aAdd.Visible = pVisible;
+            aEdit.Visible = pVisible;
+            aDelete.Visible = pVisible;
         }
         #endregion
 
@@ -190,7 +190,10 @@ namespace rental.Master
             if (CheckSqlList != null) _Checks.AddRange(CheckSqlList);
             foreach (string _Check in _Checks)
             {
-                DataTable _Used = Common.DBController.Fill(string.Format(_Check, _AutoID));
+                CommandInfo _CheckInfo = new CommandInfo(string.Format(_Check, "@0"), IxraFen.Database.CommandType.DataTable, false);
+                _CheckInfo.AddParameter("@0", DbType.Int64, _AutoID);
+                Common.DBController.Execute(_CheckInfo);
+                DataTable _Used = _CheckInfo.ResultDataTable;
                 if (_Used != null && _Used.Rows.Count > 0)
                 {
                     Common.ShowMessage("資料正在使用中，不能刪除！", IxraFen.General.Message.MessageType.Information);

@@ -24,7 +24,10 @@ namespace rental.Master
         private void LoadChartOfAccount()
         {
             _Loading = true;
-            DataTable _Table = Common.DBController.Fill(string.Format("select * from ChartOfAccount where coa_kind = {0} order by coa_code", (int)ChartOfAccountKind.Expense));
+            IxraFen.Database.CommandInfo _CI = new IxraFen.Database.CommandInfo("select * from ChartOfAccount where coa_kind = @0 order by coa_code", IxraFen.Database.CommandType.DataTable);
+            _CI.AddParameter("@0", DbType.Int32, (int)ChartOfAccountKind.Expense);
+            Common.DBController.Execute(_CI);
+            DataTable _Table = _CI.ResultDataTable;
 
             _Table.Columns.Add("display", typeof(string));
             _Table.Columns["display"].Expression = "'[' + coa_code + '] ' + coa_othername";

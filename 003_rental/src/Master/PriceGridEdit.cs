@@ -78,7 +78,10 @@ namespace rental.Master
 
         private void LoadDetails(long pPriceGridAutoID)
         {
-            _Details = Common.DBController.Fill(string.Format("select * from PlayPriceGridDetail where prd_prg_auto_id = {0} order by prd_time, _auto_id", pPriceGridAutoID));
+            CommandInfo _CI = new CommandInfo("select * from PlayPriceGridDetail where prd_prg_auto_id = @0 order by prd_time, _auto_id", IxraFen.Database.CommandType.DataTable);
+            _CI.AddParameter("@0", DbType.Int64, pPriceGridAutoID);
+            Common.DBController.Execute(_CI);
+            _Details = _CI.ResultDataTable;
             aDetails.DataSource = new DataView(_Details);
         }
 
@@ -237,7 +240,7 @@ namespace rental.Master
                     {
                         long _AutoID = Convert.ToInt64(_Grid.GetDataRow()["_auto_id"]);
                         int _Enabled = Convert.ToInt32(main.GetValue(_Grid.GetDataRow(), "prg_enabled", 0)) == 1 ? 0 : 1;
-                        if (Common.DBController.ExecuteQuery(string.Format("update PlayPriceGrid set prg_enabled = {0} where _auto_id = {1}", _Enabled, _AutoID)))
+                        if (Common.DBController.ExecuteQuery("update PlayPriceGrid set prg_enabled = @1 where _auto_id = @0", Common.DBController.GetParameter("@0", DbType.Int64, _AutoID), Common.DBController.GetParameter("@1", DbType.Int32, _Enabled)))
                         {
                             Common.ShowMessage("狀態已經更改。");
                             _Grid.ReloadData();
@@ -299,7 +302,7 @@ namespace rental.Master
                         "select count(*) from PlayPrice where plp_prg_auto_id = {0}",
                         "select count(*) from PlayLogTime where ptime_prg_auto_id = {0}"))
                     {
-                        Common.DBController.ExecuteQuery(string.Format("delete from [PlayPriceGridDetail] where prd_prg_auto_id = {0}", _AutoID));
+                        Common.DBController.ExecuteQuery("delete from [PlayPriceGridDetail] where prd_prg_auto_id = @0", Common.DBController.GetParameter("@0", DbType.Int64, _AutoID));
                         _Grid.ReloadData();
                     }
                 }

@@ -127,13 +127,16 @@ namespace rental.Master
             grid _Grid = new grid();
             _Grid.ReloadDataRequest += (object sender2, EventArgs e2) =>
             {
-                DataTable dt = Common.DBController.Fill(string.Format(@"select FlatRules.*, Flat.flat_code, Account.acc_name
+                CommandInfo cmd = new CommandInfo(@"select FlatRules.*, Flat.flat_code, Account.acc_name
                                                                 , isnull((select count(_auto_id) from FlatExpense where FlatExpense.exp_flr_auto_id = FlatRules._auto_id),0) as totalcount
                                                                 from [FlatRules]
                                                                 inner join [Flat] on Flat._auto_id = FlatRules.flr_flat_auto_id
                                                                 inner join [Account] on Account._auto_id = FlatRules.flr_acc_auto_id
-                                                                where Flat.flat_type = {0}
-                                                                order by flat_code, flr_index", (int)EventType.Flat));
+                                                                where Flat.flat_type = @0
+                                                                order by flat_code, flr_index", IxraFen.Database.CommandType.DataTable);
+                cmd.AddParameter("@0", DbType.Int32, (int)EventType.Flat);
+                Common.DBController.Execute(cmd);
+                DataTable dt = cmd.ResultDataTable;
                 dt.Columns.Add("day_display", typeof(string));
                 dt.Columns["day_display"].Expression = "iif(flr_day=-1, '最後一日', Convert(flr_day, 'System.String'))";
                 dt.Columns.Add("status", typeof(string));

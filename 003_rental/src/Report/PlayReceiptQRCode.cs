@@ -56,8 +56,12 @@ namespace rental.Report
             if (pTables == null || pTables.Count == 0)
                 return _Result;
 
-            DataTable _Sections = Common.DBController.Fill(string.Format("select * from FloorPlanSection where fls_flr_auto_id = {0} and _auto_id in ({1}) order by fls_key",
-                pFloorAutoID, string.Join(",", pTables.Select(_ID => _ID.ToString()).ToArray())));
+            IxraFen.Database.CommandInfo _CI = new IxraFen.Database.CommandInfo(string.Format("select * from FloorPlanSection where fls_flr_auto_id = @floor and _auto_id in ({0}) order by fls_key",
+                string.Join(",", pTables.Select((_ID, _Index) => "@t" + _Index).ToArray())), IxraFen.Database.CommandType.DataTable);
+            _CI.AddParameter("@floor", DbType.Int64, pFloorAutoID);
+            for (int i = 0; i < pTables.Count; i++) _CI.AddParameter("@t" + i, DbType.Int64, pTables[i]);
+            Common.DBController.Execute(_CI);
+            DataTable _Sections = _CI.ResultDataTable;
 
             foreach (DataRow _Row in _Sections.Rows)
             {

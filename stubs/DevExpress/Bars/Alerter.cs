@@ -25,7 +25,6 @@ namespace DevExpress.XtraBars.Alerter
         public string Caption { get; set; }
         public string Text { get; set; }
         public Image Image { get; set; }
-        public object Tag { get; set; }
     }
 
     /// <summary>A toggle button of the popup; the pin button keeps the popup open while down.</summary>
@@ -64,13 +63,11 @@ namespace DevExpress.XtraBars.Alerter
     public class AlertClickEventArgs : AlertFormEventArgs
     {
         public AlertClickEventArgs(AlertForm pForm) : base(pForm) { }
-        public AlertInfo Info { get { return AlertForm.Info; } }
     }
 
     public class AlertFormClosingEventArgs : AlertFormEventArgs
     {
-        public AlertFormClosingEventArgs(AlertForm pForm, CloseReason pReason) : base(pForm) { CloseReason = pReason; }
-        public CloseReason CloseReason { get; private set; }
+        public AlertFormClosingEventArgs(AlertForm pForm) : base(pForm) { }
     }
 
     public delegate void AlertFormEventHandler(object sender, AlertFormEventArgs e);
@@ -142,7 +139,7 @@ namespace DevExpress.XtraBars.Alerter
             if (!e.Cancel)
             {
                 _timer.Stop();
-                _owner.RaiseFormClosing(this, e.CloseReason);
+                _owner.RaiseFormClosing(this);
             }
         }
 
@@ -233,7 +230,7 @@ namespace DevExpress.XtraBars.Alerter
         }
 
         internal void RaiseAlertClick(AlertForm pForm) { AlertClick?.Invoke(this, new AlertClickEventArgs(pForm)); }
-        internal void RaiseFormClosing(AlertForm pForm, CloseReason pReason) { FormClosing?.Invoke(this, new AlertFormClosingEventArgs(pForm, pReason)); }
+        internal void RaiseFormClosing(AlertForm pForm) { FormClosing?.Invoke(this, new AlertFormClosingEventArgs(pForm)); }
 
         internal void Remove(AlertForm pForm)
         {

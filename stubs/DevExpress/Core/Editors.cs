@@ -26,45 +26,16 @@ namespace DevExpress.XtraEditors.Controls
         internal event EventHandler Changed;
         bool _visible = true;
 
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-
         public EditorButton(ButtonPredefines pKind)
         {
-            Kind = pKind;
-            Caption = "";
-            Enabled = true;
-            Appearance = new SerializableAppearanceObject();
-            Shortcut = KeyShortcut.Empty;
         }
 
         public EditorButton(ButtonPredefines pKind, string pCaption, int pWidth, bool pEnabled, bool pVisible, bool pIsLeft,
             ImageLocation pImageLocation, Image pImage, KeyShortcut pShortcut, SerializableAppearanceObject pAppearance,
             string pToolTip, object pTag, object pSuperTip, bool pEnableImageTransparency) : this(pKind)
         {
-            Caption = pCaption;
-            Width = pWidth;
-            Enabled = pEnabled;
             _visible = pVisible;
-            IsLeft = pIsLeft;
-            ImageLocation = pImageLocation;
-            Image = pImage;
-            Shortcut = pShortcut ?? KeyShortcut.Empty;
-            Appearance = pAppearance ?? new SerializableAppearanceObject();
-            ToolTip = pToolTip;
-            Tag = pTag;
         }
-
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public bool Enabled { get; set; }
-        public bool IsLeft { get; set; }
-        public ImageLocation ImageLocation { get; set; }
-        public Image Image { get; set; }
-        public KeyShortcut Shortcut { get; set; }
-        public SerializableAppearanceObject Appearance { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
 
         public bool Visible
         {
@@ -96,14 +67,6 @@ namespace DevExpress.XtraEditors.Controls
                 Add(_button);
         }
 
-        public void Clear()
-        {
-            foreach (EditorButton _button in _list)
-                _button.Changed -= OnChanged;
-            _list.Clear();
-            OnChanged(this, EventArgs.Empty);
-        }
-
         public IEnumerator<EditorButton> GetEnumerator() { return _list.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _list.GetEnumerator(); }
 
@@ -117,10 +80,7 @@ namespace DevExpress.XtraEditors
 
     public enum FormatCondition { None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression }
 
-    /// <summary>
-    /// "Apply Appearance when the value meets Condition against Value1 (and Value2)". IsFit tells whether
-    /// a cell value meets the rule (numbers are compared as decimals, anything else as text).
-    /// </summary>
+    /// <summary>"Apply Appearance when the value meets Condition against Value1 (and Value2)"; held, not applied.</summary>
     public class FormatConditionRuleValue
     {
         public FormatConditionRuleValue() { Appearance = new AppearanceObject(); }
@@ -128,35 +88,5 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; private set; }
         public FormatCondition Condition { get; set; }
         public object Value1 { get; set; }
-        public object Value2 { get; set; }
-
-        internal bool IsFit(object pValue)
-        {
-            if (Condition == FormatCondition.None || Condition == FormatCondition.Expression)
-                return false;
-            int? _c1 = Compare(pValue, Value1);
-            int? _c2 = Compare(pValue, Value2);
-            switch (Condition)
-            {
-                case FormatCondition.Equal: return _c1 == 0;
-                case FormatCondition.NotEqual: return _c1 != 0;
-                case FormatCondition.Less: return _c1 < 0;
-                case FormatCondition.Greater: return _c1 > 0;
-                case FormatCondition.GreaterOrEqual: return _c1 >= 0;
-                case FormatCondition.LessOrEqual: return _c1 <= 0;
-                case FormatCondition.Between: return _c1 >= 0 && _c2 <= 0;
-                case FormatCondition.NotBetween: return _c1 < 0 || _c2 > 0;
-            }
-            return false;
-        }
-
-        static int? Compare(object pValue, object pRule)
-        {
-            if (pValue == null || pValue == DBNull.Value || pRule == null)
-                return null;
-            if (decimal.TryParse(Convert.ToString(pValue), out decimal _a) && decimal.TryParse(Convert.ToString(pRule), out decimal _b))
-                return _a.CompareTo(_b);
-            return string.Compare(Convert.ToString(pValue), Convert.ToString(pRule), StringComparison.CurrentCulture);
-        }
     }
 }

@@ -26,15 +26,12 @@ namespace DevExpress.Utils
         public PointFloat(float x, float y) { X = x; Y = y; }
         public float X { get; set; }
         public float Y { get; set; }
-        public PointF ToPointF() { return new PointF(X, Y); }
     }
 
     /// <summary>The key combination of an editor button.</summary>
     public class KeyShortcut
     {
-        public static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);
-        public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; private set; }
+        public KeyShortcut(Keys key) { }
     }
 
     /// <summary>Which settings of an AppearanceObject are in force; assigning a setting switches its flag on.</summary>
@@ -64,17 +61,6 @@ namespace DevExpress.Utils
                 case HorzAlignment.Near: return StringAlignment.Near;
                 case HorzAlignment.Center: return StringAlignment.Center;
                 case HorzAlignment.Far: return StringAlignment.Far;
-                default: return pDefault;
-            }
-        }
-
-        internal StringAlignment GetVertical(StringAlignment pDefault)
-        {
-            switch (_v)
-            {
-                case VertAlignment.Top: return StringAlignment.Near;
-                case VertAlignment.Center: return StringAlignment.Center;
-                case VertAlignment.Bottom: return StringAlignment.Far;
                 default: return pDefault;
             }
         }

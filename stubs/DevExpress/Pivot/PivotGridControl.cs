@@ -282,7 +282,7 @@ namespace DevExpress.XtraPivotGrid
                         : (_IsColumn ? _Result.ColumnTotals[_ColumnKey] : _Result.GrandTotal);
                     int _DataIndex = _Column.DataField == null ? -1 : _Result.DataFields.IndexOf(_Column.DataField);
                     object _Value = _Sums == null || _DataIndex < 0 ? null : (object)_Sums.Values[_DataIndex];
-                    PivotCellValueEventArgs _Args = new PivotCellValueEventArgs(_Column.DataField, _Value, _Row.ValueType, _Column.ValueType);
+                    PivotCellValueEventArgs _Args = new PivotCellValueEventArgs(_Column.DataField, _Value);
                     if (CustomCellValue != null) CustomCellValue(this, _Args);
                     bool _GrandTotal = _Row.ValueType == PivotGridValueType.GrandTotal || _Column.ValueType == PivotGridValueType.GrandTotal;
                     FormatInfo _Format = _Column.DataField == null ? new FormatInfo()
@@ -409,11 +409,11 @@ namespace DevExpress.XtraPivotGrid
                         PivotCustomDrawEventArgs _Args = null;
                         if (_Cell.Kind == CellKind.Data && CustomDrawCell != null)
                             CustomDrawCell(this, (PivotCustomDrawCellEventArgs)(_Args = new PivotCustomDrawCellEventArgs(_Cache, _Bounds, _Appearance, _Cell.DataField,
-                                _Cell.Value, _Cell.Text, _Cell.RowValueType, _Cell.ColumnValueType, _Focused == new Point(_Column, _Row))));
+                                _Cell.Value, _Cell.RowValueType, _Focused == new Point(_Column, _Row))));
                         else if (_Cell.Kind == CellKind.FieldValue && CustomDrawFieldValue != null)
-                            CustomDrawFieldValue(this, (PivotCustomDrawFieldValueEventArgs)(_Args = new PivotCustomDrawFieldValueEventArgs(_Cache, _Bounds, _Appearance, _Cell.Header, _Cell.Text)));
+                            CustomDrawFieldValue(this, (PivotCustomDrawFieldValueEventArgs)(_Args = new PivotCustomDrawFieldValueEventArgs(_Cache, _Bounds, _Appearance, _Cell.Header)));
                         else if (_Cell.Kind == CellKind.FieldHeader && CustomDrawFieldHeader != null)
-                            CustomDrawFieldHeader(this, (PivotCustomDrawFieldHeaderEventArgs)(_Args = new PivotCustomDrawFieldHeaderEventArgs(_Cache, _Bounds, _Appearance, _Cell.Field)));
+                            CustomDrawFieldHeader(this, (PivotCustomDrawFieldHeaderEventArgs)(_Args = new PivotCustomDrawFieldHeaderEventArgs(_Cache, _Bounds, _Appearance)));
                         if (_Args == null || !_Args.Handled)
                         {
                             using (StringFormat _Format = new StringFormat(StringFormatFlags.NoWrap) { LineAlignment = StringAlignment.Center, Alignment = _Appearance.TextOptions.GetHorizontal(StringAlignment.Near) })
@@ -468,8 +468,7 @@ namespace DevExpress.XtraPivotGrid
                 if (_Hit.X < 0 || _Owner.CellDoubleClick == null) return;
                 ViewCell _Cell = _Owner._View.Lines[_Hit.Y][_Hit.X];
                 if (_Cell.Kind == CellKind.Data)
-                    _Owner.CellDoubleClick(_Owner, new PivotCellEventArgs(_Cell.DataField, _Cell.Value, _Cell.RowValueType, _Cell.ColumnValueType,
-                        _Hit.X - Math.Max(1, _Owner._View.RowFieldCount), _Hit.Y - _Owner._View.HeaderRows));
+                    _Owner.CellDoubleClick(_Owner, new PivotCellEventArgs());
             }
         }
 

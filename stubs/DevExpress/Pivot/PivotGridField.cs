@@ -234,8 +234,6 @@ namespace DevExpress.XtraPivotGrid
         public string Name { get; set; }
         public FormatConditionRuleValue Rule { get; set; }
         public FormatRuleSettings Settings { get; set; }
-        /// <summary>The data field whose cells the rule is for.</summary>
-        public PivotGridField Measure { get; set; }
     }
 
     public class FormatRuleSettings { }

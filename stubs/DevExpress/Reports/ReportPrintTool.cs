@@ -34,12 +34,6 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        public void ShowPreview()
-        {
-            Report.CreateDocument();
-            new ReportPreviewForm(Report).Show();
-        }
-
         public void ShowPreviewDialog()
         {
             Report.CreateDocument();

@@ -88,10 +88,6 @@ namespace DevExpress.XtraTab
         }
 
         public void Remove(XtraTabPage pPage) { Pages.Remove(pPage); }
-        public void Insert(int pIndex, XtraTabPage pPage) { Pages.Insert(pIndex, pPage); _owner.RefreshHeaders(); }
-        public bool Contains(XtraTabPage pPage) { return Pages.Contains(pPage); }
-        public int IndexOf(XtraTabPage pPage) { return Pages.IndexOf(pPage); }
-        public void Clear() { Pages.Clear(); }
 
         public IEnumerator<XtraTabPage> GetEnumerator()
         {
