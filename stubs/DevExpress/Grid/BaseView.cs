@@ -13,51 +13,33 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int pPrevFocusedRowHandle, int pFocusedRowHandle)
-        {
-            PrevFocusedRowHandle = pPrevFocusedRowHandle;
-            FocusedRowHandle = pFocusedRowHandle;
-        }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn pPrevFocusedColumn, GridColumn pFocusedColumn)
-        {
-            PrevFocusedColumn = pPrevFocusedColumn;
-            FocusedColumn = pFocusedColumn;
-        }
-        public GridColumn PrevFocusedColumn { get; }
-        public GridColumn FocusedColumn { get; }
     }
     public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int pRowHandle, GridColumn pColumn, object pValue)
+        public CellValueChangedEventArgs(int pRowHandle, GridColumn pColumn)
         {
             RowHandle = pRowHandle;
             Column = pColumn;
-            Value = pValue;
         }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object Value { get; }
     }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     public class RowObjectEventArgs : EventArgs
     {
-        public RowObjectEventArgs(int pRowHandle, object pRow)
+        public RowObjectEventArgs(int pRowHandle)
         {
             RowHandle = pRowHandle;
-            Row = pRow;
         }
         public int RowHandle { get; }
-        public object Row { get; }
     }
     public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
 
@@ -143,7 +125,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanged;
         public event RowObjectEventHandler RowUpdated;
 
-        internal DataView DataView { get { return _DataView; } }
         internal DataTable DataTable { get { return _DataView == null ? null : _DataView.Table; } }
         internal IEnumerable<DataRowView> GetVisibleRowViews() { return _Rows; }
 
@@ -209,7 +190,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _FocusedRowHandle = NormalizeHandle(_FocusedRowHandle);
 
             OnDataRefreshed();
-            if (_OldHandle != _FocusedRowHandle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(_OldHandle, _FocusedRowHandle));
+            if (_OldHandle != _FocusedRowHandle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         private void BuildEntries(GridColumn pGroupColumn)
@@ -297,11 +278,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var _Handle = NormalizeHandle(value);
                 if (_Handle == _FocusedRowHandle) return;
-                var _Old = _FocusedRowHandle;
                 if (_RowModified) UpdateCurrentRow();
                 _FocusedRowHandle = _Handle;
                 OnFocusedCellChanged();
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(_Old, _Handle));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
             }
         }
 
@@ -311,10 +291,9 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 if (_FocusedColumn == value) return;
-                var _Old = _FocusedColumn;
                 _FocusedColumn = value;
                 OnFocusedCellChanged();
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(_Old, value));
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs());
             }
         }
 
@@ -380,7 +359,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _RowModified = false;
             var _Row = GetRow(_FocusedRowHandle) as DataRowView;
             if (_Row != null && _Row.IsEdit) _Row.EndEdit();
-            RowUpdated?.Invoke(this, new RowObjectEventArgs(_FocusedRowHandle, _Row));
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(_FocusedRowHandle));
         }
 
         /// <summary>Writes an edited value into the row behind a display line. On the new-item row
@@ -394,7 +373,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int _Handle = pEntry.Handle;
             if (pEntry.Kind == RowKind.NewItem)
             {
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn, pValue));
+                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn));
                 var _NewRow = _Table.NewRow();
                 _NewRow[pColumn.FieldName] = _Value;
                 _Table.Rows.Add(_NewRow);
@@ -407,14 +386,14 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var _Row = _Rows[_Handle].Row;
                 if (Equals(_Row[pColumn.FieldName], _Value)) return;
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn, pValue));
+                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn));
                 _Row[pColumn.FieldName] = _Value;
                 _Handle = _Rows.FindIndex(r => r.Row == _Row);
             }
             else return;
 
             _RowModified = true;
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn, pValue));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(_Handle, pColumn));
         }
 
         #endregion

@@ -366,7 +366,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var _Entry = EntryAt(CurrentCell.RowIndex);
             var _Column = ColumnAt(CurrentCell.ColumnIndex);
             _Popup.Hide();
-            _Popup.Item.RaiseCloseUp(_Value, true);
+            _Popup.Item.RaiseCloseUp();
             _SuppressCommit = true;
             try { CancelEdit(); EndEdit(); }
             finally { _SuppressCommit = false; }
@@ -468,7 +468,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var _Entry = EntryAt(e.RowIndex);
             if (_View == null || _Entry == null || e.ColumnIndex < 0) return;
             if (_Entry.Kind == ColumnView.RowKind.Data)
-                _View.RaiseRowCellClick(new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, 0), _Entry.Handle, ColumnAt(e.ColumnIndex)));
+                _View.RaiseRowCellClick(new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, 0), ColumnAt(e.ColumnIndex)));
         }
 
         protected override void OnCellMouseDoubleClick(DataGridViewCellMouseEventArgs e)

@@ -28,13 +28,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellClickEventArgs : MouseEventArgs
     {
-        public RowCellClickEventArgs(MouseEventArgs pMouse, int pRowHandle, GridColumn pColumn)
+        public RowCellClickEventArgs(MouseEventArgs pMouse, GridColumn pColumn)
             : base(pMouse.Button, pMouse.Clicks, pMouse.X, pMouse.Y, pMouse.Delta)
         {
-            RowHandle = pRowHandle;
             Column = pColumn;
         }
-        public int RowHandle { get; }
         public GridColumn Column { get; }
     }
     public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
@@ -52,7 +50,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumn Column { get; }
         public GridFooterCellInfoArgs Info { get; }
         public FooterCellPainter Painter { get; }
-        public Graphics Graphics { get { return Info.Graphics; } }
         /// <summary>True when the handler drew the cell itself.</summary>
         public bool Handled { get; set; }
     }

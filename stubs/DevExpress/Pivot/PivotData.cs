@@ -194,8 +194,6 @@ namespace DevExpress.XtraPivotGrid
         readonly object[] _Values;
         internal PivotSummaryDataRow(object[] pValues) { _Values = pValues; }
 
-        public int Count { get { return _Values.Length; } }
-
         public object this[int pIndex] { get { return _Values[pIndex]; } }
     }
 }

@@ -66,11 +66,8 @@ namespace DevExpress.XtraPivotGrid
 
     public class PivotGridFieldAppearances
     {
-        public AppearanceObject Header { get; } = new AppearanceObject();
         public AppearanceObject Value { get; } = new AppearanceObject();
-        public AppearanceObject ValueTotal { get; } = new AppearanceObject();
         public AppearanceObject ValueGrandTotal { get; } = new AppearanceObject();
-        public AppearanceObject Cell { get; } = new AppearanceObject();
     }
 
     public class PivotGridFieldCollection : IEnumerable<PivotGridField>
@@ -85,8 +82,6 @@ namespace DevExpress.XtraPivotGrid
             _Changed = pChanged;
             foreach (PivotArea _Area in Enum.GetValues(typeof(PivotArea))) _Areas[_Area] = new List<PivotGridField>();
         }
-
-        public int Count { get { return _Fields.Count; } }
 
         public PivotGridField this[int pIndex] { get { return _Fields[pIndex]; } }
 
@@ -117,14 +112,6 @@ namespace DevExpress.XtraPivotGrid
             if (pField == null || !_Fields.Remove(pField)) return;
             _Areas[pField.Area].Remove(pField);
             pField.Owner = null;
-            _Changed();
-        }
-
-        public void Clear()
-        {
-            foreach (PivotGridField _Field in _Fields) _Field.Owner = null;
-            _Fields.Clear();
-            foreach (List<PivotGridField> _List in _Areas.Values) _List.Clear();
             _Changed();
         }
 

@@ -52,15 +52,13 @@ namespace DevExpress.XtraReports.UI.PivotGrid
 
     public class XRPivotGridField
     {
-        public XRPivotGridField(string pFieldName, PivotArea pArea)
+        public XRPivotGridField(string pFieldName)
         {
             FieldName = pFieldName;
-            Area = pArea;
             Caption = pFieldName;
         }
 
         public string FieldName { get; set; }
-        public PivotArea Area { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; } = 100;
         public FormatInfo GrandTotalCellFormat { get; } = new FormatInfo();
@@ -71,7 +69,7 @@ namespace DevExpress.XtraReports.UI.PivotGrid
     {
         public XRPivotGridField Add(string pFieldName, PivotArea pArea)
         {
-            XRPivotGridField field = new XRPivotGridField(pFieldName, pArea);
+            XRPivotGridField field = new XRPivotGridField(pFieldName);
             Add(field);
             return field;
         }

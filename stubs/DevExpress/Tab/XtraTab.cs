@@ -49,13 +49,11 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage pPrevPage, XtraTabPage pPage)
+        public TabPageChangedEventArgs(XtraTabPage pPage)
         {
-            PrevPage = pPrevPage;
             Page = pPage;
         }
 
-        public XtraTabPage PrevPage { get; private set; }
         public XtraTabPage Page { get; private set; }
     }
 
@@ -177,7 +175,7 @@ namespace DevExpress.XtraTab
             XtraTabPage _previous = _selectedPage;
             _selectedPage = SelectedTabPage;
             if (_previous != _selectedPage)
-                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(_previous, _selectedPage));
+                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(_selectedPage));
         }
     }
 }
