@@ -1,14 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using memdb.controls;
 using rental;
 using rental.General;
 using rental.Master;
 using Xunit;
+using static Tests.App;
 
 namespace Tests
 {
@@ -23,7 +22,7 @@ namespace Tests
         {
             App.StartAsAdmin();
             string lRefused = null;
-            Drive(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
+            Answer(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
                 lList => Press(lList, "加入"),
                 lEdit => { Find<CustomerEdit>(lEdit).Controls.Find("aCustomerName", true)[0].Text = "陳大文"; Press(lEdit, "儲存"); },
                 lList => Press(lList, "加入"),
@@ -50,7 +49,7 @@ namespace Tests
                     Select(lList, "陳大文");
                     Press(lList, "刪除");
                 },
-                lAsk => Answer(lAsk, "是否確定刪除記錄？"),
+                lAsk => Ok(lAsk, "是否確定刪除記錄？"),
                 lList =>
                 {
                     Assert.Equal(new[] { "林小儀" }, Names(lList));
@@ -59,7 +58,7 @@ namespace Tests
                     Select(lList, "林小儀");
                     Press(lList, "刪除");
                 },
-                lMessage => lRefused = Answer(lMessage, null),
+                lMessage => lRefused = Ok(lMessage),
                 lList => { Assert.Equal(new[] { "林小儀" }, Names(lList)); Press(lList, "關閉"); });
 
             Assert.Equal("資料正在使用中，不能刪除！", lRefused);
@@ -71,10 +70,10 @@ namespace Tests
         {
             App.StartAsAdmin();
             string lMessage = null;
-            Drive(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
+            Answer(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
                 lList => Press(lList, "加入"),
                 lEdit => Press(lEdit, "儲存"),
-                lBox => lMessage = Answer(lBox, null),
+                lBox => lMessage = Ok(lBox),
                 lEdit => Press(lEdit, "關閉"),
                 lList => Press(lList, "關閉"));
 
@@ -87,17 +86,17 @@ namespace Tests
         {
             App.StartAsAdmin();
             string lDuplicate = null;
-            Drive(() => ShowMenu("特徵資料", CustomerFeatureEdit.OnShowListing),
+            Answer(() => ShowMenu("特徵資料", CustomerFeatureEdit.OnShowListing),
                 lList => Press(lList, "加入"),
                 lEdit => { Find<CustomerFeatureEdit>(lEdit).Controls.Find("aName", true)[0].Text = "熟客"; Press(lEdit, "儲存"); },
                 lList => Press(lList, "加入"),
                 lEdit => { Find<CustomerFeatureEdit>(lEdit).Controls.Find("aName", true)[0].Text = "熟客"; Press(lEdit, "儲存"); },
-                lBox => lDuplicate = Answer(lBox, null),
+                lBox => lDuplicate = Ok(lBox),
                 lEdit => Press(lEdit, "關閉"),
                 lList => Press(lList, "關閉"));
             Assert.Equal("特徵名稱已存在！", lDuplicate);
 
-            Drive(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
+            Answer(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
                 lList => Press(lList, "加入"),
                 lEdit =>
                 {
@@ -115,55 +114,6 @@ namespace Tests
 
         #region Driving the windows
         /// <summary>
-        /// Runs pStart, which opens modal windows, and answers them: each step runs on the modal
-        /// window on top, once no earlier step is still running on it. A window left over after
-        /// the steps, or after 20 s, is closed and fails the test.
-        /// </summary>
-        internal static void Drive(Action pStart, params Action<Form>[] pSteps)
-        {
-            int lNext = 0;
-            Exception lError = null;
-            HashSet<Form> lBusy = new HashSet<Form>();
-            DateTime lEnd = DateTime.Now.AddSeconds(20);
-            using (Timer lTimer = new Timer { Interval = 30 })
-            {
-                lTimer.Tick += delegate
-                {
-                    Form lTop = Application.OpenForms.Cast<Form>().LastOrDefault(lForm => lForm.Visible && lForm.Modal && lForm.DialogResult == DialogResult.None);
-                    if (lTop == null || lBusy.Contains(lTop)) return;
-                    if (lError != null || lNext >= pSteps.Length || DateTime.Now > lEnd)
-                    {
-                        if (lError == null) lError = new Exception("Unanswered window: " + lTop.Text + " " + (lTop is OkCancalForm ? ((OkCancalForm)lTop).Message : ""));
-                        lTop.DialogResult = DialogResult.Cancel;
-                        return;
-                    }
-                    Action<Form> lStep = pSteps[lNext++];
-                    lBusy.Add(lTop);
-                    // From the message loop, not the tick: Mono fires no tick while one runs.
-                    lTop.BeginInvoke((Action)(() =>
-                    {
-                        try { lStep(lTop); }
-                        catch (Exception lE) { if (lError == null) lError = lE; }
-                        finally { lBusy.Remove(lTop); }
-                    }));
-                };
-                lTimer.Start();
-                pStart();
-            }
-            if (lError != null) ExceptionDispatchInfo.Capture(lError).Throw();
-            Assert.Equal(pSteps.Length, lNext);
-        }
-
-        /// <summary>Presses OK on a message box and returns its text; checks it when pExpected is given.</summary>
-        internal static string Answer(Form pBox, string pExpected)
-        {
-            string lMessage = ((OkCancalForm)pBox).Message;
-            if (pExpected != null) Assert.Equal(pExpected, lMessage);
-            App.Call(pBox, "aOk_Click", null, EventArgs.Empty);
-            return lMessage;
-        }
-
-        /// <summary>
         /// Calls a MainMenu button's handler as its click does. (MainMenu itself needs the licence
         /// object that Program.Main makes after its checks.)
         /// </summary>
@@ -176,17 +126,6 @@ namespace Tests
         internal static void Press(Form pForm, string pCaption)
         {
             ((editform)pForm).GetButtonList().Single(lButton => lButton.Caption == pCaption).PerformClick();
-        }
-
-        internal static T Find<T>(Control pParent, string pName = null) where T : Control
-        {
-            foreach (Control lChild in pParent.Controls)
-            {
-                if (lChild is T && (pName == null || lChild.Name == pName)) return (T)lChild;
-                T lFound = Find<T>(lChild, pName);
-                if (lFound != null) return lFound;
-            }
-            return null;
         }
 
         /// <summary>The grid's rows as shown, by the given column (sorted, so order doesn't matter).</summary>

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Docking;
-using IxraFen.Database;
 using rental;
 using rental.General;
 using Xunit;
@@ -27,7 +24,7 @@ namespace Tests
         {
             App.Start();
             int lShortHeight = 0;
-            Modal.Answer<OkCancalForm>(() => Assert.Equal(DialogResult.OK, Common.ShowMessage("檔案不存在！", MessageType.Error)), _Form =>
+            App.Answer<OkCancalForm>(() => Assert.Equal(DialogResult.OK, Common.ShowMessage("檔案不存在！", MessageType.Error)), _Form =>
             {
                 lShortHeight = _Form.Height;
                 // Error and Information offer OK alone.
@@ -37,7 +34,7 @@ namespace Tests
             });
 
             string lLong = string.Join("\r\n", Enumerable.Range(1, 15).Select(_I => "第 " + _I + " 行：租約已到期，請通知租客。"));
-            Modal.Answer<OkCancalForm>(() => Assert.Equal(DialogResult.Cancel, Common.ShowMessage(lLong, MessageType.Question)), _Form =>
+            App.Answer<OkCancalForm>(() => Assert.Equal(DialogResult.Cancel, Common.ShowMessage(lLong, MessageType.Question)), _Form =>
             {
                 Control lMessage = App.Get<Control>(_Form, "aMessage");
                 Button lCancel = App.Get<Button>(_Form, "aCancel");
@@ -59,8 +56,8 @@ namespace Tests
             Assert.Null(ShowEvent.ShowEventFormToday());
 
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
-            long lFlatA = Data.Insert("Flat", "flat_code", "A1", "flat_type", 1);
-            long lFlatB = Data.Insert("Flat", "flat_code", "B2", "flat_type", 1);
+            long lFlatA = App.Insert("insert into Flat (flat_code, flat_type) values (@1, @2)", "A1", 1);
+            long lFlatB = App.Insert("insert into Flat (flat_code, flat_type) values (@1, @2)", "B2", 1);
             AddEvent(lFlatA, lToday.AddHours(10), "收租", 0);
             AddEvent(lFlatB, lToday, "續約", 0);
             AddEvent(lFlatA, lToday, "", 0);                // no remark: no alert
@@ -97,14 +94,14 @@ namespace Tests
         {
             App.StartAsAdmin();
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
-            long lFloor = Data.Insert("FloorPlan", "flr_caption", "一樓", "flr_index", 1, "flr_enabled", 1);
+            long lFloor = App.Insert("insert into FloorPlan (flr_caption, flr_index, flr_enabled) values (@1, @2, @3)", "一樓", 1, 1);
 
             // FloorPlanEdit's 設計 button: the canvas between the auto-hide strip on the left and the
             // tools over the tabbed settings on the right.
             using (FloorPlanForm lForm = new FloorPlanForm())
             {
                 lForm.Init("一樓", lFloor, lToday);
-                Modal.Answer<FloorPlanForm>(() => lForm.ShowDialog(), _Form =>
+                App.Answer<FloorPlanForm>(() => lForm.ShowDialog(), _Form =>
                 {
                     Control lCanvas = App.Get<Control>(_Form, "aCanvas");
                     DockPanel lRight = App.Get<DockPanel>(_Form, "panelContainer1");
@@ -137,7 +134,7 @@ namespace Tests
             {
                 lForm.Init("一樓", lFloor, lToday);
                 lForm.ShowSelectOnly();
-                Modal.Answer<FloorPlanForm>(() => lForm.ShowDialog(), _Form =>
+                App.Answer<FloorPlanForm>(() => lForm.ShowDialog(), _Form =>
                 {
                     Assert.False(App.Get<DockPanel>(_Form, "panelContainer1").Visible);
                     Assert.Equal(_Form.ClientSize.Width - RightStrip(_Form), App.Get<Control>(_Form, "aCanvas").Right);
@@ -154,97 +151,7 @@ namespace Tests
 
         private static void AddEvent(long pFlatAutoID, DateTime pDate, string pRemark, int pDone)
         {
-            Data.Insert("Event", "eve_type_auto_id", pFlatAutoID, "eve_startdate", pDate, "eve_enddate", pDate, "eve_remark", pRemark,
-                "eve_parent_auto_id", -1L, "eve_enabled", 1, "eve_forecolor", -1, "eve_backcolor", -1, "eve_type", (int)EventType.Flat, "eve_done", pDone);
-        }
-    }
-
-    /// <summary>Test data written with parameters, as the program's edit forms write it.</summary>
-    internal static class Data
-    {
-        /// <summary>Inserts one row from column/value pairs and returns its id.</summary>
-        public static long Insert(string pTable, params object[] pPairs)
-        {
-            List<string> lColumns = new List<string>();
-            CommandInfo lCommand = new CommandInfo("", IxraFen.Database.CommandType.Text, true);
-            for (int i = 0; i < pPairs.Length; i += 2)
-            {
-                lColumns.Add((string)pPairs[i]);
-                object lValue = pPairs[i + 1];
-                DbType lType = lValue is long ? DbType.Int64 : lValue is int ? DbType.Int32 : lValue is decimal ? DbType.Decimal
-                    : lValue is DateTime ? DbType.DateTime : DbType.String;
-                lCommand.ParameterList.Add(Common.DBController.GetParameter("@" + (i / 2 + 1), lType, lValue));
-            }
-            lCommand.CommandText = string.Format("INSERT INTO [{0}] ({1}) VALUES ({2})", pTable,
-                string.Join(",", lColumns.Select(_C => "[" + _C + "]")), string.Join(",", lColumns.Select((_C, _I) => "@" + (_I + 1))));
-            Assert.True(Common.DBController.Execute(lCommand), lCommand.ErrorMessage);
-            return lCommand.ResultAutoID;
-        }
-    }
-
-    /// <summary>Answers a modal window from the message loop, as a user would.</summary>
-    internal static class Modal
-    {
-        /// <summary>
-        /// Runs pShow; the first modal window that it opens must be a T and goes to pAnswer, which
-        /// runs from the message loop and so may open further windows. Another window first, a
-        /// failing answer or 20 s without an answer close what pShow opened and fail the test.
-        /// </summary>
-        public static void Answer<T>(Action pShow, Action<T> pAnswer) where T : Form
-        {
-            HashSet<Form> lBefore = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Stopwatch lWatch = Stopwatch.StartNew();
-            Exception lError = null;
-            bool lAnswered = false;
-            using (Timer lTimer = new Timer() { Interval = 50 })
-            {
-                lTimer.Tick += (sender, e) =>
-                {
-                    List<Form> lNew = Application.OpenForms.Cast<Form>().Where(_Form => _Form.Visible && _Form.Modal && !lBefore.Contains(_Form)).ToList();
-                    if (lError == null && lWatch.Elapsed.TotalSeconds > 20)
-                        lError = new TimeoutException("no answer; open: " + string.Join(", ", lNew.Select(_Form => _Form.GetType().Name + " " + _Form.Text)));
-                    if (lError != null)
-                    {
-                        lNew.ForEach(_Form => _Form.Close());
-                        return;
-                    }
-                    if (lAnswered || lNew.Count == 0) return;
-                    T lForm = lNew[0] as T;
-                    if (lForm == null)
-                    {
-                        lError = new Exception("unexpected window: " + lNew[0].GetType().Name + " " + lNew[0].Text + " " + string.Join(" ", lNew[0].Controls.Cast<Control>().Select(_C => _C.Text)));
-                        return;
-                    }
-                    lAnswered = true;
-                    lForm.BeginInvoke((Action)(() =>
-                    {
-                        try
-                        {
-                            pAnswer(lForm);
-                        }
-                        catch (Exception lE)
-                        {
-                            lError = lE;
-                        }
-                    }));
-                };
-                lTimer.Start();
-                try
-                {
-                    pShow();
-                }
-                catch (Exception lE)
-                {
-                    if (lError == null) throw;
-                    throw new AggregateException(lError, lE);
-                }
-                finally
-                {
-                    lTimer.Stop();
-                }
-            }
-            if (lError != null) throw new Exception("answering " + typeof(T).Name + " failed", lError);
-            Assert.True(lAnswered, typeof(T).Name + " was not shown");
+            App.Insert("insert into Event (eve_type_auto_id, eve_startdate, eve_enddate, eve_remark, eve_parent_auto_id, eve_enabled, eve_forecolor, eve_backcolor, eve_type, eve_done) values (@1, @2, @3, @4, @5, @6, @7, @8, @9, @10)", pFlatAutoID, pDate, pDate, pRemark, -1L, 1, -1, -1, (int)EventType.Flat, pDone);
         }
     }
 }

@@ -6,14 +6,13 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using IxraFen.Database;
 using rental;
 using rental.FloorPlan;
 using rental.General;
 using rental.Master;
 using rental.Master.DB;
 using Xunit;
-using static Tests.Receivables;
+using static Tests.App;
 
 namespace Tests
 {
@@ -590,15 +589,6 @@ namespace Tests
             DataTable lTable = Common.DBController.Fill(pSql);
             Assert.Equal(1, lTable.Rows.Count);
             return lTable.Rows[0];
-        }
-
-        private static long Insert(string pSql, params object[] pValues)
-        {
-            CommandInfo lCommand = new CommandInfo(pSql, IxraFen.Database.CommandType.Text, true);
-            for (int i = 0; i < pValues.Length; i++)
-                lCommand.AddParameter("@" + (i + 1), pValues[i] is string ? DbType.String : pValues[i] is decimal ? DbType.Decimal : pValues[i] is DateTime ? DbType.DateTime : DbType.Int64, pValues[i]);
-            Assert.True(Common.DBController.Execute(lCommand), pSql);
-            return lCommand.ResultAutoID;
         }
         #endregion
     }

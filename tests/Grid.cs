@@ -23,15 +23,15 @@ namespace Tests
         {
             App.StartAsAdmin();
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
-            long lPlaying = Data.Insert("Customer", "cus_name", "張三", "cus_code", "C03", "cus_gender", 0);
-            long lClosed = Data.Insert("Customer", "cus_name", "王五", "cus_code", "D04", "cus_gender", 1);
-            Data.Insert("Customer", "cus_name", "李四", "cus_code", "B02", "cus_gender", 1);
-            Data.Insert("Customer", "cus_name", "陳一", "cus_code", "A01", "cus_gender", 0);
-            Data.Insert("PlayLog", "plog_cus_auto_id", lPlaying, "plog_date", lToday, "plog_flr_auto_id", 1L, "plog_closed", 0);
-            Data.Insert("PlayLog", "plog_cus_auto_id", lClosed, "plog_date", lToday, "plog_flr_auto_id", 1L, "plog_closed", 1);
+            long lPlaying = App.Insert("insert into Customer (cus_name, cus_code, cus_gender) values (@1, @2, @3)", "張三", "C03", 0);
+            long lClosed = App.Insert("insert into Customer (cus_name, cus_code, cus_gender) values (@1, @2, @3)", "王五", "D04", 1);
+            App.Insert("insert into Customer (cus_name, cus_code, cus_gender) values (@1, @2, @3)", "李四", "B02", 1);
+            App.Insert("insert into Customer (cus_name, cus_code, cus_gender) values (@1, @2, @3)", "陳一", "A01", 0);
+            App.Insert("insert into PlayLog (plog_cus_auto_id, plog_date, plog_flr_auto_id, plog_closed) values (@1, @2, @3, @4)", lPlaying, lToday, 1L, 0);
+            App.Insert("insert into PlayLog (plog_cus_auto_id, plog_date, plog_flr_auto_id, plog_closed) values (@1, @2, @3, @4)", lClosed, lToday, 1L, 1);
 
             DataRow lChosen = null;
-            Modal.Answer<GridListForm>(() => lChosen = rental.FloorPlan.FlatCanvas.ShowSelectCustomerList(null, 1, lToday, true), _Form =>
+            App.Answer<GridListForm>(() => lChosen = rental.FloorPlan.FlatCanvas.ShowSelectCustomerList(null, 1, lToday, true), _Form =>
             {
                 GridView lView = _Form.GetGridView();
                 DataGridView lGrid = _Form.GetGridControl().Controls.OfType<DataGridView>().Single();
@@ -55,14 +55,14 @@ namespace Tests
         {
             App.StartAsAdmin();
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
-            long lCustomer = Data.Insert("Customer", "cus_name", "陳一", "cus_code", "A01", "cus_gender", 0);
+            long lCustomer = App.Insert("insert into Customer (cus_name, cus_code, cus_gender) values (@1, @2, @3)", "陳一", "A01", 0);
             // Items (-1), car fees (-2) and adjustments (-3) of three closed sessions; the second nets to 0.
             foreach (decimal[] lSession in new[] { new[] { 100m, 0m, 0m }, new[] { 50m, 0m, -50m }, new[] { 50m, 30m, 0m } })
             {
-                long lLog = Data.Insert("PlayLog", "plog_cus_auto_id", lCustomer, "plog_date", lToday, "plog_flr_auto_id", 1L, "plog_closed", 1);
+                long lLog = App.Insert("insert into PlayLog (plog_cus_auto_id, plog_date, plog_flr_auto_id, plog_closed) values (@1, @2, @3, @4)", lCustomer, lToday, 1L, 1);
                 for (int i = 0; i < 3; i++)
                     if (lSession[i] != 0)
-                        Data.Insert("PlayLogTran", "ptran_plog_auto_id", lLog, "ptran_prod_auto_id", (long)(-1 - i), "ptran_price", lSession[i] / 2, "ptran_qty", 2m);
+                        App.Insert("insert into PlayLogTran (ptran_plog_auto_id, ptran_prod_auto_id, ptran_price, ptran_qty) values (@1, @2, @3, @4)", lLog, (long)(-1 - i), lSession[i] / 2, 2m);
             }
 
             using (FloorPlanDailyReport lReport = new FloorPlanDailyReport())
@@ -93,10 +93,10 @@ namespace Tests
         public void JournalLinesTypedIntoTheGridAreSavedOnceTheyBalance()
         {
             App.StartAsAdmin();
-            long lCash = Data.Insert("ChartOfAccount", "coa_code", "1001", "coa_name", "現金", "coa_othername", "Cash", "coa_kind", 1, "coa_enabled", 1);
-            long lRent = Data.Insert("ChartOfAccount", "coa_code", "4001", "coa_name", "租金收入", "coa_othername", "Rent", "coa_kind", 4, "coa_enabled", 1);
+            long lCash = App.Insert("insert into ChartOfAccount (coa_code, coa_name, coa_othername, coa_kind, coa_enabled) values (@1, @2, @3, @4, @5)", "1001", "現金", "Cash", 1, 1);
+            long lRent = App.Insert("insert into ChartOfAccount (coa_code, coa_name, coa_othername, coa_kind, coa_enabled) values (@1, @2, @3, @4, @5)", "4001", "租金收入", "Rent", 4, 1);
 
-            Modal.Answer<editform>(() => Assert.True(GLEdit.ShowEditForm(null)), _Form =>
+            App.Answer<editform>(() => Assert.True(GLEdit.ShowEditForm(null)), _Form =>
             {
                 GLEdit lEdit = (GLEdit)App.Get<Panel>(_Form, "aControlPanel").Controls[0];
                 GridView lView = App.Get<GridView>(lEdit, "aMainGridView");
@@ -112,7 +112,7 @@ namespace Tests
                 Type(lGrid, lView, 0, App.Get<GridColumn>(lEdit, "acolDR"), "500");
 
                 // One side alone does not balance: the message, and the form stays.
-                Modal.Answer<OkCancalForm>(() => lSave.PerformClick(), _Message =>
+                App.Answer<OkCancalForm>(() => lSave.PerformClick(), _Message =>
                 {
                     Assert.Equal("借項及貸項金額必須相同！", App.Get<Control>(_Message, "aMessage").Text);
                     App.Get<Button>(_Message, "aOk").PerformClick();

@@ -12,7 +12,7 @@ using rental;
 using rental.Master;
 using SeasonWorkshop;
 using Xunit;
-using static Tests.Receivables;
+using static Tests.App;
 
 namespace Tests
 {

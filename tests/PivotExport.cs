@@ -27,24 +27,24 @@ namespace Tests
             DateTime lThis = Common.DBController.GetSystemDateTime().Date;
             lThis = lThis.AddDays(1 - lThis.Day);
             DateTime lLast = lThis.AddMonths(-1);
-            long lRent = Data.Insert("ChartOfAccount", "coa_code", "4001", "coa_name", "租金", "coa_othername", "租金", "coa_kind", 4);
-            long lRepair = Data.Insert("ChartOfAccount", "coa_code", "5001", "coa_name", "維修", "coa_othername", "維修", "coa_kind", 5);
-            long lFlatA = Data.Insert("Flat", "flat_code", "A-101", "flat_type", 1, "flat_blg_auto_id", Data.Insert("Building", "blg_name", "甲座"));
-            long lFlatB = Data.Insert("Flat", "flat_code", "B-201", "flat_type", 1, "flat_blg_auto_id", Data.Insert("Building", "blg_name", "乙座"));
+            long lRent = App.Insert("insert into ChartOfAccount (coa_code, coa_name, coa_othername, coa_kind) values (@1, @2, @3, @4)", "4001", "租金", "租金", 4);
+            long lRepair = App.Insert("insert into ChartOfAccount (coa_code, coa_name, coa_othername, coa_kind) values (@1, @2, @3, @4)", "5001", "維修", "維修", 5);
+            long lFlatA = App.Insert("insert into Flat (flat_code, flat_type, flat_blg_auto_id) values (@1, @2, @3)", "A-101", 1, App.Insert("insert into Building (blg_name) values (@1)", "甲座"));
+            long lFlatB = App.Insert("insert into Flat (flat_code, flat_type, flat_blg_auto_id) values (@1, @2, @3)", "B-201", 1, App.Insert("insert into Building (blg_name) values (@1)", "乙座"));
             // Income: rent invoiced on each flat; expenses: a cheque of a payment lot; mortgage: payments outside a lot.
             foreach (var lMonth in new[] { new { Date = lThis, Factor = 1m }, new { Date = lLast, Factor = 2m } })
             {
-                long lInvoice = Data.Insert("Invoice", "inv_code", "INV", "inv_flat_auto_id", lFlatA, "inv_paydate", lMonth.Date);
-                Data.Insert("FlatExpense", "exp_flat_auto_id", lFlatA, "exp_inv_auto_id", lInvoice, "exp_date", lMonth.Date.AddDays(4), "exp_remark", "租金", "exp_amount", 1000m * lMonth.Factor);
-                Data.Insert("FlatExpense", "exp_flat_auto_id", lFlatB, "exp_inv_auto_id", lInvoice, "exp_date", lMonth.Date.AddDays(9), "exp_remark", "管理費", "exp_amount", 800m * lMonth.Factor);
-                long lLot = Data.Insert("PaymentLot", "plot_code", "P1", "plot_date", lMonth.Date.AddDays(14));
-                Data.Insert("FlatPayment", "flp_pay_auto_id", lLot, "flp_flat_auto_id", lFlatB, "flp_coa_auto_id", lRepair, "flp_remark", "支票001", "flp_total", 300m * lMonth.Factor);
-                Data.Insert("FlatPayment", "flp_pay_auto_id", 0L, "flp_flat_auto_id", lFlatA, "flp_coa_auto_id", lRent, "flp_date", lMonth.Date, "flp_total", 400m * lMonth.Factor);
+                long lInvoice = App.Insert("insert into Invoice (inv_code, inv_flat_auto_id, inv_paydate) values (@1, @2, @3)", "INV", lFlatA, lMonth.Date);
+                App.Insert("insert into FlatExpense (exp_flat_auto_id, exp_inv_auto_id, exp_date, exp_remark, exp_amount) values (@1, @2, @3, @4, @5)", lFlatA, lInvoice, lMonth.Date.AddDays(4), "租金", 1000m * lMonth.Factor);
+                App.Insert("insert into FlatExpense (exp_flat_auto_id, exp_inv_auto_id, exp_date, exp_remark, exp_amount) values (@1, @2, @3, @4, @5)", lFlatB, lInvoice, lMonth.Date.AddDays(9), "管理費", 800m * lMonth.Factor);
+                long lLot = App.Insert("insert into PaymentLot (plot_code, plot_date) values (@1, @2)", "P1", lMonth.Date.AddDays(14));
+                App.Insert("insert into FlatPayment (flp_pay_auto_id, flp_flat_auto_id, flp_coa_auto_id, flp_remark, flp_total) values (@1, @2, @3, @4, @5)", lLot, lFlatB, lRepair, "支票001", 300m * lMonth.Factor);
+                App.Insert("insert into FlatPayment (flp_pay_auto_id, flp_flat_auto_id, flp_coa_auto_id, flp_date, flp_total) values (@1, @2, @3, @4, @5)", 0L, lFlatA, lRent, lMonth.Date, 400m * lMonth.Factor);
             }
 
             string lFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
             List<string> lShown = null;
-            Modal.Answer<editform>(() => PivotInOutReport.OnShowForm("收入及支出", EventType.Flat), _Form =>
+            App.Answer<editform>(() => PivotInOutReport.OnShowForm("收入及支出", EventType.Flat), _Form =>
             {
                 PivotInOutReport lReport = (PivotInOutReport)App.Get<Panel>(_Form, "aControlPanel").Controls[0];
                 string lMonth = lThis.ToString("MM/yyyy");

@@ -18,18 +18,18 @@ namespace Tests
         {
             App.StartAsAdmin();
             DateTime lStart = new DateTime(2024, 3, 1);
-            long lCustomer = Data.Insert("Customer", "cus_name", "陳大文", "cus_tel", "2345 6789", "cus_address", "九龍彌敦道 1 號");
-            long lFlat = Data.Insert("Flat", "flat_code", "A-101", "flat_type", 1, "flat_cus_auto_id", lCustomer, "flat_fulladdress", "A 座 101 室");
-            long lRent = Data.Insert("Account", "acc_display", "{m}/{y} 租金");
-            long lFirst = Data.Insert("Invoice", "inv_code", "R001", "inv_flat_auto_id", lFlat, "inv_cus_auto_id", lCustomer, "inv_paydate", lStart.AddDays(2));
-            long lSecond = Data.Insert("Invoice", "inv_code", "R002", "inv_flat_auto_id", lFlat, "inv_cus_auto_id", lCustomer, "inv_paydate", lStart.AddDays(9));
-            Data.Insert("FlatExpense", "exp_flat_auto_id", lFlat, "exp_inv_auto_id", lFirst, "exp_acc_auto_id", lRent, "exp_date", lStart, "exp_amount", 12000m);
-            Data.Insert("FlatExpense", "exp_flat_auto_id", lFlat, "exp_inv_auto_id", lSecond, "exp_acc_auto_id", lRent, "exp_date", lStart.AddMonths(1), "exp_amount", 12000m);
-            Data.Insert("FlatExpense", "exp_flat_auto_id", lFlat, "exp_inv_auto_id", lSecond, "exp_acc_auto_id", -1L, "exp_remark", "雜費", "exp_date", lStart.AddMonths(1), "exp_amount", 50.5m);
+            long lCustomer = App.Insert("insert into Customer (cus_name, cus_tel, cus_address) values (@1, @2, @3)", "陳大文", "2345 6789", "九龍彌敦道 1 號");
+            long lFlat = App.Insert("insert into Flat (flat_code, flat_type, flat_cus_auto_id, flat_fulladdress) values (@1, @2, @3, @4)", "A-101", 1, lCustomer, "A 座 101 室");
+            long lRent = App.Insert("insert into Account (acc_display) values (@1)", "{m}/{y} 租金");
+            long lFirst = App.Insert("insert into Invoice (inv_code, inv_flat_auto_id, inv_cus_auto_id, inv_paydate) values (@1, @2, @3, @4)", "R001", lFlat, lCustomer, lStart.AddDays(2));
+            long lSecond = App.Insert("insert into Invoice (inv_code, inv_flat_auto_id, inv_cus_auto_id, inv_paydate) values (@1, @2, @3, @4)", "R002", lFlat, lCustomer, lStart.AddDays(9));
+            App.Insert("insert into FlatExpense (exp_flat_auto_id, exp_inv_auto_id, exp_acc_auto_id, exp_date, exp_amount) values (@1, @2, @3, @4, @5)", lFlat, lFirst, lRent, lStart, 12000m);
+            App.Insert("insert into FlatExpense (exp_flat_auto_id, exp_inv_auto_id, exp_acc_auto_id, exp_date, exp_amount) values (@1, @2, @3, @4, @5)", lFlat, lSecond, lRent, lStart.AddMonths(1), 12000m);
+            App.Insert("insert into FlatExpense (exp_flat_auto_id, exp_inv_auto_id, exp_acc_auto_id, exp_remark, exp_date, exp_amount) values (@1, @2, @3, @4, @5, @6)", lFlat, lSecond, -1L, "雜費", lStart.AddMonths(1), 50.5m);
 
             // 預覽 of the receipt for the flat's payments of March.
             List<ReportPage> lPages = null;
-            Modal.Answer<ReportViewer>(() => Receipt.PrintReportByFlat(lFlat, lStart, lStart.AddMonths(1).AddDays(-1), "收據", "", null, true), _Viewer =>
+            App.Answer<ReportViewer>(() => Receipt.PrintReportByFlat(lFlat, lStart, lStart.AddMonths(1).AddDays(-1), "收據", "", null, true), _Viewer =>
             {
                 lPages = App.Get<XtraReport>(_Viewer, "_Report").Pages;
                 _Viewer.Close();

@@ -1,14 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using IxraFen.Database;
 using rental;
 using rental.Master;
 using Xunit;
+using static Tests.App;
 
 namespace Tests
 {
@@ -179,99 +178,6 @@ namespace Tests
             InvoiceEdit.AddExpense(lRow, pFlat, ExpenseType.Normal);
         }
 
-        internal static long Insert(string pSql)
-        {
-            CommandInfo lCommand = new CommandInfo(pSql, IxraFen.Database.CommandType.Text, true);
-            Assert.True(Common.DBController.Execute(lCommand), pSql);
-            return lCommand.ResultAutoID;
-        }
-
-        internal static string Scalar(string pSql)
-        {
-            return Common.DBController.Fill(pSql).Rows[0][0].ToString();
-        }
-
-        internal static T Find<T>(Control pRoot) where T : Control
-        {
-            if (pRoot is T) return (T)pRoot;
-            foreach (Control lChild in pRoot.Controls)
-            {
-                T lFound = Find<T>(lChild);
-                if (lFound != null) return lFound;
-            }
-            return null;
-        }
-
-        /// <summary>Clicks the menu or edit form button with caption pCaption, as a user would.</summary>
-        internal static void Click(Form pForm, string pCaption)
-        {
-            List<memdb.controls.button> lButtons = pForm is memdb.controls.editform
-                ? ((memdb.controls.editform)pForm).GetButtonList()
-                : ((memdb.controls.menuform)pForm).GetButtonList();
-            memdb.controls.button lButton = lButtons.Single(_Button => _Button.Caption == pCaption);
-            Assert.True(lButton.Enabled, pCaption);
-            App.Call(lButton, "OnClick", EventArgs.Empty);
-        }
-
-        /// <summary>Answers an OkCancalForm showing pMessage with OK.</summary>
-        internal static Action<Form> Ok(string pMessage)
-        {
-            return pForm =>
-            {
-                Assert.IsType<rental.General.OkCancalForm>(pForm);
-                Assert.Equal(pMessage, App.Get<Control>(pForm, "aMessage").Text);
-                pForm.DialogResult = DialogResult.OK;
-            };
-        }
-
-        /// <summary>
-        /// Runs pAction; each modal window that opens meanwhile goes, in turn, to the next answer.
-        /// An answer runs from the message loop, so it may open further windows itself. A failing
-        /// answer closes every window and fails the test.
-        /// </summary>
-        internal static void Answer(Action pAction, params Action<Form>[] pAnswers)
-        {
-            HashSet<Form> lSeen = new HashSet<Form>();
-            int lNext = 0;
-            Exception lError = null;
-            using (System.Windows.Forms.Timer lTimer = new System.Windows.Forms.Timer() { Interval = 50 })
-            {
-                lTimer.Tick += (sender, e) =>
-                {
-                    List<Form> lOpen = Application.OpenForms.Cast<Form>().Where(_Form => _Form.Visible && _Form.Modal).ToList();
-                    if (lError != null)
-                    {
-                        lOpen.ForEach(_Form => _Form.Close());
-                        return;
-                    }
-                    Form lForm = lOpen.LastOrDefault(_Form => !lSeen.Contains(_Form));
-                    if (lForm == null) return;
-                    lSeen.Add(lForm);
-                    if (lNext >= pAnswers.Length)
-                    {
-                        lError = new Exception("unexpected window: " + lForm.Text + " " + lForm.GetType().Name);
-                        return;
-                    }
-                    Action<Form> lAnswer = pAnswers[lNext++];
-                    lForm.BeginInvoke((Action)(() =>
-                    {
-                        try
-                        {
-                            lAnswer(lForm);
-                        }
-                        catch (Exception lE)
-                        {
-                            if (lError == null) lError = lE;
-                        }
-                    }));
-                };
-                lTimer.Start();
-                pAction();
-                lTimer.Stop();
-            }
-            if (lError != null) throw new Exception("answer " + lNext + " failed", lError);
-            Assert.Equal(pAnswers.Length, lNext);
-        }
         #endregion
     }
 }

@@ -8,7 +8,7 @@ using DevExpress.XtraReports.UI;
 using rental;
 using rental.Master;
 using Xunit;
-using static Tests.Receivables;
+using static Tests.App;
 
 namespace Tests
 {

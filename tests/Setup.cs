@@ -27,11 +27,11 @@ namespace Tests
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
             long lHall = MakeHall(lToday);
 
-            Customer.Drive(() => ClickMenu(new SystemSetupForm(), "牌種設定"),
+            App.Answer(() => ClickMenu(new SystemSetupForm(), "牌種設定"),
                 lList => Customer.Press(lList, "加入"),
                 lEdit =>
                 {
-                    PriceGridEdit lPage = Customer.Find<PriceGridEdit>(lEdit);
+                    PriceGridEdit lPage = App.Find<PriceGridEdit>(lEdit);
                     App.Get<TextBox>(lPage, "aName").Text = "雀后";
                     App.Get<TextBox>(lPage, "aKey").Text = "Q";
                     App.Get<numberinput>(lPage, "aMinutePrice").Text = "2";
@@ -48,24 +48,24 @@ namespace Tests
                 // A click on the table box itself, not on a seat: pick the grid, confirm.
                 var lClick = new DraviNia.Canvas.ItemClickedArgs(Table(lCanvas), null, new MouseEventArgs(MouseButtons.Left, 1, 25, 25, 0));
                 string lConfirm = null;
-                Customer.Drive(() => App.Call(lForm, "aCanvas_ItemClicked", lCanvas, lClick),
-                    lPick => App.Call(Customer.Find<ChineseCharSelection>(lPick), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)),
-                    lAsk => lConfirm = Customer.Answer(lAsk, null));
+                App.Answer(() => App.Call(lForm, "aCanvas_ItemClicked", lCanvas, lClick),
+                    lPick => App.Call(App.Find<ChineseCharSelection>(lPick), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)),
+                    lAsk => lConfirm = App.Ok(lAsk));
                 Assert.StartsWith("是否確定轉換牌種？", lConfirm);
                 Assert.Equal(lGrid, Common.DBController.ExecuteScalar<long>("select plp_prg_auto_id from PlayPrice"));
 
                 // Set on a table, the grid can't be deleted; disabled (F5), it is no longer offered.
                 string lRefused = null;
-                Customer.Drive(() => ClickMenu(new SystemSetupForm(), "牌種設定"),
+                App.Answer(() => ClickMenu(new SystemSetupForm(), "牌種設定"),
                     lList => { Customer.Select(lList, "雀后", "prg_name"); Customer.Press(lList, "刪除"); },
-                    lMessage => lRefused = Customer.Answer(lMessage, null),
+                    lMessage => lRefused = App.Ok(lMessage),
                     lList => { Customer.Select(lList, "雀后", "prg_name"); Customer.Press(lList, "停用/可用"); },
-                    lMessage => Customer.Answer(lMessage, "狀態已經更改。"),
+                    lMessage => App.Ok(lMessage, "狀態已經更改。"),
                     lList => Customer.Press(lList, "關閉"));
                 Assert.Equal("資料正在使用中，不能刪除！", lRefused);
-                Customer.Drive(() => Assert.Null(PriceGridEdit.ShowSelectionForm()), lPick =>
+                App.Answer(() => Assert.Null(PriceGridEdit.ShowSelectionForm()), lPick =>
                 {
-                    Assert.Empty(Customer.Find<ChineseCharSelection>(lPick).CellList);
+                    Assert.Empty(App.Find<ChineseCharSelection>(lPick).CellList);
                     lPick.Close();
                 });
 
@@ -87,7 +87,7 @@ namespace Tests
         {
             App.StartAsAdmin();
             Assert.Equal(1230M, Common.Rounding(1234M));
-            Customer.Drive(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm =>
+            App.Answer(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm =>
             {
                 App.Get<TextBox>(lForm, "aCompanyFullName").Text = "好運麻雀館";
                 // A remainder of 4 or more now rounds up.
@@ -104,10 +104,10 @@ namespace Tests
             App.StartAsAdmin();
             string lSaved = "select count(*) from Settings where SET_Key like 'Next%' or SET_Key like 'coa_%'";
             int lBefore = Common.DBController.ExecuteScalar<int>(lSaved);
-            Customer.Drive(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm => App.Get<Button>(lForm, "aOk").PerformClick());
+            App.Answer(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm => App.Get<Button>(lForm, "aOk").PerformClick());
             Assert.Equal(lBefore, Common.DBController.ExecuteScalar<int>(lSaved));
 
-            Customer.Drive(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm =>
+            App.Answer(() => ClickMenu(new SystemSetupForm(), "其他設定"), lForm =>
             {
                 App.Get<numberinput>(App.Get<NextNumberControl>(lForm, "aCustomerNumber"), "aNumber").Text = "10000050";
                 App.Get<Button>(lForm, "aOk").PerformClick();

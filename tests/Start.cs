@@ -9,6 +9,7 @@ using rental;
 using rental.Master;
 using SeasonWorkshop;
 using Xunit;
+using static Tests.App;
 
 namespace Tests
 {
@@ -129,11 +130,17 @@ namespace Tests
                 frmGenerate.Start(loDate, loDate, -1);
                 Answer(() => frmGenerate.ShowDialog(), lForm =>
                 {
-                    if (lForm != frmGenerate) return false;
-                    System.Threading.Thread lRun = App.Get<RulesGeneration>(lForm, "_Rules").MainThread;
-                    if (lRun == null || lRun.IsAlive) return false;
+                    Assert.Same(frmGenerate, lForm);
+                    // The run starts once the form is shown; it is closed when the run is over.
+                    Func<bool> lRunning = () =>
+                    {
+                        System.Threading.Thread lRun = App.Get<RulesGeneration>(lForm, "_Rules").MainThread;
+                        return lRun == null || lRun.IsAlive;
+                    };
+                    for (DateTime lUntil = DateTime.Now.AddSeconds(20); lRunning() && DateTime.Now < lUntil; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                    Assert.False(lRunning(), "the generation did not end within 20 s");
                     App.Call(lForm, "aClose_Click", null, EventArgs.Empty);
-                    return true;
                 });
             }
 
@@ -194,7 +201,8 @@ namespace Tests
             {
                 App.Get<TextBox>(lForm, "aCompany").Text = "測試公司";
                 App.Get<TextBox>(lForm, "aSerial").Text = lSerial;
-                Answer(() => App.Call(lForm, "aOk_Click", null, EventArgs.Empty), lAsk => Press(lAsk, "aOk_Click"));
+                // A wrong serial shows no message: any window opening fails the test.
+                Answer(() => App.Call(lForm, "aOk_Click", null, EventArgs.Empty));
                 Assert.NotEqual(DialogResult.OK, lForm.DialogResult);
                 Assert.Equal("序號不正確！", App.Get<Label>(lForm, "aStatus").Text);
             }
@@ -230,9 +238,9 @@ namespace Tests
                         Assert.True(lButtons.Single(_Button => _Button.Caption == lCaption).Enabled, lCaption);
 
                     lMenu.Show();
-                    Answer(lMenu.Close, lAsk => Press(lAsk, "aCancel_Click"));
+                    Answer(lMenu.Close, lAsk => App.Call(Assert.IsType<rental.General.OkCancalForm>(lAsk), "aCancel_Click", null, EventArgs.Empty));
                     Assert.True(lMenu.Visible);
-                    Answer(lMenu.Close, lAsk => Press(lAsk, "aOk_Click"));
+                    Answer(lMenu.Close, lAsk => Ok(lAsk));
                     Assert.False(lMenu.Visible);
                 }
             }
@@ -246,7 +254,6 @@ namespace Tests
             Answer(() => Assert.True(UserEdit.ShowEditForm(null)), lForm =>
             {
                 UserEdit lEdit = Find<UserEdit>(lForm);
-                if (lEdit == null) return false;
                 App.Get<TextBox>(lEdit, "aLogin").Text = "clerk";
                 App.Get<TextBox>(lEdit, "aName").Text = "文員";
                 App.Get<TextBox>(lEdit, "aPassword").Text = "pw1";
@@ -254,7 +261,6 @@ namespace Tests
                 lNodes["setup"].Checked = true;
                 lNodes["setup-user"].Checked = true;
                 Click(lForm, "儲存");
-                return true;
             });
 
             Assert.Null(App.Login("clerk", "pw1"));
@@ -278,10 +284,8 @@ namespace Tests
             DataView lShown = null;
             Answer(() => rental.Log.UserLog.OnShowListing(new memdb.controls.button() { Caption = "日誌記錄" }, null), lForm =>
             {
-                if (Find<memdb.controls.grid>(lForm) == null) return false;
                 lShown = Find<memdb.controls.grid>(lForm).GetDataView();
                 Click(lForm, "關閉");
-                return true;
             });
 
             DataRowView lRow = lShown.Cast<DataRowView>().Single();
@@ -299,76 +303,6 @@ namespace Tests
         {
             string lBody = "ABCDEFGHIJKLMNOPQRSTUVWX";
             return lBody + (char)(lBody.Sum(_Char => (int)_Char) % 25 + 65);
-        }
-
-        /// <summary>
-        /// Runs pShow and answers the windows it opens: each step acts on the topmost open window once
-        /// one other than the window the previous step finished on is on top, and returns false to be
-        /// asked again. After 20 s a modal window still open is aborted, so a broken step fails the
-        /// test instead of hanging it.
-        /// </summary>
-        private static void Answer(Action pShow, params Func<Form, bool>[] pSteps)
-        {
-            int lStep = 0;
-            Form lDone = null;
-            DateTime lUntil = DateTime.Now.AddSeconds(20);
-            Timer lTimer = new Timer() { Interval = 50 };
-            lTimer.Tick += (sender, e) =>
-            {
-                Form lTop = Application.OpenForms.Cast<Form>().LastOrDefault(_Form => _Form.Visible);
-                if (DateTime.Now > lUntil)
-                {
-                    if (lTop != null && lTop.Modal) lTop.DialogResult = DialogResult.Abort;
-                }
-                else if (lStep < pSteps.Length && lTop != null && lTop != lDone && pSteps[lStep](lTop))
-                {
-                    lDone = lTop;
-                    lStep++;
-                }
-            };
-            lTimer.Start();
-            try
-            {
-                pShow();
-            }
-            finally
-            {
-                lTimer.Dispose();
-            }
-        }
-
-        /// <summary>Answers a message window (Common.ShowMessage) with one of its buttons.</summary>
-        private static bool Press(Form pForm, string pButtonHandler)
-        {
-            if (!(pForm is rental.General.OkCancalForm)) return false;
-            App.Call(pForm, pButtonHandler, null, EventArgs.Empty);
-            return true;
-        }
-
-        private static T Find<T>(Control pParent) where T : Control
-        {
-            foreach (Control lChild in pParent.Controls)
-            {
-                T lFound = lChild as T ?? Find<T>(lChild);
-                if (lFound != null) return lFound;
-            }
-            return null;
-        }
-
-        /// <summary>Presses the window's button with that caption once the current event is done.</summary>
-        private static void Click(Control pParent, string pCaption)
-        {
-            memdb.controls.button lButton = FindAll(pParent).OfType<memdb.controls.button>().Single(_Button => _Button.Caption == pCaption);
-            pParent.BeginInvoke(new Action(lButton.PerformClick));
-        }
-
-        private static IEnumerable<Control> FindAll(Control pParent)
-        {
-            foreach (Control lChild in pParent.Controls)
-            {
-                yield return lChild;
-                foreach (Control lGrandChild in FindAll(lChild)) yield return lGrandChild;
-            }
         }
     }
 }
