@@ -5,7 +5,7 @@
 //   CellTable t = new CellTable { SheetName = "...", DefaultFont = font, ShowGridLines = true,
 //                                 HeaderRows = 1 /* rows repeated at the top of each printed page */,
 //                                 ValuesAsText = false /* true: .xls cells get Text, not Value */ };
-//   TableCell c = t.Set(row, col, value, text, style);   // grows the table; text null -> FormatValue(value, style.NumberFormat)
+//   TableCell c = t.Set(row, col, value, text, style);   // grows the table; text null -> the value as text
 //   t[row, col] -> TableCell or null;  t.RowCount / t.ColumnCount
 //   t.Merge(row, col, rowSpan, colSpan);                 // cell (row,col) covers the span
 //   t.SetColumnWidth(col, px) / t.GetColumnWidth(col) (default 80); t.SetRowHeight(row, px) (0 = fit the text)
@@ -13,7 +13,7 @@
 //   CellStyle: Font (null = DefaultFont), ForeColor/BackColor (Empty = none), HAlign/VAlign (StringAlignment),
 //              Wrap, NumberFormat (.NET or Excel format, e.g. "n2", "#,##0.00", "yyyy/MM/dd"),
 //              Top/Bottom/Left/Right (CellBorder { Line = CellLine.None/Hair/Thin/Medium/Double, Color }), Clone().
-//   CellTable.FormatValue(value, format) -> display text; CellTable.ToExcelFormat(format) -> Excel number format.
+//   CellTable.ToExcelFormat(format) -> Excel number format.
 //   XlsWriter.Write(file, params CellTable[] sheets)     // BIFF8 .xls through NPOI, one sheet per table
 //   new TablePrinter(t) { Margins (1/100 inch), Landscape, PaperKind, PrinterName, DocumentName }
 //       .CreateDocument() / .Print() / .RenderPages() (page bitmaps, no printer needed) / .ShowPreview(owner)
@@ -76,8 +76,9 @@ namespace DevExpress.Internal
         public CellStyle Style;
         public int RowSpan = 1;
         public int ColSpan = 1;
-        /// <summary>True for cells covered by another cell's merge.</summary>
-        public bool Covered;
+        /// <summary>The cell whose merge covers this one; null for a cell that isn't covered.</summary>
+        public TableCell Origin;
+        public bool Covered { get { return Origin != null; } }
     }
 
     internal interface IPrintableTable
@@ -120,7 +121,7 @@ namespace DevExpress.Internal
             TableCell _cell = Ensure(pRow, pColumn);
             _cell.Value = pValue;
             _cell.Style = pStyle;
-            _cell.Text = pText ?? FormatValue(pValue, pStyle?.NumberFormat);
+            _cell.Text = pText ?? Convert.ToString(pValue, CultureInfo.CurrentCulture);
             return _cell;
         }
 
@@ -132,7 +133,7 @@ namespace DevExpress.Internal
             for (int r = pRow; r < pRow + pRowSpan; r++)
                 for (int c = pColumn; c < pColumn + pColumnSpan; c++)
                     if (r != pRow || c != pColumn)
-                        Ensure(r, c).Covered = true;
+                        Ensure(r, c).Origin = _cell;
         }
 
         TableCell Ensure(int pRow, int pColumn)
@@ -150,36 +151,6 @@ namespace DevExpress.Internal
         public int GetColumnWidth(int pColumn) { return _columnWidths.TryGetValue(pColumn, out int _w) ? _w : DefaultColumnWidth; }
         public void SetRowHeight(int pRow, int pHeight) { _rowHeights[pRow] = pHeight; }
         public int GetRowHeight(int pRow) { return _rowHeights.TryGetValue(pRow, out int _h) ? _h : 0; }
-
-        /// <summary>
-        /// The text of pValue in pFormat: a .NET format ("n2", "yyyy/MM/dd", "{0:n2}") or an Excel
-        /// number format ("#,##0.00"); numbers held as text are formatted as numbers.
-        /// </summary>
-        public static string FormatValue(object pValue, string pFormat)
-        {
-            if (pValue == null || pValue == DBNull.Value)
-                return "";
-            if (string.IsNullOrEmpty(pFormat) || pFormat == "General" || pValue is bool)
-                return Convert.ToString(pValue, CultureInfo.CurrentCulture);
-            object _value = pValue;
-            if (_value is string _text)
-            {
-                if (!double.TryParse(_text, NumberStyles.Any, CultureInfo.CurrentCulture, out double _number))
-                    return _text;
-                _value = _number;
-            }
-            try
-            {
-                if (pFormat.Contains("{0"))
-                    return string.Format(CultureInfo.CurrentCulture, pFormat, _value);
-                if (_value is IFormattable _formattable)
-                    return _formattable.ToString(pFormat, CultureInfo.CurrentCulture);
-            }
-            catch (FormatException)
-            {
-            }
-            return Convert.ToString(_value, CultureInfo.CurrentCulture);
-        }
 
         /// <summary>An Excel number format for a .NET format string; Excel formats pass through unchanged.</summary>
         public static string ToExcelFormat(string pFormat)

@@ -68,7 +68,7 @@ namespace DevExpress.Internal
                     if (_cell.Covered)
                     {
                         // borders of a merged area are drawn from its covered cells
-                        CellStyle _origin = FindMergeOrigin(pTable, r, c)?.Style;
+                        CellStyle _origin = _cell.Origin.Style;
                         if (_origin != null)
                             _xls.CellStyle = pStyles.Get(_origin, null, pTable.DefaultFont);
                         continue;
@@ -84,18 +84,6 @@ namespace DevExpress.Internal
                         _sheet.AddMergedRegion(new CellRangeAddress(r, r + _cell.RowSpan - 1, c, c + _cell.ColSpan - 1));
                 }
             }
-        }
-
-        static TableCell FindMergeOrigin(CellTable pTable, int pRow, int pColumn)
-        {
-            for (int r = pRow; r >= 0; r--)
-                for (int c = pColumn; c >= 0; c--)
-                {
-                    TableCell _cell = pTable[r, c];
-                    if (_cell != null && !_cell.Covered && r + _cell.RowSpan > pRow && c + _cell.ColSpan > pColumn)
-                        return _cell;
-                }
-            return null;
         }
 
         static void WriteText(ICell pCell, string pText)

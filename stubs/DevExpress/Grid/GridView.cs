@@ -355,7 +355,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _Row++;
             _Table.HeaderRows = _Row;
 
-            var _Styles = _Columns.Select(c => new CellStyle { HAlign = ToAlignment(c.AppearanceCell.TextOptions.HAlignment), NumberFormat = c.DisplayFormat.FormatType == FormatType.None ? null : c.DisplayFormat.FormatString }).ToList();
+            var _Styles = _Columns.Select(c => new CellStyle { HAlign = c.AppearanceCell.TextOptions.GetHorizontal(StringAlignment.Near), NumberFormat = c.DisplayFormat.FormatType == FormatType.None ? null : c.DisplayFormat.FormatString }).ToList();
             foreach (var _Entry in Entries)
             {
                 if (_Entry.Kind == RowKind.NewItem) continue;
@@ -395,11 +395,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var _Style = pStyle.Clone();
             _Style.Font = pFont;
             return _Style;
-        }
-
-        private static StringAlignment ToAlignment(HorzAlignment pAlignment)
-        {
-            return pAlignment == HorzAlignment.Far ? StringAlignment.Far : pAlignment == HorzAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
         }
 
         #endregion

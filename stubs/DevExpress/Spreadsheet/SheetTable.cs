@@ -24,17 +24,6 @@ namespace DevExpress.Spreadsheet
             CellRange _Used = pSheet.GetUsedRange();
             int _Bottom = _Used.BottomRowIndex, _Right = _Used.RightColumnIndex;
 
-            // Rows without their own height fit their tallest font.
-            Dictionary<int, double> _Fit = new Dictionary<int, double>();
-            foreach (var _Pair in pSheet.CellMap)
-            {
-                if (_Pair.Value.Value == null) continue;
-                int _Row = Worksheet.RowOf(_Pair.Key);
-                double _Height = Worksheet.MeasureText("X", pSheet.StyleOf(_Row, Worksheet.ColumnOf(_Pair.Key))).Height + 12;
-                double _Old;
-                if (!_Fit.TryGetValue(_Row, out _Old) || _Old < _Height) _Fit[_Row] = _Height;
-            }
-
             for (int _Column = 0; _Column <= _Right; _Column++)
             {
                 _Table.SetColumnWidth(_Column, Pixels(pSheet.ColumnWidthOf(_Column)));
@@ -42,11 +31,8 @@ namespace DevExpress.Spreadsheet
             }
             for (int _Row = 0; _Row <= _Bottom; _Row++)
             {
-                RowData _RowData = pSheet.FindRow(_Row);
-                double _Height = Worksheet.DefaultRowHeight, _Fitted;
-                if (_RowData != null && _RowData.Height.HasValue) _Height = _RowData.Height.Value;
-                else if (_Fit.TryGetValue(_Row, out _Fitted)) _Height = Math.Max(_Height, _Fitted);
-                _Table.SetRowHeight(_Row, Math.Max(1, Pixels(_Height)));
+                // Rows without their own height fit their tallest font.
+                _Table.SetRowHeight(_Row, Math.Max(1, Pixels(pSheet.RowHeightOf(_Row))));
                 if (!pSheet.IsRowVisible(_Row)) _Table.HiddenRows.Add(_Row);
 
                 for (int _Column = 0; _Column <= _Right; _Column++)
