@@ -345,7 +345,7 @@ namespace rental.FloorPlan
         /// <summary>
         /// Closes the log of one row of the playing list (GetCustomerAllPlayingData). With
         /// pCloseAtMidnight the end time is midnight after the day it started, otherwise now.
-        /// pNoPrint skips the invoice, as the bulk close of the list does.
+        /// Nothing is printed: the one caller, the bulk close of the list, passes pNoPrint true.
         /// </summary>
         public static void CloseTranLog(DataRow pRow, bool pCloseAtMidnight, bool pNoPrint)
         {
@@ -367,16 +367,6 @@ namespace rental.FloorPlan
             if (Instance.CloseKeyByAutoID(_End, _LogAutoID, _CustomerAutoID, false))
             {
                 Instance.UpdatePlayLogCloseStatus(_LogAutoID, PlayLogCloseType.Normal);
-
-                if (!pNoPrint)
-                {
-                    CommandInfo _CI = new CommandInfo("select * from PlayLog where _auto_id = @0", IxraFen.Database.CommandType.DataTable);
-                    _CI.AddParameter("@0", DbType.Int64, _LogAutoID);
-                    Common.DBController.Execute(_CI);
-                    DataTable _Log = _CI.ResultDataTable;
-                    rental.Report.PlayReceipt.ShowReceipt("發票", Convert.ToDateTime(_Log.Rows[0]["plog_date"]), Convert.ToInt64(_Log.Rows[0]["plog_flr_auto_id"]), _CustomerAutoID,
-                        new List<string> { "2" }, Convert.ToInt32(_Log.Rows[0]["plog_number"]), -1, true, false);
-                }
             }
         }
 
@@ -419,10 +409,18 @@ namespace rental.FloorPlan
             if (pLogAutoID <= 0)
                 return false;
 
-            DataTable _Existing = GetPlayTranByType(pLogAutoID, PlayTranType.Adjustment);
+            return SaveSingleTran(PlayTranType.Adjustment, pLogAutoID, pPriceActual, pQty, pNow, pPriceOri, pIndex, pRemark, ref pNewAutoID);
+        }
+
+        /// <summary>
+        /// Saves the log's one row of pType: an existing one is overwritten, otherwise one is added.
+        /// </summary>
+        private static bool SaveSingleTran(PlayTranType pType, long pLogAutoID, decimal pPriceActual, decimal pQty, DateTime pNow, decimal pPriceOri, int pIndex, string pRemark, ref long pNewAutoID)
+        {
+            DataTable _Existing = GetPlayTranByType(pLogAutoID, pType);
             long _AutoID = _Existing.Rows.Count > 0 ? Convert.ToInt64(_Existing.Rows[0]["_auto_id"]) : -1;
 
-            return SavePlayLogTran(_AutoID, pLogAutoID, (long)PlayTranType.Adjustment, Common.GetTableFeeCaption(PlayTranType.Adjustment), pPriceActual, pQty, pNow, pPriceOri, pIndex, 0, -1, pRemark, ref pNewAutoID);
+            return SavePlayLogTran(_AutoID, pLogAutoID, (long)pType, Common.GetTableFeeCaption(pType), pPriceActual, pQty, pNow, pPriceOri, pIndex, 0, -1, pRemark, ref pNewAutoID);
         }
 
         /// <summary>
@@ -450,10 +448,7 @@ namespace rental.FloorPlan
             if (_LogAutoID <= 0)
                 return false;
 
-            DataTable _Existing = GetPlayTranByType(_LogAutoID, PlayTranType.CarFee);
-            long _AutoID = _Existing.Rows.Count > 0 ? Convert.ToInt64(_Existing.Rows[0]["_auto_id"]) : -1;
-
-            return SavePlayLogTran(_AutoID, _LogAutoID, (long)PlayTranType.CarFee, Common.GetTableFeeCaption(PlayTranType.CarFee), pPriceActual, pQty, pNow, pPriceOri, pIndex, 0, -1, "", ref pNewAutoID);
+            return SaveSingleTran(PlayTranType.CarFee, _LogAutoID, pPriceActual, pQty, pNow, pPriceOri, pIndex, "", ref pNewAutoID);
         }
 
         /// <summary>
@@ -627,6 +622,7 @@ namespace rental.FloorPlan
                                    orderby Convert.ToInt32(_Row["plog_number"])
                                    select Convert.ToInt64(_Row["_auto_id"])).Distinct().ToList();
 
+            DateTime _Now = GetCurrentTimeStamp();
             foreach (long _LogAutoID in _LogList)
             {
                 DataRow[] _TimeRows = _LogTable.Select(string.Format("_auto_id = {0}", _LogAutoID), "ptime_starttime, ptime_auto_id");
@@ -642,7 +638,7 @@ namespace rental.FloorPlan
                     if (_Time.IsNull("ptime_endtime"))
                     {
                         // A running time row counts up to now.
-                        TimeSpan _Diff = GetCurrentTimeStamp() - _Start;
+                        TimeSpan _Diff = _Now - _Start;
                         _Minutes = string.Format("{0:00}:{1:00}", Math.Floor(_Diff.TotalHours), _Diff.Minutes);
                     }
                     else

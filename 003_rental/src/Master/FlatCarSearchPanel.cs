@@ -69,15 +69,23 @@ namespace rental.Master
         private void LoadArea()
         {
             _Loading = true;
+            LoadArea(aArea);
+            _Loading = false;
+        }
+
+        /// <summary>
+        /// The enabled buildings, after an "所有" row with id -1.
+        /// </summary>
+        internal static void LoadArea(ComboBox pArea)
+        {
             DataTable lDt = Common.DBController.Fill("select _auto_id, blg_name from [Building] where blg_enabled=1 order by blg_name");
             DataRow lNewRW = lDt.NewRow();
             lNewRW["_auto_id"] = -1;
             lNewRW["blg_name"] = "所有";
             lDt.Rows.InsertAt(lNewRW, 0);
-            aArea.DataSource = lDt;
-            aArea.ValueMember = "_auto_id";
-            aArea.DisplayMember = "blg_name";
-            _Loading = false;
+            pArea.DataSource = lDt;
+            pArea.ValueMember = "_auto_id";
+            pArea.DisplayMember = "blg_name";
         }
 
         private void LoadStatus()

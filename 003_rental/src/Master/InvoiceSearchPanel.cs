@@ -27,24 +27,12 @@ namespace rental.Master
         {
             InitializeComponent();
             _Loading = true;
-            LoadArea();
+            FlatCarSearchPanel.LoadArea(aArea);
             LoadDate();
             _Loading = false;
         }
 
         #region "Load"
-        private void LoadArea()
-        {
-            DataTable lDt = Common.DBController.Fill("select _auto_id, blg_name from [Building] where blg_enabled=1 order by blg_name");
-            DataRow lAll = lDt.NewRow();
-            lAll["_auto_id"] = -1;
-            lAll["blg_name"] = "所有";
-            lDt.Rows.InsertAt(lAll, 0);
-            aArea.DataSource = lDt;
-            aArea.ValueMember = "_auto_id";
-            aArea.DisplayMember = "blg_name";
-        }
-
         private void LoadDate()
         {
             DateTime lNow = Common.DBController.GetSystemDateTime().Date;

@@ -34,8 +34,6 @@ namespace rental.Master
             aTime.DataPropertyName = "prd_time";
             aPrice.DataPropertyName = "prd_price";
             aPrice.HeaderText = Common.GetTableFeeCaption(PlayTranType.Item);
-
-            ClearData();
         }
 
         public void LoadData(DataRow pDataRow)
@@ -313,8 +311,7 @@ namespace rental.Master
         {
             bool _Result = false;
             PriceGridEdit _Content = new PriceGridEdit();
-            if (pDataRow != null)
-                _Content.LoadData(pDataRow);
+            _Content.LoadData(pDataRow);
 
             using (editform _ListForm = new editform())
             {

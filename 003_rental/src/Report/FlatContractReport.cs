@@ -26,8 +26,10 @@ namespace rental.Report
             List<string> _Items = new List<string>();
             string _Address = Common.GetSetting("comp_address", "").Replace("\r\n", " ");
             if (!string.IsNullOrEmpty(_Address)) _Items.Add(_Address);
-            if (!string.IsNullOrEmpty(Common.GetSetting("comp_tel", ""))) _Items.Add("Tel: " + Common.GetSetting("comp_tel", ""));
-            if (!string.IsNullOrEmpty(Common.GetSetting("comp_fax", ""))) _Items.Add("Fax: " + Common.GetSetting("comp_fax", ""));
+            string _Tel = Common.GetSetting("comp_tel", "");
+            if (!string.IsNullOrEmpty(_Tel)) _Items.Add("Tel: " + _Tel);
+            string _Fax = Common.GetSetting("comp_fax", "");
+            if (!string.IsNullOrEmpty(_Fax)) _Items.Add("Fax: " + _Fax);
             aCompanyAddress.Text = string.Join("  ", _Items.ToArray());
 
             aPayment1.Text = GetPaymentText(Common.GetSetting("contract_payable1", ""), Common.GetSetting("contract_bank1", ""), Common.GetSetting("contract_account1", ""));
