@@ -92,6 +92,7 @@ namespace Tests
                 App.Get<TextBox>(lForm, "aCompanyFullName").Text = "好運麻雀館";
                 // A remainder of 4 or more now rounds up.
                 App.Get<numberinput>(lForm, "aRoundAmount").Text = "4";
+                Assert.Equal("儲存 F4", App.Get<Button>(lForm, "aOk").Text);
                 App.Get<Button>(lForm, "aOk").PerformClick();
             });
             Assert.Equal("好運麻雀館", App.Get<XRLabel>(new rental.Report.TBReport(), "aCompanyName").Text);

@@ -260,6 +260,9 @@ namespace Tests
                 var lNodes = App.Get<Dictionary<string, TreeNode>>(App.Get<UserSecurity>(lEdit, "aUserSecurity"), "_NodeList");
                 lNodes["setup"].Checked = true;
                 lNodes["setup-user"].Checked = true;
+                // A ticked right and an unticked one show different images.
+                Func<TreeNode, byte[]> lImage = _Node => (byte[])new System.Drawing.ImageConverter().ConvertTo(_Node.TreeView.ImageList.Images[_Node.ImageIndex], typeof(byte[]));
+                Assert.NotEqual(lImage(lNodes["setup"]), lImage(lNodes["floorplan"]));
                 Click(lForm, "儲存");
             });
 

@@ -2132,7 +2132,7 @@ namespace rental.General
             // aOk
             // 
             this.aOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.aOk.Caption = "儲存 F4";
+            this.aOk.Caption = "儲存";
             this.aOk.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.aOk.Font = new System.Drawing.Font("Microsoft JhengHei UI", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.aOk.Location = new System.Drawing.Point(596, 7);
@@ -2140,7 +2140,7 @@ namespace rental.General
             this.aOk.ShortcutKey = System.Windows.Forms.Keys.F4;
             this.aOk.Size = new System.Drawing.Size(124, 42);
             this.aOk.TabIndex = 0;
-            this.aOk.Text = "儲存 F4";
+            this.aOk.Text = "儲存";
             this.aOk.UseVisualStyleBackColor = false;
             this.aOk.WidthCount = 1;
             this.aOk.Click += new System.EventHandler(this.aOk_Click);
