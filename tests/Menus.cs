@@ -17,7 +17,7 @@ using static Tests.App;
 namespace Tests
 {
     /// <summary>
-    /// The screens of the menu forms the main menu now opens (jobs C1-C15, L1-L14; those of
+    /// The screens of the menu forms the main menu now opens (jobs B18, C1-C15, L1-L14; those of
     /// Receivables.cs, Reports.cs, Grid.cs, PivotExport.cs and Customer.cs are not repeated here),
     /// each reached through its menu buttons from MainMenu, and the rights that show those buttons.
     /// </summary>
@@ -39,7 +39,26 @@ namespace Tests
             Thread.CurrentThread.CurrentCulture = _Culture;
         }
 
-        // C1, C4: an account added in 會計科目 is the one a bank added in 銀行/現金資料 books to.
+        // B18: 項目資料 of the main menu changes an item, which keeps its kind.
+        [Fact]
+        public void ItemListChangesAnItem()
+        {
+            Insert("insert into Product (pro_code, pro_name, pro_remark, pro_price, pro_percent, pro_percent_type, pro_percent_min, pro_percent_max, pro_autorefresh, pro_enabled, pro_percent_times) values ('P1', '九折', '', 0, -10, 2, 0, 0, 0, 1, 1)");
+            Answer(() => Click(Main(), "項目資料"), pList =>
+            {
+                Click(pList, "更改");
+                Assert.Equal(new[] { "P1 九五折" }, Rows(pList, "pro_code", "pro_name"));
+                pList.Close();
+            }, pEdit =>
+            {
+                App.Get<TextBox>(Find<ProductEdit>(pEdit), "aName").Text = "九五折";
+                Click(pEdit, "儲存");
+            });
+            Assert.Equal("九五折 2", Scalar("select pro_name || ' ' || pro_percent_type from Product"));
+        }
+
+        // C1, C4: an account added in 會計科目 and changed there is the one a bank added in
+        // 銀行/現金資料 books to.
         [Fact]
         public void AccountMenuAddsAnAccountAndABankBookedToIt()
         {
@@ -48,6 +67,8 @@ namespace Tests
             {
                 Click(pList, "加入");
                 Assert.Equal(new[] { "1001 現金 Asset" }, Rows(pList, "coa_code", "coa_name", "kindname"));
+                Click(pList, "更改");
+                Assert.Equal(new[] { "1001 現金及銀行 Asset" }, Rows(pList, "coa_code", "coa_name", "kindname"));
                 pList.Close();
             }, pEdit =>
             {
@@ -55,6 +76,10 @@ namespace Tests
                 App.Get<TextBox>(Find<ChartOfAccountEdit>(pEdit), "aName").Text = "現金";
                 App.Get<TextBox>(Find<ChartOfAccountEdit>(pEdit), "aOtherName").Text = "Cash";
                 App.Get<ComboBox>(Find<ChartOfAccountEdit>(pEdit), "aKind").SelectedValue = (long)ChartOfAccountKind.Asset;
+                Click(pEdit, "儲存");
+            }, pEdit =>
+            {
+                App.Get<TextBox>(Find<ChartOfAccountEdit>(pEdit), "aName").Text = "現金及銀行";
                 Click(pEdit, "儲存");
             });
             Answer(() => Click(lMenu, "銀行/現金資料"), pList =>
@@ -132,6 +157,28 @@ namespace Tests
                 Assert.Equal(new[] { "續約 " + lCar }, Rows(pList, "eve_remark"));
                 pList.Close();
             });
+        }
+
+        // L7: 合約管理 changes a contract, which keeps its paid type.
+        [Fact]
+        public void ContractListChangesAContractKeepingItsPaidType()
+        {
+            DateTime lToday = Common.DBController.GetSystemDateTime().Date;
+            long lFloorPlan = Insert("insert into FloorPlan (flr_caption, flr_key, flr_enabled) values ('Hall', 'H', 1)");
+            long lCustomer = Insert("insert into Customer (cus_name, cus_tel, cus_address, cus_marketing) values ('Chan', '2345', '1 Road', 0)");
+            Insert("insert into Flat (flat_code, flat_contract, flat_type, flat_enabled, flat_cus_auto_id, flat_own_auto_id, flat_blg_auto_id, flat_flr_auto_id, flat_startdate, flat_enddate, flat_date, flat_paidtype, flat_rental_size1, flat_manage_size1, flat_cot_auto_id, flat_remark, flat_ref) values ('T1', 'CT0001', 1, 1, @1, -1, -1, @2, @3, @4, @3, @5, 500, 1000, -1, '', '')",
+                lCustomer, lFloorPlan, lToday, lToday.AddYears(1).AddDays(-1), (int)PaidType.Yearly);
+            Answer(() => Click(SubMenu("物業管理"), "合約管理"), pList =>
+            {
+                Click(pList, "更改");
+                Assert.Equal(new[] { "CT0001 續約" }, Rows(pList, "flat_contract", "flat_remark"));
+                pList.Close();
+            }, pEdit =>
+            {
+                App.Get<TextBox>(Find<FloorPlanContractEdit>(pEdit), "aRemark").Text = "續約";
+                Click(pEdit, "儲存");
+            }, Ok("是否確定儲存？"));
+            Assert.Equal((int)PaidType.Yearly + "", Scalar("select flat_paidtype from Flat"));
         }
 
         // L4, L5, L6: the property menu's set-up lists: expiry states, contract types (added and
@@ -384,15 +431,21 @@ namespace Tests
         }
 
         #region "Helpers"
-        /// <summary>Clicks pCaption on the main menu (made on first use, as Program.Main makes it) and returns the menu form it shows.</summary>
-        private memdb.controls.menuform SubMenu(string pCaption)
+        /// <summary>The main menu, made on first use as Program.Main makes it.</summary>
+        private rental.MainMenu Main()
         {
             if (_Main == null)
             {
                 if (lic.Licence == null) lic.Licence = new lic(true);
                 _Main = new rental.MainMenu();
             }
-            return SubMenu(_Main, pCaption);
+            return _Main;
+        }
+
+        /// <summary>Clicks pCaption on the main menu and returns the menu form it shows.</summary>
+        private memdb.controls.menuform SubMenu(string pCaption)
+        {
+            return SubMenu(Main(), pCaption);
         }
 
         /// <summary>Clicks pCaption on pMenu; menu forms open without blocking, so the new one is the last open.</summary>

@@ -43,7 +43,7 @@ namespace rental.Master
                 aCode.Text = pDataRow["coa_code"].ToString();
                 aName.Text = pDataRow["coa_name"].ToString();
                 aOtherName.Text = pDataRow["coa_othername"].ToString();
-                aKind.SelectedValue = memdb.main.GetValue(pDataRow, "coa_kind", -1);
+                aKind.SelectedValue = Convert.ToInt64(memdb.main.GetValue(pDataRow, "coa_kind", -1));
                 // The balance is shown with two decimal places.
                 aBalance.SetValue(memdb.main.GetValue(pDataRow, "coa_balance", "0").ToString(), "n2");
                 // The category can be picked only for a new account; editing keeps the stored one.

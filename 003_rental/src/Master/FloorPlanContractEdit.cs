@@ -156,7 +156,7 @@ namespace rental.Master
                 aStartDate.Value = Convert.ToDateTime(FlatData.Rows[0]["flat_startdate"]);
                 aEndDate.Value = Convert.ToDateTime(FlatData.Rows[0]["flat_enddate"]);
                 aRemark.Text = FlatData.Rows[0]["flat_remark"].ToString();
-                int paidtype = Convert.ToInt32(FlatData.Rows[0]["flat_paidtype"]);
+                long paidtype = Convert.ToInt64(FlatData.Rows[0]["flat_paidtype"]);
                 aPaidType.SelectedValue = paidtype;
                 long contractType = Convert.ToInt64(FlatData.Rows[0]["flat_cot_auto_id"]);
                 aContractType.SelectedValue = contractType;

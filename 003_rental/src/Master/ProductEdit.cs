@@ -76,7 +76,7 @@ namespace rental.Master
                 this.aTimes.SetValue(pDataRow["pro_percent_times"].ToString(), "n0");
                 // A value that matches no id leaves the combo without a selection, and IsValid
                 // then rejects the save.
-                this.aPercentKind.SelectedValue = memdb.main.GetValue(pDataRow, "pro_percent_type", -1);
+                this.aPercentKind.SelectedValue = Convert.ToInt64(memdb.main.GetValue(pDataRow, "pro_percent_type", -1));
             }
             else
             {
