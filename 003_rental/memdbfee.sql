@@ -171,13 +171,13 @@ CREATE TABLE [Flat] (
   , [flat_enabled] int
   , [flat_own_auto_id] bigint
   , [flat_base_auto_id] bigint
-  , [flat_type] int
+  , [flat_type] int DEFAULT 1
   , [flat_fulladdress] ntext COLLATE NOCASE
   , [flat_register_date] datetime
   , [flat_audit_date] datetime
   , [flat_mortgage_done] int
-  , [flat_inv_auto_id] bigint
-  , [flat_deposit_auto_id] bigint
+  , [flat_inv_auto_id] bigint DEFAULT -1
+  , [flat_deposit_auto_id] bigint DEFAULT -1
   , [flat_paidtype] int
   , [flat_flr_auto_id] bigint
   , [flat_date] datetime
@@ -470,7 +470,7 @@ CREATE TABLE [Owner] (
   , [own_account] nvarchar(255) COLLATE NOCASE
   , [own_enabled] int
   , [own_othername] nvarchar(255) COLLATE NOCASE
-  , [own_type] int
+  , [own_type] int DEFAULT 1
   , [own_payable] nvarchar(255) COLLATE NOCASE
 );
 
@@ -672,6 +672,11 @@ INSERT INTO [Settings] (SET_Key, SET_Value) VALUES ('upgrade_customer1', '1');
 INSERT INTO [AccountGroup] (_auto_id, grp_code, grp_accname, grp_name) VALUES (1, '', '', '按金');
 INSERT INTO [AccountGroup] (_auto_id, grp_code, grp_accname, grp_name) VALUES (2, '', '', '租金');
 INSERT INTO [AccountGroup] (_auto_id, grp_code, grp_accname, grp_name) VALUES (3, '', '', '管理費');
+
+-- One charge item (支出項目) for each group, which the charge rules, payments and receipts pick from.
+INSERT INTO [Account] (acc_coa_auto_id, acc_code, acc_name, acc_othername, acc_grp_auto_id, acc_display) VALUES (-1, 'DE', '按金', '', 1, '');
+INSERT INTO [Account] (acc_coa_auto_id, acc_code, acc_name, acc_othername, acc_grp_auto_id, acc_display) VALUES (-1, 'RE', '租金', '', 2, '');
+INSERT INTO [Account] (acc_coa_auto_id, acc_code, acc_name, acc_othername, acc_grp_auto_id, acc_display) VALUES (-1, 'MA', '管理費', '', 3, '');
 
 -- The two system expiry states: 0 unrented, 1 rented (ExpiryType); black on white.
 INSERT INTO [Expiry] (exy_name, exy_forecolor, exy_backcolor, exy_type, exy_days, exy_remark, exy_enabled)

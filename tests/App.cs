@@ -25,6 +25,7 @@ namespace Tests
             File.Copy(Db.TemplateFile(), Common.GetAppPath("memdbfee.vdb3"), true);
             memdb.main.INIFile.Remove("db");
             if (!Common.InitConnection()) throw new InvalidOperationException("InitConnection failed");
+            Common.ClearChineseNameSelection();
             Call(typeof(Program), "Upgrade");
         }
 

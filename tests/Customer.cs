@@ -24,7 +24,13 @@ namespace Tests
             string lRefused = null;
             Answer(() => ShowMenu("客戶資料", CustomerEdit.OnShowListing),
                 lList => Press(lList, "加入"),
-                lEdit => { Find<CustomerEdit>(lEdit).Controls.Find("aCustomerName", true)[0].Text = "陳大文"; Press(lEdit, "儲存"); },
+                lEdit =>
+                {
+                    // A new database offers the default surnames to pick from.
+                    Assert.Contains("陳", App.Get<ChineseCharSelection>(Find<CustomerEdit>(lEdit), "aNameSelection").CellList.Select(_Item => _Item.Caption));
+                    Find<CustomerEdit>(lEdit).Controls.Find("aCustomerName", true)[0].Text = "陳大文";
+                    Press(lEdit, "儲存");
+                },
                 lList => Press(lList, "加入"),
                 lEdit => { Find<CustomerEdit>(lEdit).Controls.Find("aCustomerName", true)[0].Text = "林小美"; Press(lEdit, "儲存"); },
                 lList =>

@@ -22,8 +22,9 @@ namespace Tests
             Assert.Equal(7, Common.GetSetting<int>("o'key", 7));
         }
 
-        // Customer names from a surname get the next number (4 and 7 skipped); the surnames are
-        // offered sorted by their traditional stroke count (艹 counted as 4), other letters left out.
+        // Customer names from a surname get the next number (4 and 7 skipped); the surnames, the
+        // defaults among them, are offered sorted by their traditional stroke count (艹 counted
+        // as 4), other letters left out.
         [Fact]
         public void CustomerNamesAreNumberedAndTheirSurnamesSortedByStrokes()
         {
@@ -34,6 +35,8 @@ namespace Tests
 
             Common.ClearChineseNameSelection();
             var lSelection = Common.GetChineseNameSelection();
+            Assert.Equal(lSelection.Select(_Item => _Item.Stroke).OrderBy(_Stroke => _Stroke), lSelection.Select(_Item => _Item.Stroke));
+            lSelection = lSelection.Where(_Item => "葉陳A李王".Contains(_Item.Caption)).ToList();
             Assert.Equal(new[] { "王", "李", "陳", "葉" }, lSelection.Select(_Item => _Item.Caption));
             Assert.Equal(new[] { 4, 7, 11, 13 }, lSelection.Select(_Item => _Item.Stroke));
         }

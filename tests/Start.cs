@@ -119,9 +119,9 @@ namespace Tests
             App.Start();
             DBController lDb = Common.DBController;
             DateTime lToday = lDb.GetSystemDateTime().Date;
-            lDb.ExecuteQuery("insert into [Account] (acc_name, acc_grp_auto_id) values ('租金', 2)");
             lDb.ExecuteQuery("insert into [Flat] (flat_code, flat_type, flat_enabled) values ('A1', 1, 1)");
-            lDb.ExecuteQuery(string.Format("insert into [FlatRules] (flr_flat_auto_id, flr_acc_auto_id, flr_name, flr_amount, flr_day, flr_interval, flr_repeat, flr_enabled) values (1, 1, '租金 {{m}}/{{y}}', 5000, {0}, 0, 0, 1)", lToday.Day));
+            // Charge item 2 is the 租金 of group 2 that a new database has.
+            lDb.ExecuteQuery(string.Format("insert into [FlatRules] (flr_flat_auto_id, flr_acc_auto_id, flr_name, flr_amount, flr_day, flr_interval, flr_repeat, flr_enabled) values (1, 2, '租金 {{m}}/{{y}}', 5000, {0}, 0, 0, 1)", lToday.Day));
 
             using (RulesGenerateForm frmGenerate = new RulesGenerateForm())
             {

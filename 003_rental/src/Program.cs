@@ -501,6 +501,10 @@ namespace rental
 	                                [dev_timestamp] datetime NULL
                                 )");
             #endregion
+
+            // A new database gets the default surnames of the customer editor's picker.
+            if (Common.DBController.ExecuteScalar<int>("select count(*) from [ChineseChar]") == 0)
+                Common.AddDefaultChineseChar();
         }
 
         /// <summary>

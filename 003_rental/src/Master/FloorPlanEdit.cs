@@ -290,6 +290,7 @@ namespace rental.Master
                             long vID = System.Convert.ToInt64(vDataRow["_auto_id"]);
                             string vCaption = vDataRow["flr_caption"].ToString();
                             vForm.Init(vCaption, vID, vDateTime);
+                            vForm.ShowDesign();
                             vForm.ShowDialog();
                         }
                     }

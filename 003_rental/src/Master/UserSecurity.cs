@@ -128,7 +128,6 @@ namespace rental.Master
             GenerateAccountKey("contracttype", _ContractTypeNode);
             AddNode("停用/可用", "contracttype-enabled", _ContractTypeNode);
             GenerateAccountKey("expiry", AddNode("到期設定", "expiry", _FlatMenuNode));
-            AddNode("聯絡人資料", "flat-contact", _FlatMenuNode);
             GenerateAccountKey("flat-rules", AddNode("收費規則", "flat-rules", _FlatMenuNode));
             AddNode("匯入物業資料", "flat-import", _FlatMenuNode);
             AddNode("匯入收費規則", "flat-import-rules", _FlatMenuNode);

@@ -79,9 +79,6 @@ namespace rental.Menu
             this.AddButton("到期設定",
                 "setup", Keys.F8, 1, rental.Master.ExpiryEdit.OnShowListing, null, Common.CheckUserKey("expiry"));
 
-            this.AddButton("聯絡人資料",
-                "setup", Keys.F9, 1, rental.Master.ContactDetailEdit.OnShowListing, null, Common.CheckUserKey("flat-contact"));
-
             this.AddButton("收費規則",
                 "setup", Keys.F10, 1, rental.Master.RulesEdit.OnShowListing, null, Common.CheckUserKey("flat-rules"));
 
