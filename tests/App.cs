@@ -165,6 +165,16 @@ namespace Tests
             return lMessage;
         }
 
+        /// <summary>Answers the message of a printout sent to the printer, which this machine lacks.</summary>
+        public static Action<Form> Printed()
+        {
+            return pForm =>
+            {
+                Assert.StartsWith("沒法列印！", Get<Control>(pForm, "aMessage").Text);
+                pForm.DialogResult = DialogResult.OK;
+            };
+        }
+
         private static string Describe(Form pForm)
         {
             var lMessage = pForm as rental.General.OkCancalForm;

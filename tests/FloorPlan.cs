@@ -568,16 +568,6 @@ namespace Tests
             };
         }
 
-        /// <summary>Answers the message of a slip sent to the printer, which this machine lacks.</summary>
-        private static Action<Form> Printed()
-        {
-            return pForm => 
-            {
-                Assert.StartsWith("沒法列印！", App.Get<Control>(pForm, "aMessage").Text);
-                pForm.DialogResult = DialogResult.OK;
-            };
-        }
-
         /// <summary>Presses the button captioned pCaption anywhere on pForm.</summary>
         private static void Press(Form pForm, string pCaption)
         {

@@ -149,8 +149,9 @@ namespace Tests
                 Assert.Contains("AB1234", lSheet);
                 Assert.Contains("$ 750", lSheet);
                 Assert.DoesNotContain("A101", lSheet);
+                Click(pForm, "列印");
                 pForm.Close();
-            });
+            }, Printed());
 
             Answer(() => Click(lMenu, "事件管理"), pList =>
             {

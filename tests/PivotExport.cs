@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using memdb.controls;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using rental;
@@ -44,7 +43,7 @@ namespace Tests
 
             string lFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
             List<string> lShown = null;
-            App.Answer<editform>(() => PivotInOutReport.OnShowForm("收入及支出", EventType.Flat), _Form =>
+            App.Answer(() => PivotInOutReport.OnShowForm("收入及支出", EventType.Flat), _Form =>
             {
                 PivotInOutReport lReport = (PivotInOutReport)App.Get<Panel>(_Form, "aControlPanel").Controls[0];
                 string lMonth = lThis.ToString("MM/yyyy");
@@ -76,8 +75,9 @@ namespace Tests
                 Assert.Equal(new[] { "1=" + lLast.ToString("MM/yyyy") + " 2=收入 3=3,600.00", "2=支出 3=1,400.00", "3=2,200.00" }, lShown.Skip(lShown.Count - 3));
 
                 lReport.SaveToExcel(lFile);
+                App.Click(_Form, "列印");
                 _Form.Close();
-            });
+            }, App.Printed());
 
             // The .xls holds the same figures in the same cells.
             using (FileStream lStream = File.OpenRead(lFile))

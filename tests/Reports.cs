@@ -73,8 +73,13 @@ namespace Tests
             {
                 Assert.DoesNotContain("設計", ((memdb.controls.editform)pList).GetButtonList().Select(_Button => _Button.Caption));
                 Click(pList, "預覽");
+                Click(pList, "列印");
                 pList.Close();
-            }, Viewer(lReports));
+            }, pViewer =>
+            {
+                App.Call(pViewer, "aPrint_Click", null, EventArgs.Empty);
+                Viewer(lReports)(pViewer);
+            }, Printed(), Printed());
 
             List<string> lTexts = Texts(lReports[0]);
             Assert.Contains("租約到期", lTexts);
@@ -129,6 +134,12 @@ namespace Tests
             Assert.Equal(new[] { "11,800.00", "0.00", "0.00", "1,200.00" }, Texts(lTB, "aDR"));
             Assert.Equal(new[] { "0.00", "10,000.00", "3,000.00", "0.00" }, Texts(lTB, "aCR"));
             Assert.Equal(new[] { "13,000.00", "13,000.00" }, Texts(lTB, "aTotalDR", "aTotalCR"));
+            // With no printer, 列印 says so and the window goes on.
+            Answer(() => rental.Report.Account.TrialBalanceReport.OnShowForm("試算表"), pForm =>
+            {
+                Click(pForm, "列印");
+                pForm.Close();
+            }, Printed());
 
             // Assets less equity leave the year's profit, which the profit and loss shows.
             XtraReport lBS = Statement(() => rental.Report.Account.BalanceSheetReport.OnShowForm("資產負債表"));

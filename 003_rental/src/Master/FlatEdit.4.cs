@@ -593,10 +593,7 @@ namespace rental.Master
             }
             else
             {
-                using (DevExpress.XtraReports.UI.ReportPrintTool reportprinttool = new DevExpress.XtraReports.UI.ReportPrintTool(_RefReport))
-                {
-                    reportprinttool.Print();
-                }
+                rental.Report.PlayReceipt.PrintReport(_RefReport, true);
             }
         }
 

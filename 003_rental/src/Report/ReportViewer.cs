@@ -72,10 +72,7 @@ namespace rental.Report
                 if (!string.IsNullOrEmpty(pFailReason))
                     Common.ShowMessage(pFailReason, IxraFen.General.Message.MessageType.Warning);
 
-                using (ReportPrintTool _PrintTool = new ReportPrintTool(pReport))
-                {
-                    _PrintTool.Print();
-                }
+                PlayReceipt.PrintReport(pReport, true);
             }
         }
 
@@ -83,10 +80,7 @@ namespace rental.Report
         {
             if (_Report == null) return;
 
-            using (ReportPrintTool _PrintTool = new ReportPrintTool(_Report))
-            {
-                _PrintTool.Print();
-            }
+            PlayReceipt.PrintReport(_Report, true);
         }
 
         private void aClose_Click(object sender, EventArgs e)

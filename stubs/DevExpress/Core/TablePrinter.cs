@@ -60,6 +60,11 @@ namespace DevExpress.Internal
             _document.BeginPrint += (s, e) => { _layout = null; _nextRow = 0; };
             _document.PrintPage += (s, e) =>
             {
+                // Mono's printer graphics place text in points whatever the PageUnit (and keep their
+                // transform from page to page): draw in points, scaled to 1/100 inch.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72F, 0.72F);
                 if (_layout == null)
                     _layout = new Layout(_table, e.Graphics);
                 _nextRow = PrintPage(e.Graphics, e.MarginBounds, _layout, _nextRow);
@@ -116,7 +121,7 @@ namespace DevExpress.Internal
 
         /// <summary>
         /// Draws one page starting at visible row pFirst; returns the next row to print. Works in the
-        /// graphics' own unit, which is 1/100 inch for printers and for the 100 dpi preview bitmaps;
+        /// 1/100 inch, which CreateDocument sets on printers and the 100 dpi preview bitmaps have;
         /// scaling is done on coordinates and font sizes (libgdiplus mis-draws text under transforms).
         /// </summary>
         int PrintPage(Graphics g, Rectangle pMarginBounds, Layout pLayout, int pFirst)

@@ -51,7 +51,8 @@ namespace DevExpress.XtraReports.UI
     internal static class ReportRenderer
     {
         // libgdiplus (Mono) drops lines and boxed text when PageUnit/PageScale are set, so pages are
-        // drawn in pixels under a scale transform, with fonts sized in 1/100 inch (Pixel) units.
+        // drawn in pixels under a scale transform, with fonts sized in 1/100 inch (Pixel) units. Its
+        // printer graphics place text in points whatever the PageUnit, so printed pages are drawn in points.
         private static readonly Graphics _Measure = Graphics.FromImage(new Bitmap(1, 1));
 
         /// <summary>pFont with its size in 1/100 inch, to draw under the 1/100-inch transform.</summary>
@@ -84,12 +85,12 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        /// <summary>Draws a page whose top-left corner is at (-pOffsetX, -pOffsetY) 1/100 inch from g's origin.</summary>
-        internal static void DrawPage(Graphics g, ReportPage pPage, float pOffsetX = 0F, float pOffsetY = 0F)
+        /// <summary>Draws a page whose top-left corner is at (-pOffsetX, -pOffsetY) 1/100 inch from g's origin (a printer's when pPrinter).</summary>
+        internal static void DrawPage(Graphics g, ReportPage pPage, float pOffsetX = 0F, float pOffsetY = 0F, bool pPrinter = false)
         {
             GraphicsState state = g.Save();
-            g.PageUnit = GraphicsUnit.Pixel;
-            g.ScaleTransform(g.DpiX / 100F, g.DpiY / 100F);
+            g.PageUnit = pPrinter ? GraphicsUnit.Point : GraphicsUnit.Pixel;
+            g.ScaleTransform(pPrinter ? 0.72F : g.DpiX / 100F, pPrinter ? 0.72F : g.DpiY / 100F);
             g.TranslateTransform(-pOffsetX, -pOffsetY);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             using (Pen pen = new Pen(Color.Black, 1F))
@@ -162,7 +163,7 @@ namespace DevExpress.XtraReports.UI
             document.PrintPage += (s, e) =>
             {
                 // Printer graphics start at the printable area; the page starts at the paper's corner.
-                if (index < pReport.Pages.Count) DrawPage(e.Graphics, pReport.Pages[index], e.PageSettings.HardMarginX, e.PageSettings.HardMarginY);
+                if (index < pReport.Pages.Count) DrawPage(e.Graphics, pReport.Pages[index], e.PageSettings.HardMarginX, e.PageSettings.HardMarginY, true);
                 index++;
                 e.HasMorePages = index < pReport.Pages.Count;
             };

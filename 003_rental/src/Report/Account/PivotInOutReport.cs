@@ -478,7 +478,14 @@ namespace rental.Report.Account
             }
             else
             {
-                reportTitle.Print(print);
+                try
+                {
+                    reportTitle.Print(print);
+                }
+                catch (Exception ex)
+                {
+                    Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
+                }
             }
         }
 

@@ -503,7 +503,14 @@ namespace rental.Report.Account
             }
             else
             {
-                _Component.Print(_PrinterName);
+                try
+                {
+                    _Component.Print(_PrinterName);
+                }
+                catch (Exception ex)
+                {
+                    Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
+                }
             }
         }
 
