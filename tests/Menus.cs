@@ -101,7 +101,7 @@ namespace Tests
         [Fact]
         public void CarMenuGeneratesTheCarsChargesOnly()
         {
-            long lAccount = Insert("insert into Account (acc_code, acc_name, acc_grp_auto_id, acc_display) values ('P01', '車位', 1, '')");
+            long lAccount = Convert.ToInt64(Scalar("select _auto_id from Account where acc_grp_auto_id = 2"));
             int lDay = Common.DBController.GetSystemDateTime().Day;
             foreach (var lUnit in new[] { Tuple.Create("AB1234", 2), Tuple.Create("A101", 1) })
             {
