@@ -153,10 +153,22 @@ namespace Tests
                 pForm.Close();
             }, Printed());
 
+            // 加入 picks the car from the contract list, which has cars only once it leaves no car out for having no hall.
             Answer(() => Click(lMenu, "事件管理"), pList =>
             {
                 Assert.Equal(new[] { "續約 " + lCar }, Rows(pList, "eve_remark"));
+                Click(pList, "加入");
+                Assert.Equal(new[] { lCar + " 續約 " + lCar, lCar + " 驗車" }, Rows(pList, "eve_type_auto_id", "eve_remark").OrderBy(_Row => _Row, StringComparer.Ordinal));
                 pList.Close();
+            }, pEdit =>
+            {
+                App.Call(App.Get<memdb.controls.button>(Find<EventEdit>(pEdit), "aSearch"), "OnClick", EventArgs.Empty);
+                App.Get<TextBox>(Find<EventEdit>(pEdit), "aRemark").Text = "驗車";
+                Click(pEdit, "儲存");
+            }, pCars =>
+            {
+                Assert.Equal(new[] { "AB1234 車主乙" }, Rows(pCars, "flat_code", "own_name"));
+                App.Call(Find<memdb.controls.grid>(pCars), "aMainGrid_KeyDown", null, new KeyEventArgs(Keys.Enter));
             });
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -90,22 +91,37 @@ namespace Tests
         public void ContractPrintsTheBorrowerAndTheRentSchedule()
         {
             long lBuilding = Insert("insert into Building (blg_name, blg_enabled) values ('Tower', 1)");
-            long lFloorPlan = Insert("insert into FloorPlan (flr_caption, flr_key, flr_floor, flr_block, flr_address, flr_blg_auto_id, flr_enabled) values ('Hall A', 'H', '3/F', 'B', '8 Hill Road', " + lBuilding + ", 1)");
-            long lCustomer = Insert("insert into Customer (cus_name, cus_hkid, cus_tel, cus_address, cus_marketing) values ('Chan Tai Man', 'A123', '2345', '1 Road', 0)");
-            long lFlat = Insert(string.Format("insert into Flat (flat_code, flat_contract, flat_type, flat_enabled, flat_cus_auto_id, flat_own_auto_id, flat_blg_auto_id, flat_flr_auto_id, flat_startdate, flat_enddate, flat_paidtype, flat_rental_size1, flat_manage_size1, flat_cot_auto_id, flat_remark, flat_ref, flat_date) values ('T1', 'CT0001', 1, 1, {0}, -1, -1, {1}, '2024-01-01 00:00:00', '2024-02-29 00:00:00', {2}, 500, 1000, -1, '', '', '2023-12-20 00:00:00')",
-                lCustomer, lFloorPlan, (int)PaidType.Monthly));
-            FloorPlanContractEdit.SaveFloorPlanExpense(lFlat, lFloorPlan, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), 500, "", PaidType.Monthly);
-            FloorPlanContractEdit.SaveFloorPlanExpense(lFlat, lFloorPlan, new DateTime(2024, 1, 1), new DateTime(2024, 1, 1), 1000, "", PaidType.Monthly, 1, ContractExpenseType.Deposit);
-            Common.DBController.ExecuteQuery("update FloorPlanExpense set flx_inv_auto_id = 7 where flx_type = 1 and flx_datetime < '2024-01-02'");
+            long lFloorPlan = Insert("insert into FloorPlan (flr_caption, flr_key, flr_floor, flr_block, flr_address, flr_blg_auto_id, flr_enabled, flr_index) values ('Hall A', 'H', '3/F', 'B', '8 Hill Road', " + lBuilding + ", 1, 1)");
+            long lSection = Insert("insert into FloorPlanSection (fls_flr_auto_id, fls_index, fls_key, fls_basecolumn) values (" + lFloorPlan + ", 0, 'T1', 'A,B')");
+            Insert(string.Format("insert into FloorPlanSectionPrice (flp_fls_auto_id, flp_paid_type, flp_price, flp_deposit) values ({0}, {1}, 500, 1000)", lSection, (int)PaidType.Monthly));
 
+            // 合約管理 adds the contract of a unit of the hall's plan, lists it and prints it.
             List<XtraReport> lReports = new List<XtraReport>();
-            Answer(() => FloorPlanContractEdit.ShowEditForm(lFloorPlan, "T1", lFlat, new DateTime(2024, 1, 1), -1, true), pForm =>
+            Answer(() => FloorPlanContractEdit.OnShowListing(new memdb.controls.button() { Caption = "合約管理" }, null, EventType.Flat), pList =>
             {
-                Click(pForm, "列印借用書");
-                pForm.Close();
-            }, Viewer(lReports));
+                Click(pList, "加入");
+                DataRowView lRow = Find<memdb.controls.grid>(pList).GetDataView().Cast<DataRowView>().Single();
+                Assert.Equal("Hall A T1.B Chan Tai Man 500", string.Format("{0} {1} {2} {3:0}", lRow["flr_caption"], lRow["flat_code"], lRow["cus_name"], lRow["flat_rental_size1"]));
+                Common.DBController.ExecuteQuery("update FloorPlanExpense set flx_inv_auto_id = 7 where flx_type = 1 and flx_datetime < '2024-01-02'");
+                Click(pList, "列印借用書");
+                pList.Close();
+            }, pUnits =>
+            {
+                var lUnits = (rental.General.GridListForm)pUnits;
+                App.Call(lUnits, "aDown_Click", null, EventArgs.Empty);
+                Assert.Equal("Hall A T1.B", lUnits.GetDataRow()["flr_caption"] + " " + lUnits.GetDataRow()["key"]);
+                App.Get<Button>(pUnits, "aOk").PerformClick();
+            }, pEdit =>
+            {
+                FloorPlanContractEdit lEdit = Find<FloorPlanContractEdit>(pEdit);
+                lEdit.Controls.Find("aCustomerName", true)[0].Text = "Chan Tai Man";
+                App.Get<ComboBox>(lEdit, "aPaidType").SelectedValue = (long)PaidType.Monthly;
+                App.Get<DateTimePicker>(lEdit, "aStartDate").Value = new DateTime(2024, 1, 1);
+                App.Get<DateTimePicker>(lEdit, "aEndDate").Value = new DateTime(2024, 2, 29);
+                Click(pEdit, "儲存");
+            }, Ok("是否確定儲存？"), Viewer(lReports));
 
-            Assert.Equal("借用書 - CT0001", lReports[0].Name);
+            Assert.Equal("借用書 - CO10000001", lReports[0].Name);
             List<string> lTexts = Texts(lReports[0]);
             Assert.Contains("Chan Tai Man", lTexts);
             Assert.Contains("Hall A", lTexts);

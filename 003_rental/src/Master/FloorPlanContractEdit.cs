@@ -919,6 +919,9 @@ namespace rental.Master
 
                 if (pType == EventType.Flat)
                 {
+                    // FloorPlan is left joined for the cars, which have no hall; contracts keep to
+                    // the hall rows.
+                    CriteriaList.Add(" FloorPlan._auto_id is not null");
                     if (_Search.AreaAutoID != -1) CriteriaList.Add(string.Format(" FloorPlan.flr_blg_auto_id = '{0}' ", _Search.AreaAutoID));
                     if (!string.IsNullOrEmpty(_Search.Floor)) CriteriaList.Add(string.Format(" FloorPlan.flr_floor = '{0}' ", Common.ReplaceSqlQuote(_Search.Floor)));
                     if (!string.IsNullOrEmpty(_Search.Block)) CriteriaList.Add(string.Format(" Flat.flat_block = '{0}' ", Common.ReplaceSqlQuote(_Search.Block)));
@@ -945,11 +948,11 @@ namespace rental.Master
                                                                 , Owner.own_name, Owner.own_contact, Owner.own_tel
                                                                 , FloorPlan.flr_caption, FloorPlan.flr_address, FloorPlan.flr_floor, FloorPlan.flr_block
                                                                 from [Flat]
-                                                                inner join FloorPlan on FloorPlan._auto_id = Flat.flat_flr_auto_id
+                                                                left join FloorPlan on FloorPlan._auto_id = Flat.flat_flr_auto_id
                                                                 left join Customer on Flat.flat_cus_auto_id = Customer._auto_id
                                                                 left join Listings on Flat.flat_lst_auto_id = Listings._auto_id
                                                                 left join Building on FloorPlan.flr_blg_auto_id = Building._auto_id
-                                                                left join Owner on FloorPlan.flr_own_auto_id = Owner._auto_id
+                                                                left join Owner on isnull(FloorPlan.flr_own_auto_id, Flat.flat_own_auto_id) = Owner._auto_id
                                                                 " + SQLCondition + @"
                                                                 order by flat_code desc");
 
@@ -1086,8 +1089,8 @@ namespace rental.Master
         }
 
         /// <summary>
-        /// Contract management list for pType, filtered by contract date, with edit, payment and
-        /// print actions on the selected row.
+        /// Contract management list for pType, filtered by contract date: adds a contract for a
+        /// unit of a hall's plan, and edits, takes payment for or prints the selected one.
         /// </summary>
         public static void OnShowListing(object sender, memdb.controls.ButtonClickArgs e, EventType pType)
         {
@@ -1222,6 +1225,40 @@ namespace rental.Master
                 _ListForm.Width = 1000;
                 _ListForm.Height = 600;
                 _ListForm.Text = "合約管理";
+
+                _ListForm.AddButton("加入", "add", Keys.F2, true, (sender2, e2) =>
+                {
+                    // One row for each key of the halls' plans, named as the plan names its cells:
+                    // "box.cell", or the cell alone in a box without a key.
+                    DataTable KeyData = new DataTable();
+                    KeyData.Columns.Add("flr_auto_id", typeof(long));
+                    KeyData.Columns.Add("fls_auto_id", typeof(long));
+                    KeyData.Columns.Add("flr_caption", typeof(string));
+                    KeyData.Columns.Add("key", typeof(string));
+                    foreach (DataRow SectionRow in Common.DBController.Fill(@"select FloorPlanSection.*, FloorPlan.flr_caption from FloorPlanSection
+                                                                                inner join FloorPlan on FloorPlan._auto_id = FloorPlanSection.fls_flr_auto_id
+                                                                                where flr_enabled = 1 order by flr_index, flr_caption, fls_index").Rows)
+                    {
+                        foreach (string Cell in SectionRow["fls_basecolumn"].ToString().Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            string Key = SectionRow["fls_key"].ToString() == "" ? Cell : SectionRow["fls_key"] + "." + Cell;
+                            KeyData.Rows.Add(SectionRow["fls_flr_auto_id"], SectionRow["_auto_id"], SectionRow["flr_caption"], Key);
+                        }
+                    }
+                    using (var _KeyForm = new General.GridListForm())
+                    {
+                        _KeyForm.Text = "選擇單位";
+                        Common.AddNewColumn(_KeyForm.GetGridView(), "麻雀館", "flr_caption", 200);
+                        Common.AddNewColumn(_KeyForm.GetGridView(), "編號", "key", 150);
+                        _KeyForm.GetGridControl().DataSource = new DataView(KeyData);
+                        DataRow _Row = _KeyForm.ShowDialog() == DialogResult.OK ? _KeyForm.GetDataRow() : null;
+                        // The section's prices fill the rent and deposit of the chosen paid type.
+                        if (_Row != null && FloorPlanContractEdit.ShowEditForm(Convert.ToInt64(_Row["flr_auto_id"]), _Row["key"].ToString(), -1, _CurrentDate, Convert.ToInt64(_Row["fls_auto_id"])))
+                        {
+                            _Grid.ReloadData();
+                        }
+                    }
+                }, null, Common.CheckUserKey("contract-edit"));
 
                 _ListForm.AddButton("更改", "edit", Keys.F3, true, (sender2, e2) =>
                 {
