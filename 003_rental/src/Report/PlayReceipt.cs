@@ -152,19 +152,27 @@ namespace rental.Report
             {
                 if (pPrint)
                 {
-                    try
-                    {
-                        _Tool.Print();
-                    }
-                    catch (Exception ex)
-                    {
-                        Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
-                    }
+                    Print(_Tool.Print);
                 }
                 else
                 {
                     _Tool.ShowPreviewDialog();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs pPrint; a printer that can't print (none installed) is reported, not thrown.
+        /// </summary>
+        internal static void Print(Action pPrint)
+        {
+            try
+            {
+                pPrint();
+            }
+            catch (Exception ex)
+            {
+                Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
             }
         }
 

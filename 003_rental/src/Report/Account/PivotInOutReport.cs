@@ -478,14 +478,7 @@ namespace rental.Report.Account
             }
             else
             {
-                try
-                {
-                    reportTitle.Print(print);
-                }
-                catch (Exception ex)
-                {
-                    Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
-                }
+                PlayReceipt.Print(() => reportTitle.Print(print));
             }
         }
 

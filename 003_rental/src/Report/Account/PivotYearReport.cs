@@ -503,14 +503,7 @@ namespace rental.Report.Account
             }
             else
             {
-                try
-                {
-                    _Component.Print(_PrinterName);
-                }
-                catch (Exception ex)
-                {
-                    Common.ShowMessage(string.Format("沒法列印！\r\n{0}", ex.Message), IxraFen.General.Message.MessageType.Error);
-                }
+                PlayReceipt.Print(() => _Component.Print(_PrinterName));
             }
         }
 
