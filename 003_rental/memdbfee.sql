@@ -86,11 +86,11 @@ CREATE TABLE [Customer] (
   , [cus_contact_name] nvarchar(255) COLLATE NOCASE
   , [cus_contact_tel] nvarchar(255) COLLATE NOCASE
   , [cus_notice] ntext COLLATE NOCASE
-  , [cus_marketing] int
+  , [cus_marketing] int DEFAULT 0
   , [cus_datetime] datetime
   , [cus_type] int
   , [cus_code] nvarchar(255) COLLATE NOCASE
-  , [cus_gender] int
+  , [cus_gender] int DEFAULT 0
   , [cus_code_stroke] int
   , [cus_name_stroke] int
 );

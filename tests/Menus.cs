@@ -153,16 +153,23 @@ namespace Tests
                 pForm.Close();
             }, Printed());
 
-            // 加入 picks the car from the contract list, which has cars only once it leaves no car out for having no hall.
+            // 加入 picks the car from the contract list, which has cars only once it leaves no car out
+            // for having no hall; the event shows the car's plate, as a saved one does.
             Answer(() => Click(lMenu, "事件管理"), pList =>
             {
                 Assert.Equal(new[] { "續約 " + lCar }, Rows(pList, "eve_remark"));
+                Click(pList, "更改");
                 Click(pList, "加入");
                 Assert.Equal(new[] { lCar + " 續約 " + lCar, lCar + " 驗車" }, Rows(pList, "eve_type_auto_id", "eve_remark").OrderBy(_Row => _Row, StringComparer.Ordinal));
                 pList.Close();
+            }, pSaved =>
+            {
+                Assert.Equal("AB1234", App.Get<TextBox>(Find<EventEdit>(pSaved), "aCode").Text);
+                pSaved.Close();
             }, pEdit =>
             {
                 App.Call(App.Get<memdb.controls.button>(Find<EventEdit>(pEdit), "aSearch"), "OnClick", EventArgs.Empty);
+                Assert.Equal("AB1234", App.Get<TextBox>(Find<EventEdit>(pEdit), "aCode").Text);
                 App.Get<TextBox>(Find<EventEdit>(pEdit), "aRemark").Text = "驗車";
                 Click(pEdit, "儲存");
             }, pCars =>
@@ -172,22 +179,30 @@ namespace Tests
             });
         }
 
-        // L7: 合約管理 changes a contract, which keeps its paid type.
+        // L7: 合約管理 changes a contract, which keeps its paid type and shows its hall, one without
+        // a building; 加入 on the rented unit opens that contract.
         [Fact]
         public void ContractListChangesAContractKeepingItsPaidType()
         {
             DateTime lToday = Common.DBController.GetSystemDateTime().Date;
             long lFloorPlan = Insert("insert into FloorPlan (flr_caption, flr_key, flr_enabled) values ('Hall', 'H', 1)");
+            Insert("insert into FloorPlanSection (fls_flr_auto_id, fls_index, fls_key, fls_basecolumn) values (@1, 0, 'T1', 'A')", lFloorPlan);
             long lCustomer = Insert("insert into Customer (cus_name, cus_tel, cus_address, cus_marketing) values ('Chan', '2345', '1 Road', 0)");
-            Insert("insert into Flat (flat_code, flat_contract, flat_type, flat_enabled, flat_cus_auto_id, flat_own_auto_id, flat_blg_auto_id, flat_flr_auto_id, flat_startdate, flat_enddate, flat_date, flat_paidtype, flat_rental_size1, flat_manage_size1, flat_cot_auto_id, flat_remark, flat_ref) values ('T1', 'CT0001', 1, 1, @1, -1, -1, @2, @3, @4, @3, @5, 500, 1000, -1, '', '')",
+            Insert("insert into Flat (flat_code, flat_contract, flat_type, flat_enabled, flat_cus_auto_id, flat_own_auto_id, flat_blg_auto_id, flat_flr_auto_id, flat_startdate, flat_enddate, flat_date, flat_paidtype, flat_rental_size1, flat_manage_size1, flat_cot_auto_id, flat_remark, flat_ref) values ('T1.A', 'CT0001', 1, 1, @1, -1, -1, @2, @3, @4, @3, @5, 500, 1000, -1, '', '')",
                 lCustomer, lFloorPlan, lToday, lToday.AddYears(1).AddDays(-1), (int)PaidType.Yearly);
             Answer(() => Click(SubMenu("物業管理"), "合約管理"), pList =>
             {
+                Click(pList, "加入");
                 Click(pList, "更改");
                 Assert.Equal(new[] { "CT0001 續約" }, Rows(pList, "flat_contract", "flat_remark"));
                 pList.Close();
+            }, pUnits => App.Get<Button>(pUnits, "aOk").PerformClick(), pRented =>
+            {
+                Assert.Equal("CT0001", App.Get<TextBox>(Find<FloorPlanContractEdit>(pRented), "aContract").Text);
+                pRented.Close();
             }, pEdit =>
             {
+                Assert.Equal("Hall", App.Get<TextBox>(Find<FloorPlanContractEdit>(pEdit), "aName").Text);
                 App.Get<TextBox>(Find<FloorPlanContractEdit>(pEdit), "aRemark").Text = "續約";
                 Click(pEdit, "儲存");
             }, Ok("是否確定儲存？"));

@@ -95,7 +95,8 @@ namespace Tests
             long lSection = Insert("insert into FloorPlanSection (fls_flr_auto_id, fls_index, fls_key, fls_basecolumn) values (" + lFloorPlan + ", 0, 'T1', 'A,B')");
             Insert(string.Format("insert into FloorPlanSectionPrice (flp_fls_auto_id, flp_paid_type, flp_price, flp_deposit) values ({0}, {1}, 500, 1000)", lSection, (int)PaidType.Monthly));
 
-            // 合約管理 adds the contract of a unit of the hall's plan, lists it and prints it.
+            // 合約管理 adds the contract of a unit of the hall's plan, lists it and prints it; a second
+            // contract of the unit whose term overlaps it is refused.
             List<XtraReport> lReports = new List<XtraReport>();
             Answer(() => FloorPlanContractEdit.OnShowListing(new memdb.controls.button() { Caption = "合約管理" }, null, EventType.Flat), pList =>
             {
@@ -104,22 +105,15 @@ namespace Tests
                 Assert.Equal("Hall A T1.B Chan Tai Man 500", string.Format("{0} {1} {2} {3:0}", lRow["flr_caption"], lRow["flat_code"], lRow["cus_name"], lRow["flat_rental_size1"]));
                 Common.DBController.ExecuteQuery("update FloorPlanExpense set flx_inv_auto_id = 7 where flx_type = 1 and flx_datetime < '2024-01-02'");
                 Click(pList, "列印借用書");
+                Click(pList, "加入");
+                Assert.Equal("1", Scalar("select count(*) from Flat"));
                 pList.Close();
-            }, pUnits =>
+            }, Unit(), Contract("2024-01-01", "2024-02-29"), Ok("是否確定儲存？"), Viewer(lReports),
+               Unit(), pEdit =>
             {
-                var lUnits = (rental.General.GridListForm)pUnits;
-                App.Call(lUnits, "aDown_Click", null, EventArgs.Empty);
-                Assert.Equal("Hall A T1.B", lUnits.GetDataRow()["flr_caption"] + " " + lUnits.GetDataRow()["key"]);
-                App.Get<Button>(pUnits, "aOk").PerformClick();
-            }, pEdit =>
-            {
-                FloorPlanContractEdit lEdit = Find<FloorPlanContractEdit>(pEdit);
-                lEdit.Controls.Find("aCustomerName", true)[0].Text = "Chan Tai Man";
-                App.Get<ComboBox>(lEdit, "aPaidType").SelectedValue = (long)PaidType.Monthly;
-                App.Get<DateTimePicker>(lEdit, "aStartDate").Value = new DateTime(2024, 1, 1);
-                App.Get<DateTimePicker>(lEdit, "aEndDate").Value = new DateTime(2024, 2, 29);
-                Click(pEdit, "儲存");
-            }, Ok("是否確定儲存？"), Viewer(lReports));
+                Contract("2024-02-01", "2024-03-31")(pEdit);
+                pEdit.Close();
+            }, _Message => Assert.StartsWith("T1.B 在 2024/02/01 - 2024/03/31 期間已有租約！", Ok(_Message)));
 
             Assert.Equal("借用書 - CO10000001", lReports[0].Name);
             List<string> lTexts = Texts(lReports[0]);
@@ -251,6 +245,32 @@ namespace Tests
                 App.Get<DateTimePicker>(pForm, "aStart").Value = DateTime.Parse(pStart);
                 App.Get<DateTimePicker>(pForm, "aEnd").Value = DateTime.Parse(pEnd);
                 App.Call(pForm, "aOk_Click", null, EventArgs.Empty);
+            };
+        }
+
+        /// <summary>Picks the hall's unit T1.B in 合約管理's 選擇單位.</summary>
+        private static Action<Form> Unit()
+        {
+            return pUnits =>
+            {
+                var lUnits = (rental.General.GridListForm)pUnits;
+                App.Call(lUnits, "aDown_Click", null, EventArgs.Empty);
+                Assert.Equal("Hall A T1.B", lUnits.GetDataRow()["flr_caption"] + " " + lUnits.GetDataRow()["key"]);
+                App.Get<Button>(pUnits, "aOk").PerformClick();
+            };
+        }
+
+        /// <summary>Fills the new contract's tenant and monthly term in the contract editor, and saves it.</summary>
+        private static Action<Form> Contract(string pStart, string pEnd)
+        {
+            return pEdit =>
+            {
+                FloorPlanContractEdit lEdit = Find<FloorPlanContractEdit>(pEdit);
+                lEdit.Controls.Find("aCustomerName", true)[0].Text = "Chan Tai Man";
+                App.Get<ComboBox>(lEdit, "aPaidType").SelectedValue = (long)PaidType.Monthly;
+                App.Get<DateTimePicker>(lEdit, "aStartDate").Value = DateTime.Parse(pStart);
+                App.Get<DateTimePicker>(lEdit, "aEndDate").Value = DateTime.Parse(pEnd);
+                Click(pEdit, "儲存");
             };
         }
 

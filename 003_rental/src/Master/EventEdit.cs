@@ -58,7 +58,7 @@ namespace rental.Master
                 // car. It is joined that way in the listing.
                 FlatAutoID = Convert.ToInt64(pDataRow["eve_type_auto_id"]);
 
-                aCode.Text = pDataRow["flat_contract"].ToString();
+                aCode.Text = pDataRow[Type == EventType.Car ? "flat_code" : "flat_contract"].ToString();
 
                 // A null start date falls back to the date from Common.DBController.
                 if (!pDataRow.IsNull("eve_startdate"))
@@ -855,7 +855,7 @@ namespace rental.Master
             if (_FlatRow != null)
             {
                 FlatAutoID = Convert.ToInt64(_FlatRow["_auto_id"]);
-                aCode.Text = _FlatRow["flat_contract"].ToString();
+                aCode.Text = _FlatRow[Type == EventType.Car ? "flat_code" : "flat_contract"].ToString();
             }
         }
 
