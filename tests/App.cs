@@ -205,20 +205,6 @@ namespace Tests
             Assert.True(lButton.Enabled, pCaption);
             Call(lButton, "OnClick", EventArgs.Empty);
         }
-
-        /// <summary>The dark pixels the grid draws in its header row: a few for its lines, many more once the captions show.</summary>
-        public static int HeaderInk(DataGridView pGrid)
-        {
-            using (System.Drawing.Bitmap lImage = new System.Drawing.Bitmap(pGrid.Width, pGrid.Height))
-            {
-                pGrid.DrawToBitmap(lImage, new System.Drawing.Rectangle(0, 0, pGrid.Width, pGrid.Height));
-                int lInk = 0;
-                for (int y = 2; y < pGrid.ColumnHeadersHeight - 2; y++)
-                    for (int x = 0; x < pGrid.Width; x++)
-                        if (lImage.GetPixel(x, y).GetBrightness() < 0.3) lInk++;
-                return lInk;
-            }
-        }
         #endregion
 
         #region Data

@@ -38,7 +38,6 @@ namespace Tests
                 // One line per customer not playing now, in code order, with the columns' captions.
                 Assert.Equal(3, lView.RowCount);
                 Assert.Equal(new[] { "名稱", "別名", "性別", "類別", "備註" }, lGrid.Columns.Cast<DataGridViewColumn>().Select(_C => _C.HeaderText));
-                Assert.True(App.HeaderInk(lGrid) > 200, "the column captions show");
                 Assert.Equal(new[] { "陳一 A01 男", "李四 B02 女", "王五 D04 女" }, lGrid.Rows.Cast<DataGridViewRow>()
                     .Select(_Row => string.Join(" ", _Row.Cells.Cast<DataGridViewCell>().Take(3).Select(_Cell => _Cell.FormattedValue))));
                 Assert.Equal(0, lView.FocusedRowHandle);

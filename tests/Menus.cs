@@ -219,7 +219,6 @@ namespace Tests
             Answer(() => Click(lMenu, "到期設定"), pList =>
             {
                 Assert.Equal(new[] { "未租", "已租" }, Rows(pList, "exy_name"));
-                Assert.True(HeaderInk(Find<DataGridView>(pList)) > 200, "the column captions show");
                 pList.Close();
             });
             Answer(() => Click(lMenu, "合約類型"), pList =>

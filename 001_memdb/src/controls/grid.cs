@@ -161,8 +161,6 @@ namespace memdb.controls
                 _DataGridViewColumn.ValueType = pType;
             _DataGridViewColumn.HeaderCell.Style.Alignment = pAlignment;
             _DataGridViewColumn.HeaderCell.Style.Font = new Font("Microsoft JhengHei UI", 12);
-            // Mono does not grow the header row for its font, and draws no text that does not fit.
-            aMainGrid.ColumnHeadersHeight = Math.Max(aMainGrid.ColumnHeadersHeight, _DataGridViewColumn.HeaderCell.Style.Font.Height + 8);
             _DataGridViewColumn.DefaultCellStyle.Alignment = pAlignment;
             _DataGridViewColumn.DefaultCellStyle.Format = pFormat;
             _DataGridViewColumn.HeaderCell.Style.WrapMode = DataGridViewTriState.False;
