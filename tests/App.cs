@@ -205,6 +205,13 @@ namespace Tests
             Assert.True(lButton.Enabled, pCaption);
             Call(lButton, "OnClick", EventArgs.Empty);
         }
+
+        /// <summary>Clicks pCaption on pMenu; menu forms open without blocking, so the new one is the last open.</summary>
+        public static memdb.controls.menuform SubMenu(Form pMenu, string pCaption)
+        {
+            Click(pMenu, pCaption);
+            return Application.OpenForms.OfType<memdb.controls.menuform>().Last();
+        }
         #endregion
 
         #region Data

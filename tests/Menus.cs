@@ -402,7 +402,7 @@ namespace Tests
             Insert(string.Format("insert into FlatExpense (exp_flat_auto_id, exp_acc_auto_id, exp_inv_auto_id, exp_grp_auto_id, exp_remark, exp_date, exp_amount, exp_deduct, exp_type, exp_enabled, exp_flr_auto_id, exp_pro_auto_id) values ({0}, {1}, -1, 2, '一月租金', '2024-01-01 00:00:00', 1000, 0, 1, 1, -1, -1)", lFlat, lAccount));
             long lProduct = Insert("insert into Product (pro_code, pro_name, pro_remark, pro_price, pro_percent, pro_percent_type, pro_percent_min, pro_percent_max, pro_autorefresh, pro_enabled, pro_percent_times) values ('P1', '九折', '', 0, -10, 2, 0, 0, 0, 1, 1)");
 
-            Answer(() => Click(SubMenu(SubMenu("物業管理"), "租金"), "繳款"), pForm =>
+            Answer(() => Click(App.SubMenu(SubMenu("物業管理"), "租金"), "繳款"), pForm =>
             {
                 InvoiceEdit lEdit = Find<InvoiceEdit>(pForm);
                 App.Get<ComboBox>(lEdit, "aFlat").SelectedValue = lFlat;
@@ -480,7 +480,7 @@ namespace Tests
                 Tuple.Create("租金", "繳款", typeof(InvoiceEdit)), Tuple.Create("租金", "繳款記錄", typeof(InvoiceSearchPanel)),
                 Tuple.Create("租金", "加入應收費用", typeof(ExpenseEdit)), Tuple.Create("租金", "租金應收", typeof(InvoiceSearchPanel)) })
             {
-                var lMenu = lJob.Item1 == "租金" ? SubMenu(SubMenu("物業管理"), "租金") : SubMenu(lJob.Item1);
+                var lMenu = lJob.Item1 == "租金" ? App.SubMenu(SubMenu("物業管理"), "租金") : SubMenu(lJob.Item1);
                 Answer(() => Click(lMenu, lJob.Item2), pForm =>
                 {
                     Assert.True(FindAll(pForm).Any(_Control => lJob.Item3.IsInstanceOfType(_Control)), lJob.Item2 + ": " + string.Join(",", FindAll(pForm).Select(_C => _C.GetType().Name).Distinct()));
@@ -504,14 +504,7 @@ namespace Tests
         /// <summary>Clicks pCaption on the main menu and returns the menu form it shows.</summary>
         private memdb.controls.menuform SubMenu(string pCaption)
         {
-            return SubMenu(Main(), pCaption);
-        }
-
-        /// <summary>Clicks pCaption on pMenu; menu forms open without blocking, so the new one is the last open.</summary>
-        private static memdb.controls.menuform SubMenu(Form pMenu, string pCaption)
-        {
-            Click(pMenu, pCaption);
-            return Application.OpenForms.OfType<memdb.controls.menuform>().Last();
+            return App.SubMenu(Main(), pCaption);
         }
 
         private static string[] Enabled(memdb.controls.menuform pMenu)
