@@ -122,6 +122,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (AutoSizeColumnsMode != _AutoSize) AutoSizeColumnsMode = _AutoSize;
             DefaultCellStyle.Font = _View.Appearance.Row.GetFont(_Owner.Font);
             ColumnHeadersDefaultCellStyle.Font = _View.Appearance.HeaderPanel.GetFont(_Owner.Font);
+            // The header panel fits its font, whatever the font: Mono does not grow the header row
+            // for it, and draws no header text taller than the row.
+            var _HeaderHeight = ColumnHeadersDefaultCellStyle.Font.Height + 9;
+            if (ColumnHeadersHeight != _HeaderHeight) ColumnHeadersHeight = _HeaderHeight;
             RowTemplate.Height = _View.RowHeightSetting > 0 ? _View.RowHeightSetting : DefaultCellStyle.Font.Height + 9;
 
             var _Caption = _Owner.CaptionLabel;
