@@ -242,6 +242,8 @@ namespace memdb.controls
                 if (_button.Enabled && _button.ShortcutKey != Keys.None)
                     _ShortcutList[_button.ShortcutKey] = _button;
             });
+            aButtonPanel.Controls.Add(aExtraPanel);
+            aExtraPanel.BringToFront();
         }
         private void editform_KeyDown(object sender, KeyEventArgs e)
         {
