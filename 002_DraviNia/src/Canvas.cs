@@ -429,7 +429,7 @@ namespace DraviNia
                 int _Level = _DrawingCollection.IndexOf(_Unit);
                 _SortedSelectedList[_Level.ToString()] = _Unit;
             });
-            var _Result = _SortedSelectedList.OrderBy(_Unit => _Unit.Key).Select(_Unit => _Unit.Value);
+            var _Result = _SortedSelectedList.OrderBy(_Unit => int.Parse(_Unit.Key)).Select(_Unit => _Unit.Value);
             return _Result.ToList();
         }
 
@@ -1210,7 +1210,7 @@ namespace DraviNia
                     _TargetGraphic.DrawImage(CanvasBackgroundImage,
                         new RectangleF(CanvasBackgroundImageX, CanvasBackgroundImageY,
                         CanvasBackgroundImage.Width * CanvasBackgroundImageScale, CanvasBackgroundImage.Height * CanvasBackgroundImageScale),
-                        new RectangleF(0, 0, CanvasBackgroundImage.Width, CanvasBackgroundImage.Height), GraphicsUnit.Point);
+                        new RectangleF(0, 0, CanvasBackgroundImage.Width, CanvasBackgroundImage.Height), GraphicsUnit.Pixel);
                 }
 
                 ItemStartDrawing(this, new EventArgs());
