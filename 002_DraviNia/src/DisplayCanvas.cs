@@ -165,7 +165,7 @@ namespace DraviNia
                             this.CanvasBackgroundImage,
                             new RectangleF(0, 0, this.CanvasBackgroundImage.Width * this.CanvasBackgroundImageScale, this.CanvasBackgroundImage.Height * this.CanvasBackgroundImageScale),
                             new RectangleF(0, 0, this.CanvasBackgroundImage.Width, this.CanvasBackgroundImage.Height),
-                            GraphicsUnit.Point);
+                            GraphicsUnit.Pixel);
             }
 
 
