@@ -1035,7 +1035,7 @@ namespace DraviNia.Unit
             g.SmoothingMode = SmoothingMode.None;
 
             SpecialCellLocationList = new Dictionary<RectangleF, Cell>();
-            CellList = new Dictionary<string, Cell>();
+            if (CellList == null) CellList = new Dictionary<string, Cell>();
             CellLocationList = new Dictionary<RectangleF, Cell>();
 
             if (!ShowCellDetail) return;
@@ -1200,11 +1200,11 @@ namespace DraviNia.Unit
                         mCellInfo.BackgroundImage = DefaultCellBackgroundImage;
                         mCellInfo.TextFormat = DefaultCellStringFormat;
 
-                        CellLocationList[mArea] = mCellInfo;
                         CellList[mKey] = mCellInfo;
                     }
 
                     mCellInfo = CellList[mKey];
+                    CellLocationList[mArea] = mCellInfo;
 
                     mCellInfo.Column = mColumn;
                     mCellInfo.Row = mRow;
