@@ -174,7 +174,7 @@ namespace rental
                                 {2}
                                 {3}
                                 group by acc_coa_auto_id, inv_bank_auto_id, ListingsBank.lst_coa_auto_id
-                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), ze, zf);
+                                ", pStartDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), pEndDate.AddDays(1).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), ze, zf);
             }
             else
             {
