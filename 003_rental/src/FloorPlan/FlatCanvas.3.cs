@@ -370,11 +370,11 @@ namespace rental.FloorPlan
             string _FlatCode = (pFlatCode ?? "").Replace("'", "''");
             // A pAutoID of -1 counts every row. Any other value leaves that flat row out.
             if (pAutoID == -1)
-                _Value = _FlatOverdueDataTable.Compute("sum(_auto_id)", string.Format("flat_code = '{0}'", _FlatCode));
+                _Value = _FlatOverdueDataTable.Compute("count(_auto_id)", string.Format("flat_code = '{0}'", _FlatCode));
             else
-                _Value = _FlatOverdueDataTable.Compute("sum(_auto_id)", string.Format("_auto_id <> {0} and flat_code = '{1}'", pAutoID, _FlatCode));
+                _Value = _FlatOverdueDataTable.Compute("count(_auto_id)", string.Format("_auto_id <> {0} and flat_code = '{1}'", pAutoID, _FlatCode));
 
-            // Compute returns DBNull when nothing matches. That does not parse, so the result is
+            // If Compute returns DBNull, that does not parse, so the result is
             // 0.
             if (int.TryParse(_Value.ToString(), out _Result))
             {
