@@ -275,10 +275,11 @@ namespace rental.FloorPlan
 
                     if ( Common.ShowMessage( "是否結算所有？所有客戶以 12 點結算。", MessageType.Question ) == DialogResult.OK )
                     {
-                        // Walks every row of the row's underlying table, not only the rows the
+                        // Walks every row of the list's underlying table, not only the rows the
                         // price-grid filter shows. Every listed customer is closed, whatever the
                         // combo shows.
-                        foreach ( DataRow _DataRow2 in _DataRow.Table.Rows )
+                        DataTable _AllTable = _DataRow != null ? _DataRow.Table : ( (DataView)_GridForm.GetGridControl().DataSource ).Table;
+                        foreach ( DataRow _DataRow2 in _AllTable.Rows )
                         {
                             CloseTranLog( _DataRow2, true, true );
                         }
