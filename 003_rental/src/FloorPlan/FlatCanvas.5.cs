@@ -299,6 +299,7 @@ namespace rental.FloorPlan
                         }
                         catch (Exception) { }
 
+                        if (r.Row.IsNull("ptime_starttime")) continue;
                         chTable.Add(Convert.ToInt64(r["_auto_id"]));
 
                         DateTime startTime = Convert.ToDateTime(r["ptime_starttime"]);
