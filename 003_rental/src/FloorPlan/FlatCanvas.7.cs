@@ -387,7 +387,7 @@ namespace rental.FloorPlan {
                 // 取 GridControl 上的值來加總
                 Decimal _Amount = 0;
                 DataView _DataView = (_PlayTranView.GridControl.DataSource as DataView);
-                Object _Value = _DataView.Table.Compute("sum(total_grand)", "");
+                Object _Value = _DataView.Table.Compute("sum(total_grand)", _DataView.RowFilter);
                 if (_Value != null && !_Value.Equals(DBNull.Value)) {
                     _Amount = Convert.ToDecimal(_Value);
                 }
@@ -413,6 +413,7 @@ namespace rental.FloorPlan {
             Boolean _IsClosed = false;
             if (_TopDataRow != null) _IsClosed = Convert.ToBoolean(_TopDataRow["plog_closed"]);
 
+            if (_TopDataRow == null) return;
             Int64 _PlayLogAutoID = Convert.ToInt64(_TopDataRow["_auto_id"]);
             ProductAdd(pDate, pFloorAutoID, pCustomerAutoID, _GeneralCaption, delegate {
                 _PlayLogTranRefreshData();
@@ -456,6 +457,7 @@ namespace rental.FloorPlan {
             Boolean _IsClosed = false;
             if (_TopDataRow != null) _IsClosed = Convert.ToBoolean(_TopDataRow["plog_closed"]);
 
+            if (_TopDataRow == null) return;
             Int64 _PlayLogAutoID = Convert.ToInt64(_TopDataRow["_auto_id"]);
             String _SubTitle = String.Format("{1} - {0}", _CustomerName, Common.GetTableFeeCaption(PlayTranType.CarFee));
 
@@ -574,6 +576,7 @@ namespace rental.FloorPlan {
             Boolean _Result = true;
             String _SubTitle = String.Format("{1} - {0}", _CustomerName, Common.GetTableFeeCaption(PlayTranType.Adjustment));
 
+            if (_TopDataRow == null) return;
             Int64 _PlayLogAutoID = Convert.ToInt64(_TopDataRow["_auto_id"]);
 
             _Result = ShowAddAdjustment(pDate, pFloorAutoID, pCustomerAutoID, _SubTitle, (decimal)0, (decimal)0, _PlayLogAutoID, delegate() {
