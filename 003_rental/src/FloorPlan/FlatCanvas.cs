@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using IxraFen.Database;
 using DraviNia.Unit;
 using GemBox.Spreadsheet;
@@ -633,8 +634,8 @@ namespace rental.FloorPlan
                         }
 
                         // Values are formatted straight into the SQL text. A decimal price is
-                        // therefore written with the current culture's decimal separator.
-                        Common.DBController.ExecuteQuery(String.Format(_SQL2, _AutoID, PaidTypeAutoID, Price, Deposit));
+                        // therefore written with the invariant culture's decimal separator.
+                        Common.DBController.ExecuteQuery(String.Format(CultureInfo.InvariantCulture, _SQL2, _AutoID, PaidTypeAutoID, Price, Deposit));
                     }
 
                     String _SQL3 = @"INSERT INTO [PlayPrice]
@@ -661,7 +662,7 @@ namespace rental.FloorPlan
 
                     // Exactly one rate row is written per section, always with index 0. LoadData
                     // reads back only the first row.
-                    Common.DBController.ExecuteQuery(String.Format(_SQL3, _AutoID, 0, (Int32)_UnitBox.Info.Rate.Rate, _UnitBox.Info.Rate.Amount, _UnitBox.Info.Rate.PriceGridAutoID, _UnitBox.Info.Rate.Amount2));
+                    Common.DBController.ExecuteQuery(String.Format(CultureInfo.InvariantCulture, _SQL3, _AutoID, 0, (Int32)_UnitBox.Info.Rate.Rate, _UnitBox.Info.Rate.Amount, _UnitBox.Info.Rate.PriceGridAutoID, _UnitBox.Info.Rate.Amount2));
                 }
 
             });
