@@ -578,6 +578,8 @@ namespace rental.FloorPlan
         /// </summary>
         public void LoadExpiryLegend()
         {
+            foreach (Control pOldControl in aFloorPlanStatusGroup.Controls.Cast<Control>().ToList())
+                pOldControl.Dispose();
             aFloorPlanStatusGroup.Controls.Clear();
 
             // Legend labels are stacked from y = 30 with 10 pixels between them. Two labels 24
@@ -788,6 +790,8 @@ namespace rental.FloorPlan
                     // Clicks on boxes outside the current group key are ignored.
                     if (!FlatCanvas.IsGroupKey(pClickedItem))
                     {
+                        _Loading = false;
+                        CheckInSelection();
                         return;
                     }
 
@@ -820,6 +824,8 @@ namespace rental.FloorPlan
 
 							if (pClickedItem.Info.IsMainKey(pMainKey))
 							{
+								_Loading = false;
+								CheckInSelection();
 								return;
 							}
 						}
@@ -1607,13 +1613,13 @@ namespace rental.FloorPlan
 														if (pSelectedCustomer != null)
 														{
 															long pSelectedCustomerAutoID = Convert.ToInt64(pSelectedCustomer["_auto_id"]);
-															decimal pTableFee = aCanvas.LastHighlightBox.Info.SectionType == FloorPlanSectionType.Table ? PriceTableSelection.ShowPriceTable(pCaptionInfo("利是", pCustomer), "price_init", "", false, 0, FlatCanvas.GetCustomerInfoBitmap(pDateTime, aCanvas.CurrentAutoID, -1, false), pSelectedCustomerAutoID, true, true) : 0;
+															decimal pTableFee = _LastBox.Info.SectionType == FloorPlanSectionType.Table ? PriceTableSelection.ShowPriceTable(pCaptionInfo("利是", pCustomer), "price_init", "", false, 0, FlatCanvas.GetCustomerInfoBitmap(pDateTime, aCanvas.CurrentAutoID, -1, false), pSelectedCustomerAutoID, true, true) : 0;
 
 															if (pTableFee != -1)
 															{
 																long plog_auto_id = -1;
 																bool pResult = aCanvas.AddKey(pDateTime, pSelectedCustomerAutoID, _LastInfo, _LastBox, pTableFee, ref plog_auto_id, true);
-																if (pResult && aCanvas.LastHighlightBox.Info.SectionType == FloorPlanSectionType.Table)
+																if (pResult && _LastBox.Info.SectionType == FloorPlanSectionType.Table)
 																{
 																	Helper.SaveCustomerRemark(pSelectedCustomerAutoID, PriceTableSelection.CustomerRemarkValue);
 																	Helper.UpdateLogCustomerPercent(plog_auto_id, PriceTableSelection.CustomerPercentValue, -1);
