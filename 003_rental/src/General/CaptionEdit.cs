@@ -114,6 +114,7 @@ namespace rental.General
                     if (DateTime.TryParse(_Value.ToString(), out _Date))
                     {
                         (this.RelatedControl as DateTimePicker).Value = _Date;
+                        (this.RelatedControl as DateTimePicker).Checked = true;
                     }
                     else if (String.IsNullOrEmpty(_Value.ToString()))
                     {
@@ -184,7 +185,7 @@ namespace rental.General
                         (_Result as TextBox).WordWrap = false;
                         (_Result as TextBox).ScrollBars = ScrollBars.Both;
                     }
-                    _Result.Text = this.Value.ToString();
+                    _Result.Text = this.Value == null ? "" : this.Value.ToString();
                 }
                 else if (this.ValueType == typeof(DateTime))
                 {
