@@ -227,6 +227,7 @@ namespace rental.General
             // an earlier layout.
             DateCell.Clear();
             EventMoreList.Clear();
+            EventCellList.ForEach(_Item => _Item.Area = new RectangleF());
 
             // Painting is skipped while the constructor is still running.
             if (_Loading) return;
@@ -344,8 +345,8 @@ namespace rental.General
                             e.Graphics.FillRectangle(new SolidBrush(_Event.BackColor), _EventLeft, _EventTop, _EventWidth, _EventHeight);
                             e.Graphics.DrawString(String.Format("[{0}] {1}", _Event.Code, _Event.Remark), _RealFont, new SolidBrush(_Event.ForeColor), _RemarkArea, _Format);
 
-                            // Only drawn events get an area. Events that do not fit keep whatever
-                            // area they had before.
+                            // Only drawn events get an area. Events that do not fit keep the empty
+                            // area set at the start of painting.
                             _Event.Area = _RemarkArea;
 
                             _EventTop += _EventHeight + 5;
