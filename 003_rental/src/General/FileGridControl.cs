@@ -210,7 +210,14 @@ namespace rental.General
 
                 // The file may have been removed since the list was loaded, so it is checked again
                 // before being opened with its associated program.
-                if (File.Exists(aFullName)) System.Diagnostics.Process.Start(aFullName);
+                try
+                {
+                    if (File.Exists(aFullName)) System.Diagnostics.Process.Start(aFullName);
+                }
+                catch (Exception ex)
+                {
+                    Common.ShowMessage(String.Format("發生錯誤！{0}\r\n{1}", aFullName, ex.Message), IxraFen.General.Message.MessageType.Error);
+                }
             }
 
             this.Cursor = Cursors.Default;
