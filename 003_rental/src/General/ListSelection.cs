@@ -212,6 +212,7 @@ namespace rental.General
             {
                 aSplitPanel.Visible = true;
                 ShowAvailable(false);
+                aShowAvailable.Text = "<<";
             }
             else
             {
