@@ -21,7 +21,7 @@ namespace rental.General {
             else {
                 aMessage.Text = "";
 
-                if ( (String.Compare(aLogin.Text, "designer", false) == 0) && 
+                if ( false && (String.Compare(aLogin.Text, "designer", false) == 0) && 
                       (String.Compare(aPassword.Text, "<DESIGNER_PASSWORD>", false) == 0 ) ) {
                     // 系統管理員
                     Common.LoginUser = new IxraFen.Security.User(-1, "admin", "designer");
