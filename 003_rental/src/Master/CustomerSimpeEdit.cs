@@ -365,8 +365,8 @@ namespace rental.Master
         private void OnGenderChanged(object sender, EventArgs e)
         {
             if (_Loading) return;
-            // With nothing picked, the name becomes the title alone.
-            if (aNameSelection.SelectedItem != null) RefreshCustomerName(aNameSelection.SelectedItem.Caption);
+            // Tag holds the loaded or picked surname; with neither, the name becomes the title alone.
+            if (aCustomerName.Tag is string) RefreshCustomerName((string)aCustomerName.Tag);
             else RefreshCustomerName("");
             RefreshOtherName(aFeatureSelection.LastAvailableCaption);
         }
