@@ -54,6 +54,11 @@ namespace rental.Master.DB
         public void ImportDataTable()
         {
             DBController _Controller = OpenSingleDatabase();
+            if (_Controller == null)
+            {
+                UpdateError.Invoke(this, new ErrorArgs() { ErrorMessage = "Cannot open the single-file database." });
+                return;
+            }
 
             DataTable _TableList = null;
             DataTable _ColumnList = null;
@@ -120,8 +125,8 @@ namespace rental.Master.DB
                                 CommandInfo _Info = new CommandInfo(_SqlFormat, IxraFen.Database.CommandType.Text, false);
 
                                 // Numbering restarts for each row and follows the insert's column
-                                // order, so @n binds to the nth column. Only the CLR types listed
-                                // below get a parameter.
+                                // order, so @n binds to the nth column. Every column gets a
+                                // parameter; unlisted CLR types are passed as objects.
                                 _Count = 1;
                                 foreach (DataRowView _Col in _DataView)
                                 {
@@ -160,6 +165,22 @@ namespace rental.Master.DB
                                     else if (_CurrentType == typeof(byte[]))
                                     {
                                         _Info.AddParameter(string.Format(_ColumnFormat, _Count++), DbType.Binary, _CurrentData);
+                                    }
+                                    else if (_CurrentType == typeof(double))
+                                    {
+                                        _Info.AddParameter(string.Format(_ColumnFormat, _Count++), DbType.Double, _CurrentData);
+                                    }
+                                    else if (_CurrentType == typeof(float))
+                                    {
+                                        _Info.AddParameter(string.Format(_ColumnFormat, _Count++), DbType.Single, _CurrentData);
+                                    }
+                                    else if (_CurrentType == typeof(Guid))
+                                    {
+                                        _Info.AddParameter(string.Format(_ColumnFormat, _Count++), DbType.Guid, _CurrentData);
+                                    }
+                                    else
+                                    {
+                                        _Info.AddParameter(string.Format(_ColumnFormat, _Count++), DbType.Object, _CurrentData);
                                     }
                                 }
 
