@@ -187,6 +187,15 @@ namespace Tests
                 App.Call(pShow, "aDone_Click", null, EventArgs.Empty);
             });
             Assert.Equal("1", Scalar("select eve_done from Event where _auto_id = " + lOpen));
+
+            // Changed in its editor and saved, the done event stays done.
+            using (EventEdit lEdit = new EventEdit())
+            {
+                lEdit.LoadData(Common.DBController.Fill("select Event.*, flat_contract from Event left join Flat on Flat._auto_id = eve_type_auto_id where Event._auto_id = " + lOpen).Rows[0]);
+                long lSaved = -1;
+                Assert.True(lEdit.SaveData(ref lSaved));
+            }
+            Assert.Equal("1", Scalar("select eve_done from Event where _auto_id = " + lOpen));
         }
 
         #region "Helpers"

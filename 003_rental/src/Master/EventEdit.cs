@@ -283,14 +283,14 @@ namespace rental.Master
             _CMD.AddParameter("@5", DbType.Int32, 0);
             _CMD.AddParameter("@6", DbType.Int32, 0);
             _CMD.AddParameter("@7", DbType.String, aRemark.Text);
-            // Both branches write eve_parent_auto_id = -1 and eve_done = 0, so a saved event is
-            // stored with no parent and as not done.
-            _CMD.AddParameter("@8", DbType.Int64, -1);
+            // A new event is stored with eve_parent_auto_id = -1 and eve_done = 0; an edited event
+            // keeps the parent and done status of its loaded row.
+            _CMD.AddParameter("@8", DbType.Int64, CurrentDataRow != null ? Convert.ToInt64(memdb.main.GetValue(CurrentDataRow, "eve_parent_auto_id", -1)) : -1);
             _CMD.AddParameter("@9", DbType.Int32, 1);
             _CMD.AddParameter("@10", DbType.Int32, aForeColor.Color.ToArgb());
             _CMD.AddParameter("@11", DbType.Int32, aBackColor.Color.ToArgb());
             _CMD.AddParameter("@12", DbType.Int32, (int)Type);
-            _CMD.AddParameter("@13", DbType.Int32, 0);
+            _CMD.AddParameter("@13", DbType.Int32, CurrentDataRow != null ? Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "eve_done", 0)) : 0);
 
             _isSuccess = Common.DBController.Execute(_CMD);
 
