@@ -197,6 +197,8 @@ namespace rental.Master
             // cast gives null, and .Table throws. The rows added below rely on the columns
             // LoadData added, such as expense_type and balance.
             DataTable vDataSource = (aGrid.DataSource as DataView).Table;
+            foreach (DataRow vOldRow in vDataSource.Select("expense_type = 2"))
+                vDataSource.Rows.Remove(vOldRow);
             foreach (DataRow vRow in vExpenseTable.Rows)
             {
                 DataRow vNewRow = vDataSource.NewRow();
