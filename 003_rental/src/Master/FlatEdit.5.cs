@@ -420,11 +420,11 @@ namespace rental.Master
                 // code for the new row.
                 string _UpdateSql = string.Format("update [Flat] set flat_code = '{1}', flat_enabled = 0 where _auto_id = {0}", Common.ReplaceSqlQuote(new object[] { pDataRow["_auto_id"], pNewCode }));
                 _Success = Common.DBController.ExecuteQuery(_UpdateSql);
-                // The returned result comes from CopyMortgage. _Command.ResultAutoID is the id of
-                // the row just inserted.
-                _Success = CopyMortgage(Convert.ToInt64(pDataRow["_auto_id"]), _Command.ResultAutoID);
+                // Once the update succeeds, the returned result comes from CopyMortgage.
+                // _Command.ResultAutoID is the id of the row just inserted.
+                _Success = _Success && CopyMortgage(Convert.ToInt64(pDataRow["_auto_id"]), _Command.ResultAutoID);
                 // Ref rows are copied only for car spaces (flat_type 2).
-                if (Convert.ToInt32(pDataRow["flat_type"]) == 2)
+                if (_Success && Convert.ToInt32(pDataRow["flat_type"]) == 2)
                 {
                     CopyRef(Convert.ToInt64(pDataRow["_auto_id"]), _Command.ResultAutoID);
                 }
