@@ -510,8 +510,8 @@ namespace rental.Master
             aArea.DisplayMember = "blg_name";
         }
         /// <summary>
-        /// Owners are filtered by pType's integer value. Both owner combos share one DataTable as
-        /// their source.
+        /// Owners are filtered by pType's integer value. Each owner combo gets its own copy of the
+        /// owner table as its source.
         /// </summary>
         public void LoadOwner(EventType pType)
         {
@@ -520,7 +520,7 @@ namespace rental.Master
             aOwner.ValueMember = "_auto_id";
             aOwner.DisplayMember = "own_name";
 
-            aOwner2.DataSource = dt;
+            aOwner2.DataSource = dt.Copy();
             aOwner2.ValueMember = "_auto_id";
             aOwner2.DisplayMember = "own_name";
         }
