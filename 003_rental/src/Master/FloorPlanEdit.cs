@@ -182,8 +182,9 @@ namespace rental.Master
             // flr_index is always written as 0 and flr_enabled as 1, on updates too, so saving an
             // existing record resets its index and re-enables it.
             vCommand.AddParameter("@4", System.Data.DbType.Int32, 0);
-            // With no building chosen, -1 is stored as the building id.
+            // With no building chosen, a loaded record keeps its stored building id; otherwise -1 is stored.
             if (aArea.SelectedValue != null) vCommand.AddParameter("@5", System.Data.DbType.Int64, System.Convert.ToInt64(aArea.SelectedValue));
+            else if (CurrentDataRow != null) vCommand.AddParameter("@5", System.Data.DbType.Int64, System.Convert.ToInt64(CurrentDataRow["flr_blg_auto_id"]));
             else vCommand.AddParameter("@5", System.Data.DbType.Int64, -1);
             vCommand.AddParameter("@6", System.Data.DbType.String, aFullAddress.Text);
             vCommand.AddParameter("@7", System.Data.DbType.String, aFloor.Text);
