@@ -336,11 +336,11 @@ namespace rental.Master
             _Command.AddParameter("@1", DbType.String, aCode.Text);
             _Command.AddParameter("@2", DbType.DateTime, aDate.Value);
             _Command.AddParameter("@3", DbType.String, aRemark.Text);
-            // Every save, insert or update, writes Standard kind, not posted and enabled. An
-            // update therefore overwrites whatever posted and enabled values the row held.
+            // Every save writes Standard kind. An insert writes not posted and enabled, while an
+            // update keeps the posted and enabled values the row held.
             _Command.AddParameter("@4", DbType.Int32, (int)GLKind.Standard);
-            _Command.AddParameter("@5", DbType.Int32, (int)StatusPosted.No);
-            _Command.AddParameter("@6", DbType.Int32, (int)StatusEnabled.Yes);
+            _Command.AddParameter("@5", DbType.Int32, CurrentDataRow != null ? Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "gl_posted", (int)StatusPosted.No)) : (int)StatusPosted.No);
+            _Command.AddParameter("@6", DbType.Int32, CurrentDataRow != null ? Convert.ToInt32(memdb.main.GetValue(CurrentDataRow, "gl_enabled", (int)StatusEnabled.Yes)) : (int)StatusEnabled.Yes);
             _Command.AddParameter("@7", DbType.Int64, Common.GetComboID(aFlatList));
            
             _Result = Common.DBController.Execute(_Command);
