@@ -225,9 +225,11 @@ namespace rental.Master {
 
               result = Common.DBController.Execute(aCommandInfo);
               if (result) aFlatAutoID = aCommandInfo.ResultAutoID;
-              if (aFlatAutoID > -1) {
+              if (result && aFlatAutoID > -1) {
                 pMessage = "成功匯入。";
                 result = true;
+              } else if (!result) {
+                pMessage = "未能匯入。";
               }
             } catch (Exception e) {
               pMessage = "未能匯入，" + e.Message;
