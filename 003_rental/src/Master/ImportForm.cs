@@ -287,7 +287,14 @@ namespace rental.Master
             if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 aFile.Text = o.FileName;
-                LoadData(aFile.Text);
+                try
+                {
+                    LoadData(aFile.Text);
+                }
+                catch (Exception ex)
+                {
+                    Common.ShowMessage("開啟檔案時發生錯誤！\r\n" + ex.Message, IxraFen.General.Message.MessageType.Error);
+                }
             }
         }
 
