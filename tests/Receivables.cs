@@ -139,6 +139,32 @@ namespace Tests
             Assert.Equal("2024-01-01:1,2024-02-01:-1", Scalar("select group_concat(substr(flx_datetime, 1, 10) || ':' || flx_inv_auto_id) from (select * from FloorPlanExpense order by flx_datetime)"));
         }
 
+        [Fact]
+        public void MortgageRegeneratedAfterAPriceChangeRepaysTheNewPrice()
+        {
+            long lFlat = AddFlat("A101", 1);
+            using (MortgageGenerateForm lForm = new MortgageGenerateForm())
+            {
+                lForm.LoadCOAAutoID();
+                lForm.Price = 12000;
+                lForm.Period = 12;
+                lForm.Rate = 0;
+                lForm.Date = new DateTime(2024, 1, 1);
+                lForm.LoadData(lFlat);
+                App.Call(lForm, "aGenerate_Click", null, EventArgs.Empty);
+                DataTable lTable = App.Get<DataView>(lForm, "_FilterView").Table;
+                lTable.Rows[0]["flp_pay_auto_id"] = 0;
+                lTable.Rows[1]["flp_pay_auto_id"] = 0;
+
+                // Two instalments of 1000 paid; the rest of a price lowered to 6000 is spread over
+                // the other ten, so the balance comes down to 0.
+                lForm.Price = 6000;
+                App.Call(lForm, "aGenerate_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { 1000m, 1000m, 400m }, lTable.Rows.Cast<DataRow>().Take(3).Select(_Row => Convert.ToDecimal(_Row["flp_amount"])));
+                Assert.Equal(0m, Convert.ToDecimal(lTable.Rows[lTable.Rows.Count - 1]["balance"]));
+            }
+        }
+
         #region "Helpers"
         /// <summary>The group item menu of 租金 (group 2) for units, as the unit menu opens it.</summary>
         private static rental.Menu.GroupItemMenuForm GroupMenu()

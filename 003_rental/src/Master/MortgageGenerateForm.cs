@@ -329,11 +329,11 @@ namespace rental.Master
                 _DataView.RowFilter = "flp_pay_auto_id > -1";
                 if (_DataView.Count > 0)
                 {
-                    // Paid rows form a leading run by date, so the latest one's balance is the
-                    // principal still owed. With Price 1,000,000 and 12 paid instalments whose
+                    // The principal still owed is Price minus the principal of the paid rows,
+                    // taken from the current Price. With Price 1,000,000 and 12 paid instalments whose
                     // principal sums to 40,000, the unpaid part is rebuilt from 960,000 over
                     // Period − 12 instalments.
-                    _Price = Convert.ToDouble(_DataView[0]["balance"]);
+                    _Price = Convert.ToDouble(Price - Convert.ToDecimal(_DataTable.Compute("Sum(flp_amount)", "flp_pay_auto_id > -1")));
                 }
                 // When Period is not above the paid count, the unpaid rows are still deleted but
                 // nothing is generated.
@@ -418,6 +418,7 @@ namespace rental.Master
                             Convert.ToDecimal(_dr["flp_interest"]),
                             Convert.ToDecimal(_dr["flp_total"])
                             );                        
+                        if (!_i) _Result = false;
                     }
 
                     Common.DBController.ExecuteQuery($"update FlatMortgage set mor_interest = {Rate} where mor_flat_auto_id = {_FlatAutoID}");
