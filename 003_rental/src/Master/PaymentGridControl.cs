@@ -151,11 +151,11 @@ namespace rental.Master
                                             order by flp_pay_auto_id, flp_date desc", pAutoID, 5)
                 );
 
-            // A new DataView starts with no RowFilter, so the combo selections apply only after
-            // RefreshFilter runs again.
+            // A new DataView starts with no RowFilter, so RefreshFilter applies the combo
+            // selections to it.
             aPayment.DataSource = new DataView(wSource);
 
-            RefreshTotal();
+            RefreshFilter();
         }
 
         private void aChartOfAccount_SelectedIndexChanged(object sender, EventArgs e)
