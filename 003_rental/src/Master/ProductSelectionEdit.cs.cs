@@ -178,6 +178,9 @@ namespace rental.Master {
 							break;
 					}
 
+					if ( aPercentMin > 0 && aPercentAmount < aPercentMin ) aPercentAmount = aPercentMin;
+					if ( aPercentMax > 0 && aPercentAmount > aPercentMax ) aPercentAmount = aPercentMax;
+
 					aCaptionValueList.DrawList["sp3"] = "-";
 					aCaptionValueList.DrawList["比例共金額:"] = aPercentAmount.ToString("n2") + " x " + aPercentTime.ToString("f0");
 
