@@ -339,7 +339,7 @@ namespace rental.Menu
 				__frmNew.FunctionQRCodeNewCustomer = Common.GetSetting("func_qrcode_newcust", "");
 				
 				// Mobile Device
-				__frmNew.MobilePassword = Common.GetSetting("mobile_device_pass", "memdb");
+				__frmNew.MobilePassword = Common.GetSetting("mobile_device_pass", Guid.NewGuid().ToString("N"));
 				
 				// Values assigned from here on count as user edits in the dialog.
 				__frmNew.Loading = false;
