@@ -386,7 +386,8 @@ namespace rental.Report.Account {
                     string columnName = "col_" + num.ToString();
                     // A grid column is added only once per col_N field name.
                     if (pView.Columns.ColumnByFieldName(columnName) == null) {
-                        GridColumn column = Common.AddNewColumn(pView, this.CutPrefix(str, true), columnName, -1, FormatType.DateTime, "yyyy/MM/dd", HorzAlignment.Near, false, false);
+                        bool isAmount = str.StartsWith("#") || str.StartsWith("@");
+                        GridColumn column = Common.AddNewColumn(pView, this.CutPrefix(str, true), columnName, -1, isAmount ? FormatType.Numeric : FormatType.DateTime, isAmount ? "n2" : "yyyy/MM/dd", isAmount ? HorzAlignment.Far : HorzAlignment.Near, false, false);
                         // The dictionary key is the position of the group's first column. Each
                         // further column in the group takes the next position.
                         column.AbsoluteIndex = num3++;
