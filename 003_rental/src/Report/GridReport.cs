@@ -192,9 +192,9 @@ namespace rental.Report
         {
             SortField _SortField = new SortField();
             // ColumnOffset is relative to the start of the range being sorted. AddSpreadSheet
-            // sorts from column 0, so 2 means worksheet column 2, the second row-field column when
-            // pColOffset is 0.
-            _SortField.ColumnOffset = 2;
+            // sorts from column 0, so a pColumn of 2 means worksheet column 2, the second row-field
+            // column when pColOffset is 0.
+            _SortField.ColumnOffset = pColumn;
             if (pAsc)
                 _SortField.Comparer = aMainSpreadSheet.ActiveWorksheet.Comparers.Ascending;
             else
@@ -204,8 +204,10 @@ namespace rental.Report
         }
         public void ClearSpreadSheet(string pStyleName = "")
         {
-            aMainSpreadSheet.ActiveWorksheet.GetUsedRange().Clear();
-            for (var _P = aMainSpreadSheet.ActiveWorksheet.GetUsedRange().TopRowIndex; _P <= aMainSpreadSheet.ActiveWorksheet.GetUsedRange().BottomRowIndex; _P++)
+            var _UsedRange = aMainSpreadSheet.ActiveWorksheet.GetUsedRange();
+            Int32 _TopRow = _UsedRange.TopRowIndex, _BottomRow = _UsedRange.BottomRowIndex;
+            _UsedRange.Clear();
+            for (var _P = _TopRow; _P <= _BottomRow; _P++)
             {
                 // Rows hidden by AddSpreadSheet are made visible again. Each row then gets
                 // "defaultrow" or the given style.
