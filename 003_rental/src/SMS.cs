@@ -36,7 +36,7 @@ namespace rental
                             pContent = pContent.Replace(" ", "{s}");
 
                             var lRemote = lLink.Replace("{tel}", pNo);
-                            lRemote = lRemote.Replace("{msg}", Uri.EscapeUriString(pContent));
+                            lRemote = lRemote.Replace("{msg}", Uri.EscapeDataString(pContent));
 
                             string lResult = lWeb.DownloadString(lRemote);
                             if (!string.IsNullOrEmpty(lResult))
