@@ -101,8 +101,8 @@ namespace IxraFen.Drawing
                         _Size.Height = _Size.Height / Resolution;
                         break;
                     case GraphicsUnit.Millimeter:
-                        _Size.Width = 2.54f * _Size.Width / Resolution;
-                        _Size.Height = 2.54f * _Size.Height / Resolution;
+                        _Size.Width = 25.4f * _Size.Width / Resolution;
+                        _Size.Height = 25.4f * _Size.Height / Resolution;
                         break;
                     case GraphicsUnit.Pixel:
                         break;
@@ -770,7 +770,7 @@ namespace IxraFen.Drawing
                 var _Index = _UnitMasterCollection.IndexOf(_Unit);
                 _SortedSelectedList[_Index.ToString()] = _Unit;
             });
-            var _Ordered = _SortedSelectedList.OrderBy(_Unit => _Unit.Key).Select(_Unit => _Unit.Value);
+            var _Ordered = _SortedSelectedList.OrderBy(_Unit => int.Parse(_Unit.Key)).Select(_Unit => _Unit.Value);
             return _Ordered.ToList();
         }
 
@@ -1540,7 +1540,7 @@ namespace IxraFen.Drawing
                     if (_NewRect.Height < _UnitMinSize.Height)
                         _NewRect.Height = _UnitMinSize.Height;
 
-                    FindForm().Text = _NewRect.ToString();
+                    System.Diagnostics.Debug.WriteLine(_NewRect.ToString());
 
                     if (_RowCount.Count > 0 && _ColCount.Count > 0)
                     {
