@@ -208,21 +208,21 @@ namespace IxraFen.Drawing.Filters
 
         public override void AddFilterValue(DrawFilter pFilter)
         {
-            // The source must be a ShadowFilter even though this is a StrokeFilter. Passing a
-            // StrokeFilter makes the cast null and throws.
-            Value = (pFilter as ShadowFilter).Value;
-            Opacity = (pFilter as ShadowFilter).Opacity;
-            Angle = (pFilter as ShadowFilter).Angle;
-            Distance = (pFilter as ShadowFilter).Distance;
+            // The source must be a StrokeFilter. Any other type makes the cast null and
+            // throws.
+            Value = (pFilter as StrokeFilter).Value;
+            Opacity = (pFilter as StrokeFilter).Opacity;
+            Angle = (pFilter as StrokeFilter).Angle;
+            Distance = (pFilter as StrokeFilter).Distance;
             RefreshOffset();
         }
 
         public override void CopyFilter(DrawFilter pFilter)
         {
-            Value = (pFilter as ShadowFilter).Value;
-            Opacity = (pFilter as ShadowFilter).Opacity;
-            Angle = (pFilter as ShadowFilter).Angle;
-            Distance = (pFilter as ShadowFilter).Distance;
+            Value = (pFilter as StrokeFilter).Value;
+            Opacity = (pFilter as StrokeFilter).Opacity;
+            Angle = (pFilter as StrokeFilter).Angle;
+            Distance = (pFilter as StrokeFilter).Distance;
             RefreshOffset();
         }
 
