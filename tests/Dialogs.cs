@@ -15,7 +15,7 @@ namespace Tests
 {
     /// <summary>
     /// The message box every screen uses, the alerts of the /event job, and the floor plan's docked
-    /// panels (issue 5).
+    /// panels.
     /// </summary>
     public class Dialogs
     {

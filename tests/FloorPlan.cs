@@ -17,7 +17,7 @@ using static Tests.App;
 namespace Tests
 {
     /// <summary>
-    /// The floor plan (jobs B1-B16): a hall made with FloorPlanEdit's save code, a layout saved by
+    /// The floor plan: a hall made with FloorPlanEdit's save code, a layout saved by
     /// FlatCanvas.SaveData, and clicks on FloorPlanForm's canvas as aCanvas_ItemClicked gets them.
     /// (Named FloorPlanJobs: a class FloorPlan would hide the namespace rental.FloorPlan.)
     /// </summary>
@@ -348,7 +348,7 @@ namespace Tests
             Assert.Equal("三樓", Row("select * from FloorPlan")["flr_caption"]);
         }
 
-        // B16: the hall list's 設計 edits the layout; 取消 asks before the edit is lost. A car saved
+        // The hall list's 設計 edits the layout; 取消 asks before the edit is lost. A car saved
         // through the car editor, whose tenant row leaves the customer columns out, is read with them.
         [Fact]
         public void DesignsALayout()

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The grid as the program's lists, reports and journal editor use it (issue 6).
+    /// The grid as the program's lists, reports and journal editor use it.
     /// </summary>
     public class Grid
     {

@@ -15,8 +15,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Reading spreadsheets for the import forms (L3) under GemBox's free licence, and the QR codes
-    /// of the floor plan's tickets (issue 9).
+    /// Reading spreadsheets for the import forms under GemBox's free licence, and the QR codes
+    /// of the floor plan's tickets.
     /// </summary>
     public class Import
     {

@@ -17,7 +17,7 @@ using static Tests.App;
 namespace Tests
 {
     /// <summary>
-    /// The screens of the menu forms the main menu now opens (jobs B18, C1-C15, L1-L14; those of
+    /// The screens of the menu forms the main menu now opens (those of
     /// Receivables.cs, Reports.cs, Grid.cs, PivotExport.cs and Customer.cs are not repeated here),
     /// each reached through its menu buttons from MainMenu, and the rights that show those buttons.
     /// </summary>
@@ -39,7 +39,7 @@ namespace Tests
             Thread.CurrentThread.CurrentCulture = _Culture;
         }
 
-        // B18: 項目資料 of the main menu changes an item, which keeps its kind.
+        // 項目資料 of the main menu changes an item, which keeps its kind.
         [Fact]
         public void ItemListChangesAnItem()
         {
@@ -57,7 +57,7 @@ namespace Tests
             Assert.Equal("九五折 2", Scalar("select pro_name || ' ' || pro_percent_type from Product"));
         }
 
-        // C1, C4: an account added in 會計科目 and changed there is the one a bank added in
+        // An account added in 會計科目 and changed there is the one a bank added in
         // 銀行/現金資料 books to.
         [Fact]
         public void AccountMenuAddsAnAccountAndABankBookedToIt()
@@ -97,7 +97,7 @@ namespace Tests
             Assert.Equal(Scalar("select _auto_id from ChartOfAccount where coa_code = '1001'"), Scalar("select lst_coa_auto_id from ListingsBank"));
         }
 
-        // C5: 生成費用 of the car menu charges the cars' rules due today, not the properties'.
+        // 生成費用 of the car menu charges the cars' rules due today, not the properties'.
         [Fact]
         public void CarMenuGeneratesTheCarsChargesOnly()
         {
@@ -119,7 +119,7 @@ namespace Tests
             Assert.Equal("AB1234 800", Scalar("select group_concat(exp_remark || ' ' || cast(exp_amount as int)) from FlatExpense"));
         }
 
-        // C6, C8, C9: the car menu's list (resuming a stopped car), yearly income and events.
+        // The car menu's list (resuming a stopped car), yearly income and events.
         [Fact]
         public void CarMenuShowsTheCarsIncomeAndEvents()
         {
@@ -179,7 +179,7 @@ namespace Tests
             });
         }
 
-        // L7: 合約管理 changes a contract, which keeps its paid type and shows its hall, one without
+        // 合約管理 changes a contract, which keeps its paid type and shows its hall, one without
         // a building; 加入 on the rented unit opens that contract.
         [Fact]
         public void ContractListChangesAContractKeepingItsPaidType()
@@ -209,8 +209,8 @@ namespace Tests
             Assert.Equal((int)PaidType.Yearly + "", Scalar("select flat_paidtype from Flat"));
         }
 
-        // L4, L5: the property menu's set-up lists: expiry states, contract types (added and
-        // switched off); it has no building list under a contacts caption (L6).
+        // The property menu's set-up lists: expiry states, contract types (added and
+        // switched off); it has no building list under a contacts caption.
         [Fact]
         public void FlatMenuSetupListsShowAndKeepTheirRows()
         {
@@ -235,7 +235,7 @@ namespace Tests
             }, Ok("狀態已經更改。"));
         }
 
-        // C14, C15: the mortgage report of the property reports, the contract totals of the contract reports.
+        // The mortgage report of the property reports, the contract totals of the contract reports.
         [Fact]
         public void ReportMenusShowMortgagesAndContractTotals()
         {
@@ -259,7 +259,7 @@ namespace Tests
             });
         }
 
-        // L3: 匯入收費規則 writes a rule for each row whose property and item are known.
+        // 匯入收費規則 writes a rule for each row whose property and item are known.
         [Fact]
         public void ChargeRulesAreImportedForKnownPropertiesOnly()
         {
@@ -282,7 +282,7 @@ namespace Tests
             Assert.Equal(lFlat + " " + lAccount + " {m}月租金 5000 1", Scalar("select flr_flat_auto_id || ' ' || flr_acc_auto_id || ' ' || flr_name || ' ' || cast(flr_amount as int) || ' ' || flr_enabled from FlatRules"));
         }
 
-        // L3: a flat imported by 匯入物業資料, with a new owner, is listed among the properties and
+        // A flat imported by 匯入物業資料, with a new owner, is listed among the properties and
         // its owner among the flats' owners; it is changed and saved.
         [Fact]
         public void ImportedFlatIsListedChangedAndSaved()
@@ -319,7 +319,7 @@ namespace Tests
             Assert.Equal("已改", Scalar("select flat_remark from Flat"));
         }
 
-        // L11: 收費規則 lists the properties' rules, changes one and adds one to the chosen property.
+        // 收費規則 lists the properties' rules, changes one and adds one to the chosen property.
         [Fact]
         public void ChargeRuleListChangesAndAddsRules()
         {
@@ -357,7 +357,7 @@ namespace Tests
             Assert.Equal("5000 1", Scalar("select cast(flr_amount as int) || ' ' || flr_enabled from FlatRules where flr_flat_auto_id = " + lCar));
         }
 
-        // L10: 發送短訊 sends through the sms_link gateway and logs the message in Reminder.
+        // 發送短訊 sends through the sms_link gateway and logs the message in Reminder.
         [Fact]
         public void SmsGoesThroughTheGatewayAndIsLogged()
         {
@@ -393,7 +393,7 @@ namespace Tests
             Assert.Equal("91234567 see{s}you ok 1", Scalar("select rem_to || ' ' || rem_content || ' ' || rem_result from Reminder"));
         }
 
-        // L13: 優惠及收費 in the rent payment adds the chosen discount, which is paid with the rent.
+        // 優惠及收費 in the rent payment adds the chosen discount, which is paid with the rent.
         [Fact]
         public void DiscountChosenInThePaymentIsPaidWithTheRent()
         {
@@ -419,7 +419,7 @@ namespace Tests
             Assert.Equal("900", Scalar("select cast(inv_payamount as int) from Invoice"));
         }
 
-        // L14: 更改密碼 of the system menu keeps the password until the old one is given.
+        // 更改密碼 of the system menu keeps the password until the old one is given.
         [Fact]
         public void PasswordChangesOnlyWithTheOldOne()
         {

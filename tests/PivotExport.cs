@@ -14,8 +14,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The income and expense report (C7): pivot rows laid out on the spreadsheet, and the .xls its
-    /// export writes (issue 7).
+    /// The income and expense report: pivot rows laid out on the spreadsheet, and the .xls its
+    /// export writes.
     /// </summary>
     public class PivotExport
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The receipt of a flat's payments (L1) laid out on its page by the report engine (issue 8).
+    /// The receipt of a flat's payments laid out on its page by the report engine.
     /// </summary>
     public class ReceiptLayout
     {

@@ -12,7 +12,7 @@ using static Tests.App;
 namespace Tests
 {
     /// <summary>
-    /// Receivables and payments (jobs C2, C10-C13, L7): the group item menu's 繳款 / 繳款記錄 /
+    /// Receivables and payments: the group item menu's 繳款 / 繳款記錄 /
     /// 加入應收費用 / 應收 buttons, the payment lots of the account menu, and a contract's rent.
     /// </summary>
     public class Receivables : IDisposable

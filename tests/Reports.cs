@@ -14,8 +14,8 @@ using static Tests.App;
 namespace Tests
 {
     /// <summary>
-    /// The printed reports (jobs L1, L2, L7, L8) through their report viewer, and the event
-    /// calendar window (L9).
+    /// The printed reports through their report viewer, and the event
+    /// calendar window.
     /// </summary>
     public class Reports : IDisposable
     {

@@ -28,7 +28,7 @@ namespace Tests
             Assert.Equal(1, rental.Program.GetLoginCount());
         }
 
-        // A7: each step runs when its probe finds the column or marker missing, and only then.
+        // Each step runs when its probe finds the column or marker missing, and only then.
         [Fact]
         public void UpgradeAddsItsColumnsAndIndexesOnceNotTwice()
         {
@@ -49,7 +49,7 @@ namespace Tests
             Assert.Equal(1, lDb.ExecuteScalar<int>("select count(*) from [Settings] where SET_Key='upgrade_customer1'"));
         }
 
-        // A10: the check Program.Main makes after login; false gives the register dialog, never the main menu.
+        // The check Program.Main makes after login; false gives the register dialog, never the main menu.
         [Fact]
         public void LicenceRefusesPastTheTrialAndOverTheUserLimit()
         {
@@ -85,7 +85,7 @@ namespace Tests
             Assert.Equal(2, Common.MaxUser);
         }
 
-        // A9: the admin's daily generation, as Program.Main runs it after login.
+        // The admin's daily generation, as Program.Main runs it after login.
         [Fact]
         public void AutoGenerateRunsAtMostOnceADay()
         {
@@ -112,7 +112,7 @@ namespace Tests
             Assert.True(lGenerates());
         }
 
-        // A3: rental.exe /auto, as Program.Main's branch runs it, on a rule due today.
+        // rental.exe /auto, as Program.Main's branch runs it, on a rule due today.
         [Fact]
         public void AutoSwitchGeneratesTodaysChargesFromARule()
         {
@@ -153,7 +153,7 @@ namespace Tests
             Assert.Equal(2L, Convert.ToInt64(lRow["exp_grp_auto_id"]));
         }
 
-        // A12: what Program.Main does once the main menu closes, and the ping in between.
+        // What Program.Main does once the main menu closes, and the ping in between.
         [Fact]
         public void CheckedKeysAreRegisteredOnceAndLogoutClearsTheUser()
         {
@@ -174,7 +174,7 @@ namespace Tests
             Assert.False(Program.Logout());
         }
 
-        // A11: the copy of the single-file database made at start.
+        // The copy of the single-file database made at start.
         [Fact]
         public void BackupWritesTheDaysCopy()
         {
@@ -190,7 +190,7 @@ namespace Tests
             Assert.Equal("1", lCopy.ExecuteScalar<string>("select SET_Value from [Settings] where SET_Key='backup-check'"));
         }
 
-        // B27: 關於我們 saves the company and serial; a serial that doesn't match leaves the copy unregistered.
+        // 關於我們 saves the company and serial; a serial that doesn't match leaves the copy unregistered.
         [Fact]
         public void AboutFormSavesCompanyAndSerialAndAWrongSerialStaysUnregistered()
         {
@@ -217,7 +217,7 @@ namespace Tests
             }
         }
 
-        // The main menu as Program.Main opens it, and its exit (B28) asking first.
+        // The main menu as Program.Main opens it, and its exit asking first.
         [Fact]
         public void MainMenuShowsTheCompanyAndButtonsAndAsksBeforeExit()
         {
@@ -246,7 +246,7 @@ namespace Tests
             }
         }
 
-        // B25: 員工管理 adds a staff account; its ticked rights decide what it may open after login.
+        // 員工管理 adds a staff account; its ticked rights decide what it may open after login.
         [Fact]
         public void StaffAccountGetsTheRightsTickedForIt()
         {
@@ -277,7 +277,7 @@ namespace Tests
             }
         }
 
-        // B26: 日誌記錄 lists what a user did, with the user's name and the kind of entry.
+        // 日誌記錄 lists what a user did, with the user's name and the kind of entry.
         [Fact]
         public void UserLogListsTheUsersActions()
         {
