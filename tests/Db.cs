@@ -6,7 +6,7 @@ using IxraFen.Database;
 namespace Tests
 {
     /// <summary>
-    /// A DBController on a fresh database made from the shipped schema (003_rental/memdbfee.sql,
+    /// A DBController on a fresh database made from the shipped schema (rental/memdbfee.sql,
     /// copied beside tests.dll), the way the build makes memdbfee.vdb3: with sqlite3.
     /// </summary>
     public static class Db
