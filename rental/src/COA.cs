@@ -141,28 +141,28 @@ namespace rental
         /// </summary>
         public static DataTable GetIncome(DateTime pStartDate, DateTime pEndDate, long pCOAAutoID = -1, bool pPaid = true, long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1, long pAccountGroup = -1, ChartOfAccountKind? pAccountType = null)
         {
-            string ze = "";
-            string zf = "";
+            string _AccountWhere = "";
+            string _FlatWhere = "";
 
             if (pCOAAutoID > -1)
-                ze = string.Format(" and acc_coa_auto_id = {0} ", pCOAAutoID);
+                _AccountWhere = string.Format(" and acc_coa_auto_id = {0} ", pCOAAutoID);
             // A flat filter replaces the owner filter rather than adding to it, so an owner filter
             // only applies when no flat is given.
             if (pOwnerAutoID > 0)
-                zf = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
+                _FlatWhere = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
             if (pFlatAutoID > 0)
-                zf = string.Format(" and exp_flat_auto_id = {0}", pFlatAutoID);
+                _FlatWhere = string.Format(" and exp_flat_auto_id = {0}", pFlatAutoID);
             if (pEventType > 0)
-                zf += string.Format(" and flat_type = {0}", pEventType);
+                _FlatWhere += string.Format(" and flat_type = {0}", pEventType);
             if (pAccountGroup > 0)
-                zf += string.Format(" and exp_grp_auto_id = {0}", pAccountGroup);
+                _FlatWhere += string.Format(" and exp_grp_auto_id = {0}", pAccountGroup);
             if (pAccountType != null)
-                zf += string.Format(" and coa_kind = {0}", (int)pAccountType);
+                _FlatWhere += string.Format(" and coa_kind = {0}", (int)pAccountType);
 
-            string kh = "";
+            string _SQL = "";
             if (pPaid)
             {
-                kh = string.Format(@"select acc_coa_auto_id, inv_bank_auto_id, ListingsBank.lst_coa_auto_id, sum(exp_amount) as total_amount
+                _SQL = string.Format(@"select acc_coa_auto_id, inv_bank_auto_id, ListingsBank.lst_coa_auto_id, sum(exp_amount) as total_amount
                                 from FlatExpense
 								inner join Account on Account._auto_id = FlatExpense.exp_acc_auto_id
                                 inner join Invoice on Invoice._auto_id = FlatExpense.exp_inv_auto_id
@@ -174,11 +174,11 @@ namespace rental
                                 {2}
                                 {3}
                                 group by acc_coa_auto_id, inv_bank_auto_id, ListingsBank.lst_coa_auto_id
-                                ", pStartDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), pEndDate.AddDays(1).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), ze, zf);
+                                ", pStartDate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), pEndDate.AddDays(1).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), _AccountWhere, _FlatWhere);
             }
             else
             {
-                kh = string.Format(@"select acc_coa_auto_id, sum(exp_amount) as total_amount
+                _SQL = string.Format(@"select acc_coa_auto_id, sum(exp_amount) as total_amount
                                 from FlatExpense
 								inner join Account on Account._auto_id = FlatExpense.exp_acc_auto_id
                                 left join Flat on Flat._auto_id = FlatExpense.exp_flat_auto_id
@@ -188,12 +188,12 @@ namespace rental
                                 {2}
                                 {3}
                                 group by acc_coa_auto_id
-                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), ze, zf);
+                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), _AccountWhere, _FlatWhere);
             }
 
-            DataTable ti = Common.DBController.Fill(kh);
+            DataTable _Result = Common.DBController.Fill(_SQL);
 
-            return ti;
+            return _Result;
         }
 
         /// <summary>
@@ -202,25 +202,25 @@ namespace rental
         /// </summary>
         public static DataTable GetPayment(DateTime pStartDate, DateTime pEndDate, long pCOAAutoID = -1, long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1, bool pNoMortgage = false, ChartOfAccountKind? pAccountType = null)
         {
-            string ze = "";
-            string zf = "";
+            string _AccountWhere = "";
+            string _FlatWhere = "";
 
             if (pCOAAutoID > -1)
-                ze = string.Format(" and flp_coa_auto_id = {0} ", pCOAAutoID);
+                _AccountWhere = string.Format(" and flp_coa_auto_id = {0} ", pCOAAutoID);
             if (pOwnerAutoID > 0)
-                zf = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
+                _FlatWhere = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
             if (pFlatAutoID > 0)
-                zf = string.Format(" and flp_flat_auto_id = {0}", pFlatAutoID);
+                _FlatWhere = string.Format(" and flp_flat_auto_id = {0}", pFlatAutoID);
             if (pEventType > 0)
-                zf += string.Format(" and flat_type = {0}", pEventType);
+                _FlatWhere += string.Format(" and flat_type = {0}", pEventType);
             // pNoMortgage only narrows the rows to flp_pay_auto_id > 0; the base condition already
             // admits 0.
             if (pNoMortgage)
-                zf += " and flp_pay_auto_id > 0";
+                _FlatWhere += " and flp_pay_auto_id > 0";
             if (pAccountType != null)
-                zf += string.Format(" and coa_kind = {0}", (int)pAccountType);
+                _FlatWhere += string.Format(" and coa_kind = {0}", (int)pAccountType);
 
-            string kh = string.Format(@"select flp_coa_auto_id, flp_bank_auto_id, ListingsBank.lst_coa_auto_id, sum(flp_amount) as total_amount, sum(flp_interest) as total_interest
+            string _SQL = string.Format(@"select flp_coa_auto_id, flp_bank_auto_id, ListingsBank.lst_coa_auto_id, sum(flp_amount) as total_amount, sum(flp_interest) as total_interest
                                 from FlatPayment
 								inner join ListingsBank on ListingsBank.lst_auto_id = FlatPayment.flp_bank_auto_id
                                 left join Flat on Flat._auto_id = FlatPayment.flp_flat_auto_id
@@ -230,11 +230,11 @@ namespace rental
                                 {2}
                                 {3}
                                 group by flp_coa_auto_id, flp_bank_auto_id, ListingsBank.lst_coa_auto_id
-                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), ze, zf);
+                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), _AccountWhere, _FlatWhere);
 
-            DataTable ti = Common.DBController.Fill(kh);
+            DataTable _Result = Common.DBController.Fill(_SQL);
 
-            return ti;
+            return _Result;
         }
 
         /// <summary>
@@ -243,21 +243,21 @@ namespace rental
         /// </summary>
         public static DataTable GetGL(DateTime pStartDate, DateTime pEndDate, long pCOAAutoID = -1, long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1, ChartOfAccountKind? pAccountType = null)
         {
-            string ze = "";
-            string zf = "";
+            string _AccountWhere = "";
+            string _FlatWhere = "";
 
             if (pCOAAutoID > -1)
-                ze = string.Format(" and gd_coa_auto_id = {0} ", pCOAAutoID);
+                _AccountWhere = string.Format(" and gd_coa_auto_id = {0} ", pCOAAutoID);
             if (pOwnerAutoID > 0)
-                zf = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
+                _FlatWhere = string.Format(" and flat_own_auto_id = {0}", pOwnerAutoID);
             if (pFlatAutoID > 0)
-                zf = string.Format(" and gl_flat_auto_id = {0}", pFlatAutoID);
+                _FlatWhere = string.Format(" and gl_flat_auto_id = {0}", pFlatAutoID);
             if (pEventType > 0)
-                zf += string.Format(" and flat_type = {0}", pEventType);
+                _FlatWhere += string.Format(" and flat_type = {0}", pEventType);
             if (pAccountType != null)
-                zf += string.Format(" and coa_kind = {0}", (int)pAccountType);
+                _FlatWhere += string.Format(" and coa_kind = {0}", (int)pAccountType);
 
-            string kh = string.Format(@"select gd_coa_auto_id, sum(gd_dr) as total_dr, sum(gd_cr) as total_cr 
+            string _SQL = string.Format(@"select gd_coa_auto_id, sum(gd_dr) as total_dr, sum(gd_cr) as total_cr 
                                 from GLDetails
                                 inner join GLMaster
                                     on GLMaster._auto_id = GLDetails.gd_gl_auto_id 
@@ -270,11 +270,11 @@ namespace rental
                                 {2}
                                 {3}
                                 group by gd_coa_auto_id
-                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), ze, zf);
+                                ", pStartDate.ToString("yyyy/MM/dd"), pEndDate.AddDays(1).ToString("yyyy/MM/dd"), _AccountWhere, _FlatWhere);
 
-            DataTable ti = Common.DBController.Fill(kh);
+            DataTable _Result = Common.DBController.Fill(_SQL);
 
-            return ti;
+            return _Result;
         }
 
         /// <summary>
@@ -284,165 +284,165 @@ namespace rental
         /// </summary>
         public static DataTable LoadCOABalance(DateTime pStartDate, DateTime pEndDate, bool pAllCOAMustExit = true, string pWhere = "", long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1)
         {
-            string ze = string.Format("select * from ChartOfAccount {0} order by coa_code", pWhere);
-            DataTable ti = Common.DBController.Fill(ze);
-            DataView ij = new DataView(ti);
+            string _SQL = string.Format("select * from ChartOfAccount {0} order by coa_code", pWhere);
+            DataTable _Result = Common.DBController.Fill(_SQL);
+            DataView _COAView = new DataView(_Result);
             // The view is sorted by _auto_id so Find can locate accounts by id; edits made through
-            // it change the rows of ti that are returned.
-            ij.Sort = "_auto_id";
+            // it change the rows of _Result that are returned.
+            _COAView.Sort = "_auto_id";
 
-            ti.Columns.Add("kindname");
-            ti.Columns.Add("dr", typeof(decimal));
-            ti.Columns.Add("cr", typeof(decimal));
+            _Result.Columns.Add("kindname");
+            _Result.Columns.Add("dr", typeof(decimal));
+            _Result.Columns.Add("cr", typeof(decimal));
 
-            DataTable ro = GetGL(pStartDate, pEndDate, -1, pOwnerAutoID, pFlatAutoID, pEventType, null);
-            DataView ij2 = new DataView(ro);
-            ij2.Sort = "gd_coa_auto_id";
+            DataTable _GLTable = GetGL(pStartDate, pEndDate, -1, pOwnerAutoID, pFlatAutoID, pEventType, null);
+            DataView _GLView = new DataView(_GLTable);
+            _GLView.Sort = "gd_coa_auto_id";
 
-            foreach (DataRow i in ti.Rows)
+            foreach (DataRow _COARow in _Result.Rows)
             {
-                long oi = Convert.ToInt64(i["_auto_id"]);
+                long _COAAutoID = Convert.ToInt64(_COARow["_auto_id"]);
 
-                int oj = Convert.ToInt32(i["coa_kind"]);
-                ChartOfAccountKind kind = (ChartOfAccountKind)oj;
+                int _KindValue = Convert.ToInt32(_COARow["coa_kind"]);
+                ChartOfAccountKind kind = (ChartOfAccountKind)_KindValue;
 
-                decimal total_bal = Convert.ToDecimal(memdb.main.GetValue(i, "coa_balance", 0));
+                decimal total_bal = Convert.ToDecimal(memdb.main.GetValue(_COARow, "coa_balance", 0));
 
-                rental.COA obj = new rental.COA(kind, 0);
+                rental.COA _Balance = new rental.COA(kind, 0);
 
                 // The stored balance goes on the kind's normal side whatever its sign.
-                obj.AddAmountByKind(total_bal);
+                _Balance.AddAmountByKind(total_bal);
 
-                int fd = ij2.Find(oi);
-                if (fd >= 0)
+                int _GLIndex = _GLView.Find(_COAAutoID);
+                if (_GLIndex >= 0)
                 {
                     // Journal movement is taken as debit minus credit, so a positive net is a
                     // debit.
-                    decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(ij2[fd].Row, "total_dr", 0)) - Convert.ToDecimal(memdb.main.GetValue(ij2[fd].Row, "total_cr", 0));
-                    obj.AddAmount(total_amount);
+                    decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(_GLView[_GLIndex].Row, "total_dr", 0)) - Convert.ToDecimal(memdb.main.GetValue(_GLView[_GLIndex].Row, "total_cr", 0));
+                    _Balance.AddAmount(total_amount);
                 }
 
-                obj.CalculateBalance();
+                _Balance.CalculateBalance();
 
-                i["kindname"] = kind.ToString();
-                i["dr"] = obj.DR;
-                i["cr"] = obj.CR;
+                _COARow["kindname"] = kind.ToString();
+                _COARow["dr"] = _Balance.DR;
+                _COARow["cr"] = _Balance.CR;
             }
 
             #region mortgage
-            DataTable o;
-            o = GetPayment(pStartDate, pEndDate, -1, pOwnerAutoID, pFlatAutoID, pEventType, false);
+            DataTable _PaymentTable;
+            _PaymentTable = GetPayment(pStartDate, pEndDate, -1, pOwnerAutoID, pFlatAutoID, pEventType, false);
 
-            foreach (DataRow i in o.Rows)
+            foreach (DataRow _PaymentRow in _PaymentTable.Rows)
             {
-                long oi = Convert.ToInt64(i["flp_coa_auto_id"]);
-                long oj = Convert.ToInt64(i["lst_coa_auto_id"]);
+                long _COAAutoID = Convert.ToInt64(_PaymentRow["flp_coa_auto_id"]);
+                long _BankCOAAutoID = Convert.ToInt64(_PaymentRow["lst_coa_auto_id"]);
                 long accounts_payable = Common.GetSetting<long>("coa_mortgage_int", -1);
-                decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(i, "total_amount", 0));
-                decimal total_interest = Convert.ToDecimal(memdb.main.GetValue(i, "total_interest", 0));
+                decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(_PaymentRow, "total_amount", 0));
+                decimal total_interest = Convert.ToDecimal(memdb.main.GetValue(_PaymentRow, "total_interest", 0));
 
-                int fd = ij.Find(oi);
-                int fd2 = ij.Find(oj);
-                int fd3 = ij.Find(accounts_payable);
+                int _AccountIndex = _COAView.Find(_COAAutoID);
+                int _BankIndex = _COAView.Find(_BankCOAAutoID);
+                int _InterestIndex = _COAView.Find(accounts_payable);
 
                 // When pAllCOAMustExit is set, a payment is skipped unless the loan account, the
                 // bank account and the interest account are all present, which keeps the three
                 // postings balanced.
                 if (pAllCOAMustExit)
                 {
-                    if (fd < 0 || fd2 < 0 || fd3 < 0)
+                    if (_AccountIndex < 0 || _BankIndex < 0 || _InterestIndex < 0)
                         continue;
                 }
 
-                if (fd >= 0)
+                if (_AccountIndex >= 0)
                 {
-                    rental.COA obj = new COA((ChartOfAccountKind)Convert.ToInt32(ij[fd]["coa_kind"]), Convert.ToDecimal(ij[fd]["dr"]), Convert.ToDecimal(ij[fd]["cr"]));
+                    rental.COA _Balance = new COA((ChartOfAccountKind)Convert.ToInt32(_COAView[_AccountIndex]["coa_kind"]), Convert.ToDecimal(_COAView[_AccountIndex]["dr"]), Convert.ToDecimal(_COAView[_AccountIndex]["cr"]));
 
                     // Principal is debited to the loan account.
-                    obj.AddAmount(total_amount);
+                    _Balance.AddAmount(total_amount);
 
-                    obj.CalculateBalance();
+                    _Balance.CalculateBalance();
 
-                    ij[fd]["dr"] = obj.DR;
-                    ij[fd]["cr"] = obj.CR;
+                    _COAView[_AccountIndex]["dr"] = _Balance.DR;
+                    _COAView[_AccountIndex]["cr"] = _Balance.CR;
                 }
 
-                if (fd3 >= 0)
+                if (_InterestIndex >= 0)
                 {
-                    rental.COA obj = new COA((ChartOfAccountKind)Convert.ToInt32(ij[fd3]["coa_kind"]), Convert.ToDecimal(ij[fd3]["dr"]), Convert.ToDecimal(ij[fd3]["cr"]));
+                    rental.COA _Balance = new COA((ChartOfAccountKind)Convert.ToInt32(_COAView[_InterestIndex]["coa_kind"]), Convert.ToDecimal(_COAView[_InterestIndex]["dr"]), Convert.ToDecimal(_COAView[_InterestIndex]["cr"]));
 
                     // Interest is debited to the account named by the coa_mortgage_int setting.
-                    obj.AddAmount(total_interest);
+                    _Balance.AddAmount(total_interest);
 
-                    obj.CalculateBalance();
+                    _Balance.CalculateBalance();
 
-                    ij[fd3]["dr"] = obj.DR;
-                    ij[fd3]["cr"] = obj.CR;
+                    _COAView[_InterestIndex]["dr"] = _Balance.DR;
+                    _COAView[_InterestIndex]["cr"] = _Balance.CR;
                 }
 
-                if (fd2 >= 0)
+                if (_BankIndex >= 0)
                 {
-                    rental.COA obj = new COA((ChartOfAccountKind)Convert.ToInt32(ij[fd2]["coa_kind"]), Convert.ToDecimal(ij[fd2]["dr"]), Convert.ToDecimal(ij[fd2]["cr"]));
+                    rental.COA _Balance = new COA((ChartOfAccountKind)Convert.ToInt32(_COAView[_BankIndex]["coa_kind"]), Convert.ToDecimal(_COAView[_BankIndex]["dr"]), Convert.ToDecimal(_COAView[_BankIndex]["cr"]));
 
                     // The bank is credited with principal plus interest, e.g. 900 + 100 posts CR
                     // 1000, which matches the two debits above.
-                    obj.AddAmount((total_amount + total_interest) * -1);
+                    _Balance.AddAmount((total_amount + total_interest) * -1);
 
-                    obj.CalculateBalance();
+                    _Balance.CalculateBalance();
 
-                    ij[fd2]["dr"] = obj.DR;
-                    ij[fd2]["cr"] = obj.CR;
+                    _COAView[_BankIndex]["dr"] = _Balance.DR;
+                    _COAView[_BankIndex]["cr"] = _Balance.CR;
                 }
             }
             #endregion
 
             #region other income
-            DataTable o2;
-            o2 = GetIncome(pStartDate, pEndDate, -1, true, pOwnerAutoID, pFlatAutoID, pEventType);
+            DataTable _IncomeTable;
+            _IncomeTable = GetIncome(pStartDate, pEndDate, -1, true, pOwnerAutoID, pFlatAutoID, pEventType);
 
-            foreach (DataRow i in o2.Rows)
+            foreach (DataRow _IncomeRow in _IncomeTable.Rows)
             {
-                long oi = Convert.ToInt64(i["acc_coa_auto_id"]);
-                long oj = Convert.ToInt64(i["lst_coa_auto_id"]);
-                decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(i, "total_amount", 0));
+                long _COAAutoID = Convert.ToInt64(_IncomeRow["acc_coa_auto_id"]);
+                long _BankCOAAutoID = Convert.ToInt64(_IncomeRow["lst_coa_auto_id"]);
+                decimal total_amount = Convert.ToDecimal(memdb.main.GetValue(_IncomeRow, "total_amount", 0));
 
-                int fd = ij.Find(oi);
-                int fd2 = ij.Find(oj);
+                int _AccountIndex = _COAView.Find(_COAAutoID);
+                int _BankIndex = _COAView.Find(_BankCOAAutoID);
 
                 if (pAllCOAMustExit)
                 {
-                    if (fd < 0 || fd2 < 0)
+                    if (_AccountIndex < 0 || _BankIndex < 0)
                         continue;
                 }
 
-                if (fd >= 0)
+                if (_AccountIndex >= 0)
                 {
-                    rental.COA obj = new rental.COA((ChartOfAccountKind)Convert.ToInt32(ij[fd]["coa_kind"]), Convert.ToDecimal(ij[fd]["dr"]), Convert.ToDecimal(ij[fd]["cr"]));
+                    rental.COA _Balance = new rental.COA((ChartOfAccountKind)Convert.ToInt32(_COAView[_AccountIndex]["coa_kind"]), Convert.ToDecimal(_COAView[_AccountIndex]["dr"]), Convert.ToDecimal(_COAView[_AccountIndex]["cr"]));
 
                     // The expense account is credited and the bank debited by the same amount.
-                    obj.AddAmount(total_amount * -1);
+                    _Balance.AddAmount(total_amount * -1);
 
-                    obj.CalculateBalance();
+                    _Balance.CalculateBalance();
 
-                    ij[fd]["dr"] = obj.DR;
-                    ij[fd]["cr"] = obj.CR;
+                    _COAView[_AccountIndex]["dr"] = _Balance.DR;
+                    _COAView[_AccountIndex]["cr"] = _Balance.CR;
                 }
 
-                if (fd2 >= 0)
+                if (_BankIndex >= 0)
                 {
-                    rental.COA obj = new rental.COA((ChartOfAccountKind)Convert.ToInt32(ij[fd2]["coa_kind"]), Convert.ToDecimal(ij[fd2]["dr"]), Convert.ToDecimal(ij[fd2]["cr"]));
+                    rental.COA _Balance = new rental.COA((ChartOfAccountKind)Convert.ToInt32(_COAView[_BankIndex]["coa_kind"]), Convert.ToDecimal(_COAView[_BankIndex]["dr"]), Convert.ToDecimal(_COAView[_BankIndex]["cr"]));
 
-                    obj.AddAmount(total_amount);
+                    _Balance.AddAmount(total_amount);
 
-                    obj.CalculateBalance();
+                    _Balance.CalculateBalance();
 
-                    ij[fd2]["dr"] = obj.DR;
-                    ij[fd2]["cr"] = obj.CR;
+                    _COAView[_BankIndex]["dr"] = _Balance.DR;
+                    _COAView[_BankIndex]["cr"] = _Balance.CR;
                 }
             }
             #endregion
 
-            return ti;
+            return _Result;
         }
 
         /// <summary>
@@ -459,26 +459,26 @@ namespace rental
             System.Data.DataTable dt = GetGL(_StartDate, _EndDate, _COAOthers, -1, _AutoID, -1, pAccountType);
             System.Data.DataTable dt2 = GetIncome(_StartDate, _EndDate, _COAOthers, true, -1, _AutoID, -1, pAccountGroup, pAccountType);
 
-            decimal tb;
-            tb = 0;
+            decimal journalNet;
+            journalNet = 0;
             // Compute returns DBNull when there are no rows, so each sum is added only when it is
             // present.
-            object test = dt.Compute("sum(total_dr)", "");
-            if (test != System.DBNull.Value)
+            object totalDebit = dt.Compute("sum(total_dr)", "");
+            if (totalDebit != System.DBNull.Value)
             {
-                tb += Convert.ToDecimal(test);
+                journalNet += Convert.ToDecimal(totalDebit);
             }
-            object test2 = dt.Compute("sum(total_cr)", "");
-            if (test2 != System.DBNull.Value)
+            object totalCredit = dt.Compute("sum(total_cr)", "");
+            if (totalCredit != System.DBNull.Value)
             {
-                tb -= Convert.ToDecimal(test2);
+                journalNet -= Convert.ToDecimal(totalCredit);
             }
 
-            iTotalIncome = tb;
-            object test3 = dt2.Compute("sum(total_amount)", "");
-            if (test3 != System.DBNull.Value)
+            iTotalIncome = journalNet;
+            object totalAmount = dt2.Compute("sum(total_amount)", "");
+            if (totalAmount != System.DBNull.Value)
             {
-                iTotalExpense = Convert.ToDecimal(test3);
+                iTotalExpense = Convert.ToDecimal(totalAmount);
             }
 
             iTotalAmount = (iTotalIncome * -1) + iTotalExpense;
@@ -500,24 +500,24 @@ namespace rental
             System.Data.DataTable dt = GetGL(_StartDate, _EndDate, _COAOthers, -1, _AutoID, -1, pAccountType);
             System.Data.DataTable dt2 = GetPayment(_StartDate, _EndDate, _COAOthers, -1, _AutoID, -1, pNoMortgage, pAccountType);
 
-            decimal tb;
-            tb = 0;
-            object test = dt.Compute("sum(total_dr)", "");
-            if (test != System.DBNull.Value)
+            decimal journalNet;
+            journalNet = 0;
+            object totalDebit = dt.Compute("sum(total_dr)", "");
+            if (totalDebit != System.DBNull.Value)
             {
-                tb += Convert.ToDecimal(test);
+                journalNet += Convert.ToDecimal(totalDebit);
             }
-            object test2 = dt.Compute("sum(total_cr)", "");
-            if (test2 != System.DBNull.Value)
+            object totalCredit = dt.Compute("sum(total_cr)", "");
+            if (totalCredit != System.DBNull.Value)
             {
-                tb -= Convert.ToDecimal(test2);
+                journalNet -= Convert.ToDecimal(totalCredit);
             }
 
-            iTotalIncome = tb;
-            object test3 = dt2.Compute("sum(total_amount)", "");
-            if (test3 != System.DBNull.Value)
+            iTotalIncome = journalNet;
+            object totalAmount = dt2.Compute("sum(total_amount)", "");
+            if (totalAmount != System.DBNull.Value)
             {
-                iTotalExpense = Convert.ToDecimal(test3);
+                iTotalExpense = Convert.ToDecimal(totalAmount);
             }
 
             iTotalAmount = iTotalIncome + iTotalExpense;

@@ -20,11 +20,11 @@ namespace rental
 
         public static void InitDataTable(long pFlatAutoID)
         {
-            string kh = string.Format(@"select * from Event 
+            string _SQL = string.Format(@"select * from Event 
                                         where eve_type_auto_id = {0} 
                                         order by eve_startdate
                                         ", Common.ReplaceSqlQuote(pFlatAutoID));
-            _EventDataTable = Common.DBController.Fill(kh);
+            _EventDataTable = Common.DBController.Fill(_SQL);
             _EventDataView = new DataView(_EventDataTable);
             // Sorting by start date lets the first and last filtered rows stand for the earliest
             // and latest events.
@@ -41,20 +41,20 @@ namespace rental
             DateTime? result;
             result = null;
 
-            string ze = string.Format("eve_remark like '%{0}%'", Common.ReplaceSqlQuote(pEventName));
+            string _Where = string.Format("eve_remark like '%{0}%'", Common.ReplaceSqlQuote(pEventName));
             if (pStartDate != null)
             {
-                ze += string.Format(@" and eve_startdate >= '{0}' ", pStartDate.Value.ToString("yyyy/MM/dd"));
+                _Where += string.Format(@" and eve_startdate >= '{0}' ", pStartDate.Value.ToString("yyyy/MM/dd"));
             }
 
             if (pEndDate != null)
             {
-                ze += string.Format(@" and eve_startdate < '{0}' ", pEndDate.Value.AddDays(1).ToString("yyyy/MM/dd"));
+                _Where += string.Format(@" and eve_startdate < '{0}' ", pEndDate.Value.AddDays(1).ToString("yyyy/MM/dd"));
             }
 
             // Setting RowFilter replaces any earlier filter, so each call works independently of
             // the previous one.
-            _EventDataView.RowFilter = ze;
+            _EventDataView.RowFilter = _Where;
             if (_EventDataView.Count > 0)
             {
                 if (pUseLastDate)
