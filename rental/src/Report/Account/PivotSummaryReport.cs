@@ -42,38 +42,38 @@ namespace rental.Report.Account {
         }
 
         public decimal GetExpense(long pFlatAutoID, DateTime? pStartDate = new DateTime?(), DateTime? pEndDate = new DateTime?(), int pAccountGroup = -1, bool pPaidOnly = false) {
-            decimal num = 0M;
-            string str = string.Format("select exp_amount as total from FlatExpense where exp_flat_auto_id = {0} ", pFlatAutoID);
+            decimal expenseAmount = 0M;
+            string sql = string.Format("select exp_amount as total from FlatExpense where exp_flat_auto_id = {0} ", pFlatAutoID);
             // An account group of -1 means no group filter. A null date leaves that side of the
             // range open.
             if (pAccountGroup > -1) {
-                str = str + string.Format(" and exp_grp_auto_id = {0} ", pAccountGroup);
+                sql = sql + string.Format(" and exp_grp_auto_id = {0} ", pAccountGroup);
             }
             if (pStartDate.HasValue) {
-                str = str + string.Format(" and exp_date >= '{0}' ", pStartDate.Value.ToString("yyyy/MM/dd"));
+                sql = sql + string.Format(" and exp_date >= '{0}' ", pStartDate.Value.ToString("yyyy/MM/dd"));
             }
             if (pEndDate.HasValue) {
                 // The end bound is the next day, exclusive, so every entry on the end date is
                 // included. For example, an end on the 31st becomes "exp_date < 1st of next
                 // month".
-                str = str + string.Format(" and exp_date < '{0}' ", pEndDate.Value.AddDays( 1.0).ToString("yyyy/MM/dd"));
+                sql = sql + string.Format(" and exp_date < '{0}' ", pEndDate.Value.AddDays( 1.0).ToString("yyyy/MM/dd"));
             }
             if (pPaidOnly) {
                 // Paid only means exp_inv_auto_id > -1.
-                str = str + " and exp_inv_auto_id > -1 ";
+                sql = sql + " and exp_inv_auto_id > -1 ";
             }
-            str = str + " order by exp_date desc";
-            DataTable table = Common.DBController.Fill(str);
+            sql = sql + " order by exp_date desc";
+            DataTable table = Common.DBController.Fill(sql);
             if (table.Rows.Count > 0) {
                 // The rows are ordered newest first and only the first one is read. The result is
                 // that row's exp_amount, not a sum. It is 0 when no row matches or the amount is
                 // null.
                 DataRow row = table.Rows[0];
                 if (!row.IsNull("total")) {
-                    num = Convert.ToDecimal( row["total"]);
+                    expenseAmount = Convert.ToDecimal( row["total"]);
                 }
             }
-            return num;
+            return expenseAmount;
         }
         /// <summary>
         /// The list is cleared first, so any type other than Flat or Car leaves it empty and adds
@@ -83,49 +83,49 @@ namespace rental.Report.Account {
             this._EventColumnList.Clear();
             if (pType == EventType.Flat) {
                 if (pMortgage) {
-                    string str = Common.GetSetting("report_sumflat_mor", "");
-                    this.ReadEventFromString(str);
+                    string mortgageFlatSetting = Common.GetSetting("report_sumflat_mor", "");
+                    this.ReadEventFromString(mortgageFlatSetting);
                 } else {
-                    string str2 = Common.GetSetting("report_sumflat", "");
-                    this.ReadEventFromString(str2);
+                    string flatSetting = Common.GetSetting("report_sumflat", "");
+                    this.ReadEventFromString(flatSetting);
                 }
             } else if (pType == EventType.Car) {
-                string str3 = Common.GetSetting("report_sumcar", "");
-                this.ReadEventFromString(str3);
+                string carSetting = Common.GetSetting("report_sumcar", "");
+                this.ReadEventFromString(carSetting);
             }
         }
 
         public void LoadData(EventType pType, bool pMortgage, DateTime pDate, long pOwnerAutoID = -1L) {
-            Mortgage pMortgage2 = new Mortgage();
-            pMortgage2.LoadCOAAutoID();
+            Mortgage mortgage = new Mortgage();
+            mortgage.LoadCOAAutoID();
             long pAccountIDChange = -1L;
             long pAccountIDMain = -1L;
-            string str = "";
-            string str2 = "";
-            str = Common.GetSetting("report_sumother", "");
-            str2 = Common.GetSetting("report_summain", "");
+            string otherAccountSetting = "";
+            string mainAccountSetting = "";
+            otherAccountSetting = Common.GetSetting("report_sumother", "");
+            mainAccountSetting = Common.GetSetting("report_summain", "");
             // When a setting is empty or not a number, TryParse leaves the out value at 0, not -1.
             // The "> -1" checks below then still pass, and account 0 is queried.
-            long.TryParse(str, out pAccountIDChange);
-            long.TryParse(str2, out pAccountIDMain);
-            string str3 = "";
+            long.TryParse(otherAccountSetting, out pAccountIDChange);
+            long.TryParse(mainAccountSetting, out pAccountIDMain);
+            string filterSql = "";
             this.InitEventList(pType, pMortgage);
             if (pOwnerAutoID > -1L) {
-                str3 = str3 + string.Format(" and flat_own_auto_id = {0} ", pOwnerAutoID);
+                filterSql = filterSql + string.Format(" and flat_own_auto_id = {0} ", pOwnerAutoID);
             }
             if (pType == EventType.Flat) {
                 if (pMortgage) {
                     // A mortgaged unit has a bank set, at least one FlatPayment under the mortgage
                     // account, and a mortgage not marked done. The unmortgaged filter below takes
                     // units that have no bank, no such payment, or a mortgage marked done.
-                    str3 = str3 + string.Format(" and \r\n                                    mor_bank_auto_id > -1\r\n                                    and\r\n                                    (select count(_auto_id) as total from [FlatPayment] \r\n                                    where flp_coa_auto_id = {0}\r\n                                    and flp_flat_auto_id = Flat._auto_id) > 0\r\n                                    and isnull(flat_mortgage_done,0) != 1\r\n                                    ", pMortgage2.COAAutoID);
+                    filterSql = filterSql + string.Format(" and \r\n                                    mor_bank_auto_id > -1\r\n                                    and\r\n                                    (select count(_auto_id) as total from [FlatPayment] \r\n                                    where flp_coa_auto_id = {0}\r\n                                    and flp_flat_auto_id = Flat._auto_id) > 0\r\n                                    and isnull(flat_mortgage_done,0) != 1\r\n                                    ", mortgage.COAAutoID);
                 } else {
-                    str3 = str3 + string.Format(" and \r\n                                    (\r\n                                        (\r\n                                        mor_bank_auto_id <= -1\r\n                                        or\r\n                                        (select count(_auto_id) as total from [FlatPayment] \r\n                                        where flp_coa_auto_id = {0}\r\n                                        and flp_flat_auto_id = Flat._auto_id) <= 0\r\n                                        )\r\n                                        or isnull(flat_mortgage_done,0) = 1\r\n                                    )\r\n                                    \r\n                                    ", pMortgage2.COAAutoID);
+                    filterSql = filterSql + string.Format(" and \r\n                                    (\r\n                                        (\r\n                                        mor_bank_auto_id <= -1\r\n                                        or\r\n                                        (select count(_auto_id) as total from [FlatPayment] \r\n                                        where flp_coa_auto_id = {0}\r\n                                        and flp_flat_auto_id = Flat._auto_id) <= 0\r\n                                        )\r\n                                        or isnull(flat_mortgage_done,0) = 1\r\n                                    )\r\n                                    \r\n                                    ", mortgage.COAAutoID);
                 }
             }
             // Only enabled units of the requested type are read, ordered by owner name and then
             // unit code.
-            string sql = string.Format("select Flat.*, [mor_flat_auto_id]\r\n                              ,[mor_bank_auto_id]\r\n                              ,[mor_load]\r\n                              ,[mor_account]\r\n                              ,[mor_price]\r\n                              ,[mor_period]\r\n                              ,[mor_enddate]\r\n                              ,[mor_interest]\r\n                              ,[mor_rate]\r\n                              ,[mor_land]\r\n                              ,[mor_fee]\r\n                              ,[mor_insur_price]\r\n                              ,[mor_insur_fire]\r\n                              ,[mor_insur_no]\r\n                              ,[mor_insur_policy]\r\n                              ,[mor_insur_enddate]\r\n                              ,[mor_remark]\r\n                              ,[mor_loan]\r\n                            ,[mor_fire_price]\r\n                            ,[mor_fire_no]\r\n                            ,[mor_fire_policy]\r\n                            ,[mor_fire_enddate]\r\n                              , Owner.own_name\r\n                              , Listings.lst_name\r\n                               , Customer.cus_name\r\n                               , Customer.cus_othername\r\n                               , Customer.cus_main_contact\r\n                               , Customer.cus_tel\r\n                               , Customer.cus_email\r\n                               , Customer.cus_address\r\n                               , Customer.cus_remark\r\n                               , Customer.cus_fax\r\n                               , FlatRef.ref_remark1\r\n                               , FlatRef.ref_remark2\r\n                               , FlatRef.ref_remark3\r\n                               , FlatRef.ref_remark4\r\n                               , FlatRef.ref_remark5\r\n                            from Flat\r\n                            left join FlatMortgage on FlatMortgage.mor_flat_auto_id = Flat._auto_id\r\n                            left join Owner on Owner._auto_id = Flat.flat_own_auto_id\r\n                            left join Listings on Listings._auto_id = FlatMortgage.mor_bank_auto_id\r\n                            left join Customer on Customer._auto_id = Flat.flat_cus_auto_id\r\n                            left join FlatRef on FlatRef.ref_flat_auto_id = Flat._auto_id\r\n                            where Flat.flat_enabled=1 and Flat.flat_type = {0} \r\n                            " + str3 + "\r\n                            order by Owner.own_name, flat_code", (int) pType);
+            string sql = string.Format("select Flat.*, [mor_flat_auto_id]\r\n                              ,[mor_bank_auto_id]\r\n                              ,[mor_load]\r\n                              ,[mor_account]\r\n                              ,[mor_price]\r\n                              ,[mor_period]\r\n                              ,[mor_enddate]\r\n                              ,[mor_interest]\r\n                              ,[mor_rate]\r\n                              ,[mor_land]\r\n                              ,[mor_fee]\r\n                              ,[mor_insur_price]\r\n                              ,[mor_insur_fire]\r\n                              ,[mor_insur_no]\r\n                              ,[mor_insur_policy]\r\n                              ,[mor_insur_enddate]\r\n                              ,[mor_remark]\r\n                              ,[mor_loan]\r\n                            ,[mor_fire_price]\r\n                            ,[mor_fire_no]\r\n                            ,[mor_fire_policy]\r\n                            ,[mor_fire_enddate]\r\n                              , Owner.own_name\r\n                              , Listings.lst_name\r\n                               , Customer.cus_name\r\n                               , Customer.cus_othername\r\n                               , Customer.cus_main_contact\r\n                               , Customer.cus_tel\r\n                               , Customer.cus_email\r\n                               , Customer.cus_address\r\n                               , Customer.cus_remark\r\n                               , Customer.cus_fax\r\n                               , FlatRef.ref_remark1\r\n                               , FlatRef.ref_remark2\r\n                               , FlatRef.ref_remark3\r\n                               , FlatRef.ref_remark4\r\n                               , FlatRef.ref_remark5\r\n                            from Flat\r\n                            left join FlatMortgage on FlatMortgage.mor_flat_auto_id = Flat._auto_id\r\n                            left join Owner on Owner._auto_id = Flat.flat_own_auto_id\r\n                            left join Listings on Listings._auto_id = FlatMortgage.mor_bank_auto_id\r\n                            left join Customer on Customer._auto_id = Flat.flat_cus_auto_id\r\n                            left join FlatRef on FlatRef.ref_flat_auto_id = Flat._auto_id\r\n                            where Flat.flat_enabled=1 and Flat.flat_type = {0} \r\n                            " + filterSql + "\r\n                            order by Owner.own_name, flat_code", (int) pType);
             DataTable table = Common.DBController.Fill(sql);
             // These columns are filled row by row in the loop below. They are not part of the
             // query.
@@ -209,33 +209,33 @@ namespace rental.Report.Account {
             // The report month runs from its first day to its last. For example, any day in April
             // gives the 1st to the 30th of April.
             DateTime startDate = new DateTime(pDate.Year, pDate.Month, 1);
-            DateTime time3 = startDate.AddMonths(1).AddDays(-1.0);
+            DateTime endDate = startDate.AddMonths(1).AddDays(-1.0);
             // PrepareEvent must run before LoadEvent, because LoadEvent writes into the col_N
             // columns it creates. Both depend on InitEventList, which runs earlier.
             this.PrepareEvent(table, view);
             this.LoadEvent(table, startDate, null, false);
             foreach (DataRow row in table.Rows) {
                 long pFlatAutoID = Convert.ToInt64(row["_auto_id"]);
-                DataTable allMortgageSummary = pMortgage2.GetMortgageSummary(pFlatAutoID, null, null);
-                DataTable table3 = pMortgage2.GetMortgageSummary(pFlatAutoID, startDate, time3);
+                DataTable allMortgageSummary = mortgage.GetMortgageSummary(pFlatAutoID, null, null);
+                DataTable monthMortgageSummary = mortgage.GetMortgageSummary(pFlatAutoID, startDate, endDate);
                 // The deposit uses paid group 1 entries over all dates. Rent (group 2) and others
                 // (group 3) cover only the report month.
                 decimal expense = this.GetExpense(pFlatAutoID, null, null, 1, true);
-                decimal num2 = this.GetExpense(pFlatAutoID, startDate, time3, 2, true);
-                decimal num3 = this.GetExpense(pFlatAutoID, startDate, time3, 3, true);
+                decimal monthlyRent = this.GetExpense(pFlatAutoID, startDate, endDate, 2, true);
+                decimal monthlyOthers = this.GetExpense(pFlatAutoID, startDate, endDate, 3, true);
                 row["monthlydeposit"] = expense;
-                row["monthlyrent"] = num2;
-                row["monthlyothers"] = num3;
-                row["monthlyexpense"] = COA.GetCOAIncome(-1L,startDate, time3, pFlatAutoID, -1L, ChartOfAccountKind.Income);
-                row["monthlypayment"] = COA .GetCOAPayment(-1L , startDate, time3, pFlatAutoID , false, ChartOfAccountKind.Expense );
+                row["monthlyrent"] = monthlyRent;
+                row["monthlyothers"] = monthlyOthers;
+                row["monthlyexpense"] = COA.GetCOAIncome(-1L,startDate, endDate, pFlatAutoID, -1L, ChartOfAccountKind.Income);
+                row["monthlypayment"] = COA .GetCOAPayment(-1L , startDate, endDate, pFlatAutoID , false, ChartOfAccountKind.Expense );
                 int apply = new COA(ChartOfAccountKind.Expense, 0M).GetDRSide() ? 1 : -1;
                 if (pAccountIDChange > -1L) {
-                    row["paymentothers"] = COA.GetCOAPayment(pAccountIDChange, startDate, time3, pFlatAutoID, true, null);
+                    row["paymentothers"] = COA.GetCOAPayment(pAccountIDChange, startDate, endDate, pFlatAutoID, true, null);
                 } else {
                     row["paymentothers"] = 0;
                 }
                 if (pAccountIDMain > -1L) {
-                    row["paymentmain"] = COA.GetCOAPayment(pAccountIDMain, startDate, time3, pFlatAutoID , true, null );
+                    row["paymentmain"] = COA.GetCOAPayment(pAccountIDMain, startDate, endDate, pFlatAutoID , true, null );
                 } else {
                     row["paymentmain"] = 0;
                 }
@@ -243,48 +243,46 @@ namespace rental.Report.Account {
                 // report year, whatever month was picked.
                 row["grandexpense"] = COA.GetCOAIncome(-1L, new DateTime(pDate.Year, 1, 1), new DateTime(pDate.Year, 12, 0x1f), pFlatAutoID, -1L, ChartOfAccountKind.Income);
                 row["grandpayment"] = COA.GetCOAPayment(-1L, new DateTime(pDate.Year, 1, 1), new DateTime(pDate.Year, 12, 0x1f), pFlatAutoID, false, ChartOfAccountKind.Expense);
-                decimal num5 = 0M;
-                decimal num6 = 0M;
-                decimal num7 = 0M;
-                decimal num8 = 0M;
-                decimal num9 = 0M;
-                decimal num10 = 0M;
-                decimal num11 = 0M;
-                decimal num12 = 0M;
-                DateTime time4 = today;
-                foreach (DataRow row2 in allMortgageSummary.Rows) {
+                decimal paidCapital = 0M;
+                decimal totalCapital = 0M;
+                decimal paidInterest = 0M;
+                decimal totalInterest = 0M;
+                decimal paidInstalmentCount = 0M;
+                decimal totalInstalmentCount = 0M;
+                decimal monthlyInstalment = 0M;
+                foreach (DataRow summaryRow in allMortgageSummary.Rows) {
                     // sumtype 0 rows build the totals: capital, interest and instalment count.
                     // sumtype 1 rows are counted as paid, since their capital is taken off the
                     // remaining capital below.
-                    if (Convert.ToInt32(row2["sumtype"]) == 0) {
-                        num6 += Convert.ToDecimal(row2["totalamount"]);
-                        num8 += Convert.ToDecimal(row2["totalinterest"]);
-                        num10 += Convert.ToDecimal(row2["totalcount"]);
+                    if (Convert.ToInt32(summaryRow["sumtype"]) == 0) {
+                        totalCapital += Convert.ToDecimal(summaryRow["totalamount"]);
+                        totalInterest += Convert.ToDecimal(summaryRow["totalinterest"]);
+                        totalInstalmentCount += Convert.ToDecimal(summaryRow["totalcount"]);
                         continue;
                     }
-                    if (Convert.ToInt32(row2["sumtype"]) == 1) {
-                        num5 += Convert.ToDecimal(row2["totalamount"]);
-                        num7 += Convert.ToDecimal(row2["totalinterest"]);
-                        num9 += Convert.ToDecimal(row2["totalcount"]);
+                    if (Convert.ToInt32(summaryRow["sumtype"]) == 1) {
+                        paidCapital += Convert.ToDecimal(summaryRow["totalamount"]);
+                        paidInterest += Convert.ToDecimal(summaryRow["totalinterest"]);
+                        paidInstalmentCount += Convert.ToDecimal(summaryRow["totalcount"]);
                     }
                 }
-                foreach (DataRow row3 in table3.Rows) {
+                foreach (DataRow monthSummaryRow in monthMortgageSummary.Rows) {
                     // The monthly instalment is capital plus interest for the summary rows inside
                     // the report month.
-                    num12 += Convert.ToDecimal(row3["totalamount"]) + Convert.ToDecimal(row3["totalinterest"]);
+                    monthlyInstalment += Convert.ToDecimal(monthSummaryRow["totalamount"]) + Convert.ToDecimal(monthSummaryRow["totalinterest"]);
                 }
-                row["mortgagemonthly"] = num12;
-                row["mortgagepaid"] = num5 + num7;
-                row["mortgagecapital"] = num6;
-                row["mortgagecapitalremain"] = num6 - num5;
-                row["mortgageinterest"] = num8;
+                row["mortgagemonthly"] = monthlyInstalment;
+                row["mortgagepaid"] = paidCapital + paidInterest;
+                row["mortgagecapital"] = totalCapital;
+                row["mortgagecapitalremain"] = totalCapital - paidCapital;
+                row["mortgageinterest"] = totalInterest;
                 // Years are the sumtype 0 count divided by 12. For example, 120 instalments give
                 // 10.
-                row["mortgageyear"] = num10 / new decimal(12, 0, 0, false, 0);
+                row["mortgageyear"] = totalInstalmentCount / new decimal(12, 0, 0, false, 0);
                 // This shows the sumtype 0 count over the combined count. For example, counts of
                 // 120 and 60 give "120 / 180".
-                row["mortgageperiod"] = string.Format("{0} / {1}", num10, num9 + num10);
-                DataRow lastDate = pMortgage2.GetMortgageLastDate(pFlatAutoID, Mortgage.MortgageDateType.LastDate);
+                row["mortgageperiod"] = string.Format("{0} / {1}", totalInstalmentCount, paidInstalmentCount + totalInstalmentCount);
+                DataRow lastDate = mortgage.GetMortgageLastDate(pFlatAutoID, Mortgage.MortgageDateType.LastDate);
                 // mortgageenddate stays DBNull when the unit has no last payment date.
                 if (lastDate != null) {
                     row["mortgageenddate"] = lastDate["flp_date"];
@@ -296,26 +294,26 @@ namespace rental.Report.Account {
                 if (pType == EventType.Car) {
                     // Car rows take their tenant details and amounts from the first FlatRef row,
                     // overwriting the customer fields read by the join.
-                    DataTable table4 = Common.DBController.Fill(string.Format("select * from FlatRef where ref_flat_auto_id = {0}", pFlatAutoID));
-                    if (table4.Rows.Count > 0) {
-                        row["cus_name"] = table4.Rows[0]["ref_25"].ToString();
-                        row["cus_tel"] = table4.Rows[0]["ref_27"].ToString();
-                        row["cus_address"] = table4.Rows[0]["ref_28"].ToString();
-                        row["cus_email"] = table4.Rows[0]["ref_38"].ToString();
-                        decimal num13 = 0M;
-                        decimal num14 = 0M;
-                        decimal num15 = 0M;
+                    DataTable flatRefTable = Common.DBController.Fill(string.Format("select * from FlatRef where ref_flat_auto_id = {0}", pFlatAutoID));
+                    if (flatRefTable.Rows.Count > 0) {
+                        row["cus_name"] = flatRefTable.Rows[0]["ref_25"].ToString();
+                        row["cus_tel"] = flatRefTable.Rows[0]["ref_27"].ToString();
+                        row["cus_address"] = flatRefTable.Rows[0]["ref_28"].ToString();
+                        row["cus_email"] = flatRefTable.Rows[0]["ref_38"].ToString();
+                        decimal rentAmount = 0M;
+                        decimal depositAmount = 0M;
+                        decimal purchasePrice = 0M;
                         // Amounts are stored as text, so "$" and "," are removed before parsing.
                         // For example, "$12,500" gives 12500. Text that fails to parse writes 0.
-                        if (decimal.TryParse(table4.Rows[0]["ref_35"].ToString().Replace("$", "").Replace(",", ""), out num13)) {
+                        if (decimal.TryParse(flatRefTable.Rows[0]["ref_35"].ToString().Replace("$", "").Replace(",", ""), out rentAmount)) {
                         }
-                        if (decimal.TryParse(table4.Rows[0]["ref_36"].ToString().Replace("$", "").Replace(",", ""), out num14)) {
+                        if (decimal.TryParse(flatRefTable.Rows[0]["ref_36"].ToString().Replace("$", "").Replace(",", ""), out depositAmount)) {
                         }
-                        if (decimal.TryParse(table4.Rows[0]["ref_39"].ToString().Replace("$", "").Replace(",", ""), out num15)) {
+                        if (decimal.TryParse(flatRefTable.Rows[0]["ref_39"].ToString().Replace("$", "").Replace(",", ""), out purchasePrice)) {
                         }
-                        row["flat_rental_size1"] = num13;
-                        row["monthlydeposit"] = num14;
-                        row["mor_loan"] = num15;
+                        row["flat_rental_size1"] = rentAmount;
+                        row["monthlydeposit"] = depositAmount;
+                        row["mor_loan"] = purchasePrice;
                     }
                 }
             }
@@ -329,47 +327,47 @@ namespace rental.Report.Account {
             foreach (DataRow row in pDataTable.Rows) {
                 long pFlatAutoID = Convert.ToInt64(row["_auto_id"]);
                 Event.InitDataTable(pFlatAutoID);
-                int num2 = 0;
+                int columnNumber = 0;
                 // The col_N counter must produce the same numbering as PrepareEvent. Both walk the
                 // same dictionary in the same order, so _EventColumnList must not change between
                 // the two calls.
-                foreach (int num3 in this._EventColumnList.Keys) {
-                    foreach (string str in this._EventColumnList[num3]) {
-                        string columnName = "col_" + num2.ToString();
-                        DateTime? nullable;
+                foreach (int groupPosition in this._EventColumnList.Keys) {
+                    foreach (string eventEntry in this._EventColumnList[groupPosition]) {
+                        string columnName = "col_" + columnNumber.ToString();
+                        DateTime? endDate;
                         if (pEndDate.HasValue) {
-                            nullable = pEndDate;
+                            endDate = pEndDate;
                         } else {
                             // With no end date, pStartDate must have a value or .Value throws. The
                             // end becomes the last day of the start month; for example, the 1st of
                             // April gives the 30th of April.
-                            nullable = new DateTime?(pStartDate.Value.AddMonths(1).AddDays(-1.0));
+                            endDate = new DateTime?(pStartDate.Value.AddMonths(1).AddDays(-1.0));
                         }
                         // The prefix picks the lookup. "!" reads an expense date, "#" an expense
                         // amount and "@" a payment amount. Any other entry is read as an event
                         // date.
-                        if (str.StartsWith("!")) {
-                            DateTime? nullable2 = Common.GetExpenseDateByName(pFlatAutoID, this.CutPrefix(str, false), pStartDate, nullable, null);
-                            if (nullable2.HasValue) {
-                                row[columnName] = nullable2.Value;
+                        if (eventEntry.StartsWith("!")) {
+                            DateTime? expenseDate = Common.GetExpenseDateByName(pFlatAutoID, this.CutPrefix(eventEntry, false), pStartDate, endDate, null);
+                            if (expenseDate.HasValue) {
+                                row[columnName] = expenseDate.Value;
                             } else {
                                 row[columnName] = DBNull.Value;
                             }
-                        } else if (str.StartsWith("#")) {
-                            decimal num4 = Common.GetExpenseByName(pFlatAutoID, this.CutPrefix(str, false), pStartDate, nullable, true);
-                            row[columnName] = num4;
-                        } else if (str.StartsWith("@")) {
-                            decimal num5 = Common.GetPaymentByName(pFlatAutoID, this.CutPrefix(str, false), pStartDate, nullable);
-                            row[columnName] = num5;
+                        } else if (eventEntry.StartsWith("#")) {
+                            decimal expenseAmount = Common.GetExpenseByName(pFlatAutoID, this.CutPrefix(eventEntry, false), pStartDate, endDate, true);
+                            row[columnName] = expenseAmount;
+                        } else if (eventEntry.StartsWith("@")) {
+                            decimal paymentAmount = Common.GetPaymentByName(pFlatAutoID, this.CutPrefix(eventEntry, false), pStartDate, endDate);
+                            row[columnName] = paymentAmount;
                         } else {
-                            DateTime? eventDate = Event.GetEventDate(pStartDate, pEndDate, str, pUseLastDate);
+                            DateTime? eventDate = Event.GetEventDate(pStartDate, pEndDate, eventEntry, pUseLastDate);
                             if (eventDate.HasValue && eventDate.HasValue) {
                                 row[columnName] = eventDate.Value;
                             } else {
                                 row[columnName] = DBNull.Value;
                             }
                         }
-                        num2++;
+                        columnNumber++;
                     }
                 }
             }
@@ -379,27 +377,27 @@ namespace rental.Report.Account {
         /// col_N numbers run on across all groups, starting at col_0.
         /// </summary>
         public void PrepareEvent(DataTable pDataTable, GridView pView) {
-            int num = 0;
-            foreach (int num2 in this._EventColumnList.Keys) {
-                int num3 = num2;
-                foreach (string str in this._EventColumnList[num2]) {
-                    string columnName = "col_" + num.ToString();
+            int columnNumber = 0;
+            foreach (int groupPosition in this._EventColumnList.Keys) {
+                int columnPosition = groupPosition;
+                foreach (string eventEntry in this._EventColumnList[groupPosition]) {
+                    string columnName = "col_" + columnNumber.ToString();
                     // A grid column is added only once per col_N field name.
                     if (pView.Columns.ColumnByFieldName(columnName) == null) {
-                        bool isAmount = str.StartsWith("#") || str.StartsWith("@");
-                        GridColumn column = Common.AddNewColumn(pView, this.CutPrefix(str, true), columnName, -1, isAmount ? FormatType.Numeric : FormatType.DateTime, isAmount ? "n2" : "yyyy/MM/dd", isAmount ? HorzAlignment.Far : HorzAlignment.Near, false, false);
+                        bool isAmount = eventEntry.StartsWith("#") || eventEntry.StartsWith("@");
+                        GridColumn column = Common.AddNewColumn(pView, this.CutPrefix(eventEntry, true), columnName, -1, isAmount ? FormatType.Numeric : FormatType.DateTime, isAmount ? "n2" : "yyyy/MM/dd", isAmount ? HorzAlignment.Far : HorzAlignment.Near, false, false);
                         // The dictionary key is the position of the group's first column. Each
                         // further column in the group takes the next position.
-                        column.AbsoluteIndex = num3++;
+                        column.AbsoluteIndex = columnPosition++;
                     }
                     if (!pDataTable.Columns.Contains(columnName)) {
                         // Amount columns default to 0, so rows never filled still show a number.
                         // Date columns stay DBNull when no date is found.
-                        if (str.StartsWith("#") || str.StartsWith("@")) {
+                        if (eventEntry.StartsWith("#") || eventEntry.StartsWith("@")) {
                             pDataTable.Columns.Add(columnName, typeof(decimal));
                             pDataTable.Columns[columnName].DefaultValue = 0;
                             pDataTable.Columns[columnName].AllowDBNull = true;
-                        } else if (str.StartsWith("!")) {
+                        } else if (eventEntry.StartsWith("!")) {
                             pDataTable.Columns.Add(columnName, typeof(DateTime));
                             pDataTable.Columns[columnName].AllowDBNull = true;
                         } else {
@@ -407,7 +405,7 @@ namespace rental.Report.Account {
                             pDataTable.Columns[columnName].AllowDBNull = true;
                         }
                     }
-                    num++;
+                    columnNumber++;
                 }
             }
         }
