@@ -128,12 +128,12 @@ namespace rental.FloorPlan
                         g.DrawRectangle(new Pen(pBox.BorderColor), c_rr.X, c_rr.Y, c_rr.Width, c_rr.Height);
                     }
 
-                    String bv = pBox.Info.Caption;
-                    ChangeCaptionEventArgs hu = new ChangeCaptionEventArgs(pBox,bv);
-                    ChangeCaption.Invoke(this, hu);
-                    if(hu.Changed) bv = hu.Caption;
+                    String lCaption = pBox.Info.Caption;
+                    ChangeCaptionEventArgs lCaptionArgs = new ChangeCaptionEventArgs(pBox,lCaption);
+                    ChangeCaption.Invoke(this, lCaptionArgs);
+                    if(lCaptionArgs.Changed) lCaption = lCaptionArgs.Caption;
 
-                    g.DrawString(bv, pBox.Info.CaptionFont, new SolidBrush(pBox.Info.CaptionForeColor), c_rr, pBox.DefaultCellStringFormat);
+                    g.DrawString(lCaption, pBox.Info.CaptionFont, new SolidBrush(pBox.Info.CaptionForeColor), c_rr, pBox.DefaultCellStringFormat);
                     
                     // The key sent here is this.Info.Key, not pBox.Info.Key. The two differ when
                     // pBox is another box.
@@ -207,9 +207,9 @@ namespace rental.FloorPlan
                             g.FillRectangle(new SolidBrush(pBox.Info.BackColor), lRR);
                         }
 
-                        // ln is the main key that is stored in BoxKeyArea and passed to handlers.
+                        // lMainKey is the main key that is stored in BoxKeyArea and passed to handlers.
                         // Sub-cells use "parent.sub" instead.
-                        String ln = String.Format("{0}",lStr);
+                        String lMainKey = String.Format("{0}",lStr);
                         
                         RectangleF destRR = lRR;
                         if (!String.IsNullOrEmpty(pBox.Info.SubColumnList))
@@ -226,7 +226,7 @@ namespace rental.FloorPlan
 
                         // BeforeCellDraw may set Cancel to skip all painting of this cell. The
                         // cell is still recorded for hit testing.
-                        BoxEventArgs e = new BoxEventArgs(this, ln, lRR, g, false, index);
+                        BoxEventArgs e = new BoxEventArgs(this, lMainKey, lRR, g, false, index);
                         BeforeCellDraw.Invoke(this, e);
                         if (!e.Cancel)
                         {
@@ -246,26 +246,26 @@ namespace rental.FloorPlan
 
                             // IsSubItem is true only for the text event. Handlers can use this to
                             // tell the text pass from the cell passes.
-                            e = new BoxEventArgs(this, ln, lRR, g, true, index);
+                            e = new BoxEventArgs(this, lMainKey, lRR, g, true, index);
                             BeforeCellTextDraw.Invoke(this, e);
                             if(!e.Cancel) {
                                 g.DrawString(lStr, pBox.Info.TextFont, new SolidBrush(fColor), destRR, pBox.DefaultCellStringFormat);
                             }
                             
-                            e = new BoxEventArgs(this, ln, lRR, g, false, index);
+                            e = new BoxEventArgs(this, lMainKey, lRR, g, false, index);
                             AfterCellDraw.Invoke(this, e);
                         }
 
                         // The rectangle is the dictionary key, so two cells with an equal
                         // rectangle keep only the later key.
-                        pBox.Info.BoxKeyArea[lRR] = ln;
+                        pBox.Info.BoxKeyArea[lRR] = lMainKey;
                     }
                     else
                     {
                         // A sub-cell key is "parent.sub". For example, parent 3 with sub B gives
                         // "3.B".
-                        String li = String.Format("{0}.{1}", pParentKey, lStr);
-                        BoxEventArgs e = new BoxEventArgs(this, li, lRR, g, true, index);
+                        String lSubKey = String.Format("{0}.{1}", pParentKey, lStr);
+                        BoxEventArgs e = new BoxEventArgs(this, lSubKey, lRR, g, true, index);
                         BeforeCellDraw.Invoke(this, e);
                         if (!e.Cancel)
                         {
@@ -276,7 +276,7 @@ namespace rental.FloorPlan
 
                             g.DrawRectangle(new Pen(pBox.BorderColor), lRR.X, lRR.Y, lRR.Width, lRR.Height);
 
-                            e = new BoxEventArgs(this, li, lRR, g, true, index);
+                            e = new BoxEventArgs(this, lSubKey, lRR, g, true, index);
                             BeforeCellTextDraw.Invoke(this, e);
                             if (!e.Cancel)
                             {
@@ -284,12 +284,12 @@ namespace rental.FloorPlan
 
                                 // For sub-cells, AfterCellDraw fires only when the text was drawn,
                                 // unlike main cells.
-                                e = new BoxEventArgs(this, li, lRR, g, true, index);
+                                e = new BoxEventArgs(this, lSubKey, lRR, g, true, index);
                                 AfterCellDraw.Invoke(this, e);
                             }
                         }
 
-                        pBox.Info.BoxSubKeyArea[lRR] = li;
+                        pBox.Info.BoxSubKeyArea[lRR] = lSubKey;
                     }
 
                     // Draw Sub List on it.

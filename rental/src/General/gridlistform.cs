@@ -121,14 +121,14 @@ namespace rental.General
         /// </summary>
         public button AddSpaceButton(int pWidth)
         {
-            var sp = AddButton("空白", null);
+            var spacer = AddButton("空白", null);
 
-            sp.Width = pWidth;
+            spacer.Width = pWidth;
             // The spacer is hidden but keeps its width, so the next button's Left, taken from its
             // Right, leaves a gap of pWidth.
-            sp.Visible = false;
+            spacer.Visible = false;
 
-            return sp;
+            return spacer;
         }
 
         public System.Windows.Forms.Control AddButton(System.Windows.Forms.Control pControl)

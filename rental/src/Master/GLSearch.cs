@@ -42,25 +42,25 @@ namespace rental.Master
             // Setting aYear.Text and aMonth.Text below fires SelectedIndexChanged; this flag stops
             // those handlers from running a search during construction.
             _Loading = true;
-            DateTime t = Common.DBController.GetSystemDateTime().Date;
-            int year = t.Year;
+            DateTime today = Common.DBController.GetSystemDateTime().Date;
+            int year = today.Year;
 
-            int p = 5;
-            int f = 3;
+            int passYears = 5;
+            int forecastYears = 3;
 
-            string p_ = Common.GetSetting("passyears", "5");
-            string f_ = Common.GetSetting("forecastyears", "3");
+            string passYearsSetting = Common.GetSetting("passyears", "5");
+            string forecastYearsSetting = Common.GetSetting("forecastyears", "3");
 
             // A non-numeric setting makes TryParse write 0 over the default above.
-            int.TryParse(p_, out p);
-            int.TryParse(f_, out f);
+            int.TryParse(passYearsSetting, out passYears);
+            int.TryParse(forecastYearsSetting, out forecastYears);
 
-            year = year - p;
+            year = year - passYears;
 
             aYear.Items.Clear();
-            // With p = 5 and f = 3, a database year Y gives Y-5 through Y+3, which is nine
-            // entries.
-            for (int i = year; i < year + (p + 1 + f); i++)
+            // With passYears = 5 and forecastYears = 3, a database year Y gives Y-5 through Y+3,
+            // which is nine entries.
+            for (int i = year; i < year + (passYears + 1 + forecastYears); i++)
             {
                 aYear.Items.Add(i.ToString());
             }
@@ -71,8 +71,8 @@ namespace rental.Master
                 aMonth.Items.Add(i.ToString());
             }
 
-            aYear.Text = t.Year.ToString();
-            aMonth.Text = t.Month.ToString();
+            aYear.Text = today.Year.ToString();
+            aMonth.Text = today.Month.ToString();
 
             _Loading = false;
         }

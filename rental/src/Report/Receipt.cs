@@ -192,17 +192,17 @@ namespace rental.Report
                 {
                     DataRow dataRow = aMainDataTable.NewRow();
 
-                    string ss = item["acc_display"].ToString();
+                    string accountDisplay = item["acc_display"].ToString();
                     // With no account display text the expense's own remark is shown. When there
                     // is display text but exp_date is not a DateTime, Remark1 stays empty.
-                    if (String.IsNullOrEmpty(ss)) dataRow["remark1"] = item["exp_remark"];
+                    if (String.IsNullOrEmpty(accountDisplay)) dataRow["remark1"] = item["exp_remark"];
                     else
                     {
                         if (item["exp_date"] is DateTime)
                         {
                             DateTime expdate = Convert.ToDateTime(item["exp_date"]);
 
-                            dataRow["remark1"] = Common.FormatDisplay(ss, expdate);
+                            dataRow["remark1"] = Common.FormatDisplay(accountDisplay, expdate);
                         }
                     }
                     // Amount is a decimal column. An expense row with a null amount shows no

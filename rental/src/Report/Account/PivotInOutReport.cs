@@ -447,31 +447,31 @@ namespace rental.Report.Account
         {
             // Top and bottom margins are 60, and left and right are 80. These are set on the
             // worksheet view and again on the print link so both use the same page.
-            int ii = 60;
+            int margin = 60;
             string print = Common.GetRegisterValue("Printer", "reportprinter", "");
 
             GetSpreadSheet().Options.Print.ShowMarginsWarning = false;
             GetSpreadSheet().ActiveWorksheet.ActiveView.Orientation = DevExpress.Spreadsheet.PageOrientation.Landscape;
             GetSpreadSheet().ActiveWorksheet.ActiveView.PaperKind = System.Drawing.Printing.PaperKind.A4;
-            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Left = ii + 20;
-            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Right = ii + 20;
-            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Top = ii;
-            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Bottom = ii;
+            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Left = margin + 20;
+            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Right = margin + 20;
+            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Top = margin;
+            GetSpreadSheet().ActiveWorksheet.ActiveView.Margins.Bottom = margin;
             GetSpreadSheet().ActiveWorksheet.PrintOptions.FitToWidth = 1;
             GetSpreadSheet().ActiveWorksheet.PrintOptions.PrintGridlines = true;
 
             var reportTitle = new DevExpress.XtraPrinting.PrintableComponentLink(new DevExpress.XtraPrinting.PrintingSystem()) { Component = GetSpreadSheet() };
-            reportTitle.Margins = new System.Drawing.Printing.Margins(ii + 20, ii + 20, ii, ii);
+            reportTitle.Margins = new System.Drawing.Printing.Margins(margin + 20, margin + 20, margin, margin);
             // The printer name comes from the registry and is empty when none is stored. The same
             // value is passed to Print.
             reportTitle.PaperName = print;
             reportTitle.PaperKind = System.Drawing.Printing.PaperKind.A4;
             reportTitle.Landscape = true;
             reportTitle.PrintingSystem.PageSettings.Landscape = true;
-            reportTitle.PrintingSystem.PageMargins.Left = ii + 20;
-            reportTitle.PrintingSystem.PageMargins.Right = ii + 20;
-            reportTitle.PrintingSystem.PageMargins.Top = ii;
-            reportTitle.PrintingSystem.PageMargins.Bottom = ii;
+            reportTitle.PrintingSystem.PageMargins.Left = margin + 20;
+            reportTitle.PrintingSystem.PageMargins.Right = margin + 20;
+            reportTitle.PrintingSystem.PageMargins.Top = margin;
+            reportTitle.PrintingSystem.PageMargins.Bottom = margin;
             if (pPreview)
             {
                 reportTitle.ShowPreviewDialog();
