@@ -282,7 +282,7 @@ namespace rental
         /// stored opening balance comes first, then journal movements, then loan payments, then
         /// paid expenses.
         /// </summary>
-        public static DataTable LoadCOABalance(DateTime pStartDate, DateTime pEndDate, bool pAllCOAMustExit = true, string pWhere = "", long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1)
+        public static DataTable LoadCOABalance(DateTime pStartDate, DateTime pEndDate, bool pAllCOAMustExist = true, string pWhere = "", long pOwnerAutoID = -1, long pFlatAutoID = -1, int pEventType = -1)
         {
             string _SQL = string.Format("select * from ChartOfAccount {0} order by coa_code", pWhere);
             DataTable _Result = Common.DBController.Fill(_SQL);
@@ -345,10 +345,10 @@ namespace rental
                 int _BankIndex = _COAView.Find(_BankCOAAutoID);
                 int _InterestIndex = _COAView.Find(accounts_payable);
 
-                // When pAllCOAMustExit is set, a payment is skipped unless the loan account, the
+                // When pAllCOAMustExist is set, a payment is skipped unless the loan account, the
                 // bank account and the interest account are all present, which keeps the three
                 // postings balanced.
-                if (pAllCOAMustExit)
+                if (pAllCOAMustExist)
                 {
                     if (_AccountIndex < 0 || _BankIndex < 0 || _InterestIndex < 0)
                         continue;
@@ -409,7 +409,7 @@ namespace rental
                 int _AccountIndex = _COAView.Find(_COAAutoID);
                 int _BankIndex = _COAView.Find(_BankCOAAutoID);
 
-                if (pAllCOAMustExit)
+                if (pAllCOAMustExist)
                 {
                     if (_AccountIndex < 0 || _BankIndex < 0)
                         continue;
