@@ -206,7 +206,7 @@ namespace rental.General
                     DateTime _Date = DateTime.MinValue;
                     // An unparseable value shows today's date. The checkbox keeps its checked
                     // default, so GetValue reports that date.
-                    if (DateTime.TryParse(this.Value.ToString(), out _Date))
+                    if (DateTime.TryParse(this.Value == null ? "" : this.Value.ToString(), out _Date))
                     {
                         (_Result as DateTimePicker).Value = _Date;
                     }
@@ -241,7 +241,7 @@ namespace rental.General
                         else if (this.ValueType == typeof(Single))
                             _Format = "n2";
                     }
-                    (_Result as numberinput).SetValue(this.Value.ToString(), _Format);
+                    (_Result as numberinput).SetValue(this.Value == null ? "" : this.Value.ToString(), _Format);
                 }
                 return _Result;
             }
