@@ -287,14 +287,8 @@ namespace rental.Master
             if (o.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 aFile.Text = o.FileName;
-                try
-                {
-                    LoadData(aFile.Text);
-                }
-                catch (Exception ex)
-                {
-                    Common.ShowMessage("開啟檔案時發生錯誤！\r\n" + ex.Message, IxraFen.General.Message.MessageType.Error);
-                }
+                // Loaded as 載入 loads it, so a file that can't be read shows the same error.
+                aLoadFile_Click(sender, e);
             }
         }
 
