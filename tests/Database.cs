@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using IxraFen.Database;
 using CommandType = IxraFen.Database.CommandType;
 using Xunit;
@@ -160,6 +162,21 @@ namespace Tests
             Assert.Contains("SET_Nothing", lBad.ErrorMessage);
             Assert.Equal(-1L, lBad.ResultAutoID);
             Assert.False(lGood.IsError);
+            Assert.Equal("v", lDb.ExecuteScalar<string>("select top 1 SET_Value from [Settings] where SET_Key = 'k'"));
+        }
+
+        [Fact]
+        public void CallWhileAnotherThreadQueriesWaitsAndRuns()
+        {
+            DBController lDb = Db.Fresh();
+            // A long query on another thread, as the user ping timer's, while this thread saves.
+            Thread lOther = new Thread(() => lDb.Fill("with recursive n(i) as (select 1 union all select i + 1 from n where i < 5000000) select count(*) from n"));
+            lOther.Start();
+            FieldInfo lExecuting = typeof(DBController).GetField("_Executing", BindingFlags.Instance | BindingFlags.NonPublic);
+            while (!(bool)lExecuting.GetValue(lDb) && lOther.IsAlive) Thread.Sleep(1);
+
+            Assert.True(lDb.ExecuteQuery("insert into [Settings] (SET_Key, SET_Value) values ('k', 'v')"));
+            lOther.Join();
             Assert.Equal("v", lDb.ExecuteScalar<string>("select top 1 SET_Value from [Settings] where SET_Key = 'k'"));
         }
 

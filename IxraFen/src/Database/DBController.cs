@@ -238,12 +238,12 @@ namespace IxraFen.Database
 
             bool _Result = true;
 
-            // This check sits outside the lock. A call that arrives while another batch runs
-            // returns false right away instead of waiting.
-            if (_Executing == true) return false;
-
+            // A call that arrives while another thread's batch runs waits for the lock; only a
+            // call nested inside a batch on the same thread returns false.
             lock (LockObject)
             {
+                if (_Executing == true) return false;
+
                 using (Open())
                 {
                     _Executing = true;
