@@ -75,6 +75,9 @@ namespace Tests
                 Assert.Equal(new[] { "1=" + lLast.ToString("MM/yyyy") + " 2=收入 3=3,600.00", "2=支出 3=1,400.00", "3=2,200.00" }, lShown.Skip(lShown.Count - 3));
 
                 lReport.SaveToExcel(lFile);
+                // Two titles take a row each.
+                lReport.AddSpreadSheetTitle(new List<string> { "甲", "乙" });
+                Assert.Equal(new[] { "1=甲", "1=乙" }, Lines(lReport).Take(2));
                 App.Click(_Form, "列印");
                 _Form.Close();
             }, App.Printed());

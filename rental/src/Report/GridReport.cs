@@ -253,14 +253,15 @@ namespace rental.Report
             // 10 and offset 1 it spans columns 1 to 11.
             if (pColumnCount < 10) pColumnCount = 10;
             // Restarts at _InitRowIndex and moves down one row per title, so two titles leave the
-            // next row at 3. The title cell itself is always in row _InitRowIndex - 1.
+            // next row at 3. The first title is in row _InitRowIndex - 1, each further one in the
+            // row below the one before.
             _CurrentRowIndex = _InitRowIndex;
             pTitleList.ForEach(delegate(string _Title)
             {
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].Value = _Title;
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].Style = aMainSpreadSheet.Document.Styles["titlerow"];
-                aMainSpreadSheet.ActiveWorksheet.Cells[_InitRowIndex - 1, pOffset].RowHeight = 150;
-                aMainSpreadSheet.ActiveWorksheet.Range.FromLTRB(pOffset, _InitRowIndex - 1, pOffset + pColumnCount, _InitRowIndex - 1).Merge();
+                aMainSpreadSheet.ActiveWorksheet.Cells[_CurrentRowIndex - 1, pOffset].Value = _Title;
+                aMainSpreadSheet.ActiveWorksheet.Cells[_CurrentRowIndex - 1, pOffset].Style = aMainSpreadSheet.Document.Styles["titlerow"];
+                aMainSpreadSheet.ActiveWorksheet.Cells[_CurrentRowIndex - 1, pOffset].RowHeight = 150;
+                aMainSpreadSheet.ActiveWorksheet.Range.FromLTRB(pOffset, _CurrentRowIndex - 1, pOffset + pColumnCount, _CurrentRowIndex - 1).Merge();
                 _CurrentRowIndex++;
             });
             if (pUnderLine)
