@@ -99,13 +99,17 @@ namespace Tests
             long lBank = Insert("insert into Listings (lst_name, lst_index, lst_type, lst_enabled) values ('HSBC', 1, " + (int)ListingType.Bank + ", 1)");
             long lFlat = AddFlat("A101", 1);
             AddFlat("A102", 1);
+            long lCar = AddFlat("C1", 2);
+            // A lot on the first day of next month is that month's, not this one's.
+            DateTime lToday = Common.DBController.GetSystemDateTime();
+            Insert("insert into PaymentLot (plot_code, plot_date, plot_coa_auto_id) values ('P0', @1, @2)", new DateTime(lToday.Year, lToday.Month, 1).AddMonths(1), lCOA);
 
             Answer(() => PaymentLotEdit.OnShowListing(new memdb.controls.button() { Caption = "付款資料" }, null), pList =>
             {
                 Assert.Equal("[5100] Rates", Find<PaymentLotSearch>(pList).COAName);
                 Click(pList, "加入");
                 DataRowView lLot = Find<memdb.controls.grid>(pList).GetDataView().Cast<DataRowView>().Single();
-                Assert.Equal(1500m, Convert.ToDecimal(lLot["total"]));
+                Assert.Equal(1800m, Convert.ToDecimal(lLot["total"]));
                 Assert.Equal("HSBC", lLot["lst_name"]);
                 pList.Close();
             }, pEdit =>
@@ -115,9 +119,15 @@ namespace Tests
                 DataRow lRow = App.Get<DataView>(lEdit, "_FlatDataView").Table.Select("flat_code = 'A101'")[0];
                 lRow["amount"] = 1500m;
                 lRow["changed"] = true;
+                // The car's amount is still in the grid's editor when 儲存 is pressed.
+                App.Get<DevExpress.XtraTab.XtraTabControl>(lEdit, "aMainTab").SelectedTabPage = App.Get<DevExpress.XtraTab.XtraTabPage>(lEdit, "aCarTabPage");
+                DataGridView lCarGrid = App.Get<Control>(lEdit, "aMainCarGrid").Controls.OfType<DataGridView>().Single();
+                lCarGrid.CurrentCell = lCarGrid[lCarGrid.Columns.Cast<DataGridViewColumn>().Single(_C => _C.Tag == App.Get<object>(lEdit, "acolCarAmount")).Index, 0];
+                Assert.True(lCarGrid.BeginEdit(true));
+                lCarGrid.EditingControl.Text = "300";
                 Click(pEdit, "儲存");
             });
-            Assert.Equal(lFlat + "|" + lCOA + "|1500|" + lBank, Scalar("select flp_flat_auto_id || '|' || flp_coa_auto_id || '|' || cast(flp_amount as int) || '|' || flp_bank_auto_id from FlatPayment"));
+            Assert.Equal(lFlat + "|" + lCOA + "|1500|" + lBank + "," + lCar + "|" + lCOA + "|300|" + lBank, Scalar("select group_concat(flp_flat_auto_id || '|' || flp_coa_auto_id || '|' || cast(flp_amount as int) || '|' || flp_bank_auto_id) from (select * from FlatPayment order by _auto_id)"));
         }
 
         [Fact]

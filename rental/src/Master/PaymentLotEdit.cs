@@ -958,10 +958,12 @@ namespace rental.Master
 
         public void SaveDetails(long pAutoID)
         {
-            // This commits an edit still open in the flat grid. Without it, the amount being typed
-            // would not reach the DataTable before the rows are read.
+            // This commits an edit still open in the flat or car grid. Without it, the amount being
+            // typed would not reach the DataTable before the rows are read.
             this.aMainGridView.CloseEditor();
             this.aMainGridView.UpdateCurrentRow();
+            this.aMainCarGridView.CloseEditor();
+            this.aMainCarGridView.UpdateCurrentRow();
             DataTable table = this._FlatDataView.Table;
             if (this._CarDataView != null)
             {
@@ -1098,11 +1100,11 @@ namespace rental.Master
                 // This is the last day of the month. The query then adds one day to it, so the
                 // upper bound becomes the first day of the next month.
                 DateTime time2 = time.AddMonths(1).AddDays(-1.0);
-                // Rows are kept when plot_date falls between the first day of the chosen month and
-                // the first day of the next month, both ends inclusive. For month 3, that is day 1
-                // of month 3 through day 1 of month 4. The bounds are written into the SQL text as
-                // yyyy/MM/dd strings.
-                string sql = string.Format("select PaymentLot.*\r\n                                            , [ChartOfAccount].coa_name, [ChartOfAccount].coa_othername\r\n                                            , [Listings].lst_name\r\n                                                                \r\n                                            , isnull((select sum(flp_amount) from FlatPayment where FlatPayment.flp_pay_auto_id = PaymentLot._auto_id),0) as total\r\n                                            from PaymentLot\r\n                                            left join [ChartOfAccount] on ChartOfAccount._auto_id = PaymentLot.plot_coa_auto_id\r\n                                            left join [Listings] on Listings._auto_id = PaymentLot.plot_bank_auto_id\r\n                                            where ChartOfAccount._auto_id = {0}\r\n                                            and (plot_date >= '{1}' and plot_date <= '{2}')\r\n                                            order by plot_code desc, plot_date desc", coaAutoID, time.ToString("yyyy/MM/dd"), time2.AddDays(1.0).ToString("yyyy/MM/dd"));
+                // Rows are kept when plot_date falls on or after the first day of the chosen month
+                // and before the first day of the next month. For month 3, that is day 1 of month 3
+                // up to, not including, day 1 of month 4. The bounds are written into the SQL text
+                // as yyyy/MM/dd strings.
+                string sql = string.Format("select PaymentLot.*\r\n                                            , [ChartOfAccount].coa_name, [ChartOfAccount].coa_othername\r\n                                            , [Listings].lst_name\r\n                                                                \r\n                                            , isnull((select sum(flp_amount) from FlatPayment where FlatPayment.flp_pay_auto_id = PaymentLot._auto_id),0) as total\r\n                                            from PaymentLot\r\n                                            left join [ChartOfAccount] on ChartOfAccount._auto_id = PaymentLot.plot_coa_auto_id\r\n                                            left join [Listings] on Listings._auto_id = PaymentLot.plot_bank_auto_id\r\n                                            where ChartOfAccount._auto_id = {0}\r\n                                            and (plot_date >= '{1}' and plot_date < '{2}')\r\n                                            order by plot_code desc, plot_date desc", coaAutoID, time.ToString("yyyy/MM/dd"), time2.AddDays(1.0).ToString("yyyy/MM/dd"));
                 DataTable table = Common.DBController.Fill(sql);
                 aListView.SetDataTable(new DataView(table));
             };
